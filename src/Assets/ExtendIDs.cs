@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class ExtendIDs : MonoBehaviour {
+
+    public List<int> Ids;
+}

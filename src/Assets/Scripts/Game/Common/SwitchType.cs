@@ -1,0 +1,7 @@
+//切换方式
+public enum SwitchType
+{
+    None,
+    Move,
+    Fade,
+}
