@@ -604,6 +604,7 @@ public class EChatType {
 	public const int eChatType_Boss = 5;
 	public const int eChatType_BossSystem = 6;
 	public const int eChatType_Max = 7;
+	public const int NormalChat = eChatType_Broadcast, GuildChat = eChatType_Clan, PrivateChat = eChatType_Private, WorldChat = eChatType_System, BossSystem = eChatType_BossSystem;
 
 	public EChatType()
 	{

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using KKSG;
 using System;
 
 public class Panel_LuckDraw : MonoBehaviour 

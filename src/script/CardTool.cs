@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Lib.Utility;
-using GameStruct;
-using System.Json;
-using GameProtocol;
 
 public class CardTool
 {

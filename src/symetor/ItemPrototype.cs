@@ -187,7 +187,7 @@ public class SItemAttributeInfo
     }
 }
 
-public class vectorSItemAttributeInfos : System.Collections.ArrayList
+public class vectorSItemAttributeInfos : System.Collections.Generic.List<SItemAttributeInfo>
 {
     public vectorSItemAttributeInfos() { }
 
@@ -487,7 +487,7 @@ public class SItemInfo_Old
     }
 }
 
-public class vectorItemInfos : System.Collections.ArrayList
+public class vectorItemInfos : System.Collections.Generic.List<SItemInfo>
 {
     public vectorItemInfos() { }
 
@@ -858,6 +858,7 @@ public class EMapType
     public const int eMapType_Event = 3;
     public const int eMapType_LostIsland = 4;
     public const int eMapType_nightmare = 6;
+    public static readonly EMapType EMT_NORMAL = new EMapType(eMapType_simplePvE), EMT_HARD = new EMapType(eMapType_hardPvE), EMT_NIGHTMARE = new EMapType(eMapType_nightmare);
 
     private int _value;
 

@@ -3,9 +3,6 @@ using UnityEngine.SocialPlatforms;
 
 using System.Collections.Generic;
 
-using mapNotCompleteAchievement = System.Collections.Generic.Dictionary<int, CardData.SNotCompleteAchievement>;
-using mapCompletedAchievement = System.Collections.Generic.Dictionary<int, CardData.SCompletedAchievementInfo>;
-using mapCriteriaProgress = System.Collections.Generic.Dictionary<int, CardData.CriteriaProgress>;
 
 public class AchievementManager 
 {
@@ -47,7 +44,7 @@ public class AchievementManager
 			androidID = DataManager.Instance.AchivementData[ID].AndroidID;
 		}
 
-		public void SetComplete( CardData.SCompletedAchievementInfo info )
+		public void SetComplete( SCompletedAchievementInfo info )
 		{
 			Complete = true;
 			CompleteTime = info.completedtime;
@@ -63,7 +60,7 @@ public class AchievementManager
 			DoReport();
 		}
 
-		public void SetProgress( CardData.CriteriaProgress info )
+		public void SetProgress( CriteriaProgress info )
 		{
 			if( info.ID == DataManager.Instance.AchivementData[ID].CriteriaEntry )
 			{
@@ -157,7 +154,7 @@ public class AchievementManager
 
 	public static void OnInitCompleted( mapCompletedAchievement completedAchivements )
 	{
-		foreach(KeyValuePair<int, CardData.SCompletedAchievementInfo> pair in completedAchivements) {
+		foreach(KeyValuePair<int, SCompletedAchievementInfo> pair in completedAchivements) {
 			if( achievements.ContainsKey(pair.Key) )
 			{
 				achievements[pair.Key].SetComplete( pair.Value );
@@ -167,7 +164,7 @@ public class AchievementManager
 
 	public static void OnInitCriteriaProgress( mapCriteriaProgress criteriaProgress )
 	{
-		foreach(KeyValuePair<int, CardData.CriteriaProgress> pair in criteriaProgress) {
+		foreach(KeyValuePair<int, CriteriaProgress> pair in criteriaProgress) {
 			OnProgress(pair.Value);
 		}
 	}
@@ -177,7 +174,7 @@ public class AchievementManager
 		achievements[aID].DoComplete();
 	}
 
-	public static void OnProgress( CardData.CriteriaProgress criteriaProgress )
+	public static void OnProgress( CriteriaProgress criteriaProgress )
 	{
 		foreach(KeyValuePair<int, AchievementInfo> pair in achievements) {
 			 pair.Value.SetProgress( criteriaProgress );

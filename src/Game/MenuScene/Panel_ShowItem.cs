@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
 
-using DataTable;
 
 public class Panel_ShowItem : MonoBehaviour 
 {

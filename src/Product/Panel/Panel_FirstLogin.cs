@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtobufDLL;
 using ProtobufDLL.Core;
 
 public class Panel_FirstLogin : MonoBehaviour

@@ -27,6 +27,11 @@ public class mineOperateType
 	public string GetString() { return _value.ToString();}
 }
 
+public class mineOperateType_SUB : mineOperateType
+{
+	public const int MINEOPERATETYPE_MINEUPDATE = mineUpdate, MINEOPERATETYPE_MINEADD = mineAdd, MINEOPERATETYPE_MINEDEL = mineDelete;
+}
+
 public class E_MineStatus
 {
 	public const int eMineExploreStatus = 0;

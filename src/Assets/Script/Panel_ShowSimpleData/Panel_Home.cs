@@ -1,6 +1,4 @@
 using UnityEngine;
-using Df;
-using Newbie.Network;
 
 public class Panel_Home : MonoBehaviour {
 

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Df;
-using Newbie.Common;
-using Newbie.Data;
-using Newbie.Network;
 
 public class Panel_HomeBag : MonoBehaviour
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Df;
-using Newbie.Common;
 
 public class Panel_HomeCard : MonoBehaviour {
 

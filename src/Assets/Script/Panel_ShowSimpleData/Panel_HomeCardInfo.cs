@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Df;
-using Assets.Script.Common;
-using Newbie.Data;
 
 public class Panel_HomeCardInfo : MonoBehaviour {
     [SerializeField]

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Multiplayer;
-using GameLogicInterface;
 
 public class Panel_LeaderboardBaseTips : MonoBehaviour 
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Multiplayer;
-using GameLogicInterface;
 
 public class Panel_LostIslandDetailInfo : MonoBehaviour 
 {

@@ -308,6 +308,7 @@ public class EExpeditionStarRewardType
     public const int eExpeditionStarRewardType_Day = 1;
     public const int eExpeditionStarRewardType_Week = 2;
     public const int eExpeditionStarRewardType_Max = 3;
+    public const int DAY = eExpeditionStarRewardType_Day, WEEK = eExpeditionStarRewardType_Week;
     private int _value;
     public EExpeditionStarRewardType() { _value = 0; }
     public EExpeditionStarRewardType(int v) { _value = v; }
@@ -446,6 +447,8 @@ public class EActivityRecType
     public int Get() { return _value; }
     public void Set(int v) { _value = v; }
     public string GetString() { return _value.ToString(); }
+    public override bool Equals(object o) { return o is EActivityRecType && ((EActivityRecType)o)._value == _value; }
+    public override int GetHashCode() { return _value; }
 }
 
 public class SActivityRewardRec

@@ -9,6 +9,9 @@ public class GameEnum
 	public static int BAG_EQUIPMENT = 4;
 	public static int BAG_GuildEmplpy = 5;
 
+	public static int GAME_TYPE_MISSION = EGameType.eGameType_Mission;
+	public enum LoginType { Web = 1, Facebook = 2 } //Panel_StartNew.LoginType: 0 guest, 1 regualr, 2 fb
+
 	//UI界面动画
     public const float PanelSwitchDuration = 0.5f;
 	public const float PanelMoveDuration = 0.3f;

@@ -6,6 +6,8 @@ public class CBattleTeam
     public const int CBattleTeam_PVE = 0;
     public const int CBattleTeam_PVP = 1;
     public const int CBattleTeam_Lostidland = 2;
+    public static class Type { public const int Pvp = CBattleTeam_PVP; }
+    public static readonly CBattleTeam Soccer = new CBattleTeam(CBattleTeam_PVE);
     private int _value;
     public CBattleTeam(int v)
     {

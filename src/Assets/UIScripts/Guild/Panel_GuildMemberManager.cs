@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtocolGame;
 
 public class Panel_GuildMemberManager : MonoBehaviour {
     [SerializeField]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LWF;
 public class Panel_SummonEffect : MonoBehaviour
 {
     public delegate void CloseEffect();

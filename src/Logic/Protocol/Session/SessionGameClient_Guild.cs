@@ -3,7 +3,6 @@ namespace ClientCSharp.Logic
     using System;
     using System.Collections.Generic;
     using UnityEngine;
-    using ClientCSharp.Data;
 
     // Protocol: Guild
     partial class SessionGameClient : ProtocolGame_ICallbackReceiver

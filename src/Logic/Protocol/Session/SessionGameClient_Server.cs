@@ -1,6 +1,5 @@
 namespace ClientCSharp.Logic
 {
-    using ClientCSharp.Data;
 
     ///////////////////////限时商品购买//////
     // Protocol: Server

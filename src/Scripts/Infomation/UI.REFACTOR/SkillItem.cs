@@ -1,5 +1,4 @@
 using UnityEngine;
-using Galvono.Event;
 
 public class SkillItem : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using PG;
 using UPDATE_RESULT = pomelo.DotNetClient.Models.PomeloClient.OperationResponse;
 
 namespace ClientCSharp.Logic

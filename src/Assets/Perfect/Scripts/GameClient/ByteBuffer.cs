@@ -235,6 +235,7 @@ public class EOpreateType
     public const int eOpreateType_Update = 2;
     public const int eOpreateType_Delete = 3;
     public const int eOpreateType_Max = 4;
+    public const int ADD = eOpreateType_Insert, UPDATE = eOpreateType_Update, REMOVE = eOpreateType_Delete;
     public EOpreateType()
     {
         _value = 0;
@@ -359,6 +360,7 @@ public class EBossAttackType
     public const int eBossAttackType_Two = 2;
     public const int eBossAttackType_Three = 3;
     public const int eBossAttackType_Max = 4;
+    public static class Type { public const int NORMAL = eBossAttackType_One; }
     public EBossAttackType()
     {
         _value = 0;

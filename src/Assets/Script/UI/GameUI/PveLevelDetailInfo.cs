@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ProtoBuf;
-using GameMessage.Protocol;
 
 
 //选中关卡详细信息

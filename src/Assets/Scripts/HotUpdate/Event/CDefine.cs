@@ -1,4 +1,3 @@
-using Foundation;
 
 public class MapActivityDataMap : System.Collections.Generic.Dictionary<int, SMapActivityData>
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
-using LWF;
 using System.Collections;
 using System.Collections.Generic;
 using Facebook.MiniJSON;
-using App;
 
 public class Panel_StartNew : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MNUtils;
 using System;
 
 public class ActivityInfo_Gift : ActivityInfoBase

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MNUtils;
 
 public class ActivityInfo_Reward : ActivityInfoBase
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MNUtils;
 
 public class BaseMapInfoItem : MonoBehaviour
 {

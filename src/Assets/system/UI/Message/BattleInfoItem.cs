@@ -1,5 +1,4 @@
 using UnityEngine;
-using MNUtils;
 using System;
 
 public class BattleInfoItem : MonoBehaviour

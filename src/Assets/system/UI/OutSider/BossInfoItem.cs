@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using MNUtils;
 using System.Collections.Generic;
 
 public class BossInfoItem : MonoBehaviour

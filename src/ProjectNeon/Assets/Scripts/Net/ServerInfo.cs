@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using AGAME;
 
 public class mapBattlefieldReports : Dictionary<long, SBattlefieldReport>
 {
@@ -380,7 +379,7 @@ public class SRewardItem
     }
 }
 
-public class vectorRewardItems : ArrayList
+public class vectorRewardItems : List<SRewardItem>
 {
     public vectorRewardItems(){}
 
@@ -406,7 +405,7 @@ public class vectorRewardItems : ArrayList
     }
 }
 
-public class vectorSweepReward : ArrayList
+public class vectorSweepReward : List<vectorRewardItems>
 {
     public vectorSweepReward(){}
 

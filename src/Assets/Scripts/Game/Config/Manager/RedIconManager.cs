@@ -15,4 +15,6 @@ public enum RedIconType
     /// 升星
     /// </summary>
     Star,
+
+    Level = Upgrade,
 }

@@ -1,5 +1,4 @@
 using System;
-using ClientCSharp.Data;
 
 namespace ClientCSharp.Logic
 {

@@ -1,4 +1,4 @@
-public class vectorBuyCoinData : System.Collections.ArrayList 
+public class vectorBuyCoinData : System.Collections.Generic.List<SBuyCoinData> 
 {
 	public vectorBuyCoinData () {
 	}

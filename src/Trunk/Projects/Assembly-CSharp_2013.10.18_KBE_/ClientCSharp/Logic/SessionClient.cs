@@ -100,9 +100,6 @@ namespace ClientCSharp.Logic
 
         #endregion
 
-        #region ServerMessage
-        public delegate void reconnectSucessDelegate();
-        #endregion
 	}
 
     public class SessionLeaderBoardClient : ProtocolLeaderboard_ICallbackReceiver

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Renvoro.MMO;
 
 public class LobbyCardInfo : MonoBehaviour
 {

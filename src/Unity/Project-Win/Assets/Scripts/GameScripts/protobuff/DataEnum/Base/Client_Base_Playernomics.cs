@@ -1,4 +1,3 @@
-using Packet = ProtocolParser;
 
 /****************************** 类和结构体 ******************************/
 public class SEventIDs

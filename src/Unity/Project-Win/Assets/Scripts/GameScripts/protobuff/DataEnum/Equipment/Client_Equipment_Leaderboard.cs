@@ -1,4 +1,3 @@
-using Packet = ProtocolParser;
 
 /****************************** 类和结构体 ******************************/
 public class ELeaderboardType
@@ -8,6 +7,9 @@ public class ELeaderboardType
 /**/ public const int eLeaderboardType_Top = 0;  //!<top排行榜
 /**/ public const int eLeaderboardType_Near = 1;  //!<靠近自己的排行榜
 /**/ //}
+/**/ public const int ELeaderboardType_Level = 0, ELeaderboardType_Pvp = 1, ELeaderboardType_Gold = 2, ELeaderboardType_Combat = 3, ELeaderboardType_Guild = 4,
+/**/     ELeaderboardType_Dedication = 5, ELeaderboardType_BossDamage = 6, ELeaderboardType_Loot = 7, ELeaderboardType_Collect = 8;  //!<排行榜种类 (RankItem)
+/**/ public static class Type { public const int WORLD_BOSS = ELeaderboardType_BossDamage, BOSSDAMAGE = ELeaderboardType_BossDamage; }
 
 	int _value;
 	public ELeaderboardType ()

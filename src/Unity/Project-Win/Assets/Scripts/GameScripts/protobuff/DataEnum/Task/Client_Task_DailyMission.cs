@@ -1,4 +1,3 @@
-using Packet = ProtocolParser;
 using System;
 using System.Collections;
 
