@@ -1,0 +1,5 @@
+// Stand-in for the iRate rating prompt: accepted and dropped.
+public static class iRate
+{
+    public static void Init() { }
+}
