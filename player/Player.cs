@@ -15,7 +15,7 @@ public class Player
     {
         if (Environment.GetEnvironmentVariable("UNITY_HOST_MAP") == null)
         {
-            string port = Environment.GetEnvironmentVariable("GAME_SERVER_HTTP_PORT") ?? "8080";
+            string port = Environment.GetEnvironmentVariable("GAMESERVER_HTTP_PORT") ?? "8080";
             Environment.SetEnvironmentVariable("UNITY_HOST_MAP", "*=127.0.0.1:" + port);
         }
         Application.LoadLevel("Start");
