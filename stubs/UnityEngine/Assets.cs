@@ -131,6 +131,8 @@ namespace UnityEngine
                         for (int i = 0; i < a.Length; i++) a.SetValue(count ? Child(c, f.Name + i, et, path) : Ref(refs[i], et), i);
                         f.SetValue(c, a);
                     }
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null)
+                        f.SetValue(c, Activator.CreateInstance(ft));   // a serialized list is never null
                     else if (Wirable(et) && f.GetValue(c) == null)
                         f.SetValue(c, ft.IsArray ? Array.CreateInstance(et, 0) : Child(c, f.Name, ft, path));
                 }

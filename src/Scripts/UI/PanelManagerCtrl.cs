@@ -378,7 +378,7 @@ public class PanelManagerCtrl : MonoBehaviour
         ShowDialog("ItemTips_Dlg");
     }
 
-    public static void ShowPopup(string text, PopUpEndEvent fun)
+    public static void ShowPopup(string text, PopUpEndEvent fun = null)
     {
         ShowPopup(text, StringLoc.Loc("OK"), fun);
     }
