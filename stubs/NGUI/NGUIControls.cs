@@ -12,6 +12,10 @@ public class NGUICamera : MonoBehaviour
 {
     public static GameObject selectedObject;
     internal static readonly List<NGUICamera> list = new List<NGUICamera>();
+    Camera mCamera;
+
+    // The camera this event camera sits on (it needs one, so one is added where it is missing).
+    public Camera cachedCamera { get { if (mCamera == null) mCamera = GetComponent<Camera>() ?? gameObject.AddComponent<Camera>(); return mCamera; } }
 
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }

@@ -158,6 +158,7 @@ namespace UnityEngine
     public class AnimationState
     {
         internal AnimationClip m_Clip;
+        public static implicit operator bool(AnimationState state) { return state != null; }
         public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
         public float time { get; set; }

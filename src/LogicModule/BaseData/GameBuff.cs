@@ -22,8 +22,6 @@ namespace LogicModule
 
         protected float m_Param1;
 
-        protected float m_Param2;
-
         protected int m_Time;
 
         // a buff of a type the agent has already replaces it
@@ -58,7 +56,6 @@ namespace LogicModule
         protected virtual void BuffStart(float _Param1, float _Param2, int _TimeParam)
         {
             m_Param1 = _Param1;
-            m_Param2 = _Param2;
             m_Time = _TimeParam;
         }
 

@@ -19,6 +19,7 @@ public class UIManager : MonoBehaviour
     private bool m_Switched = true;
     private float m_ShowTime = 0f;
 
+    // the UI scene shown, or being loaded
     public static string currentScene = string.Empty;
 
     void Awake()
@@ -36,6 +37,7 @@ public class UIManager : MonoBehaviour
 
     public static void LoadScene(string sceneName)
     {
+        currentScene = sceneName;
         m_Instance.StopCoroutine("LoadSceneCoroutine");
         m_Instance.StartCoroutine("LoadSceneCoroutine", sceneName);
     }
@@ -53,7 +55,6 @@ public class UIManager : MonoBehaviour
         yield return new WaitForSeconds(FadeInTime);
 
         NGUICamera.selectedObject = null;
-        currentScene = sceneName;
         Application.LoadLevel(sceneName);
         // the engine builds the scene at the end of this frame
         yield return null;

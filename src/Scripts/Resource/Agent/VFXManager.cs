@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using LogicModule;
 
 /// <summary>
 /// The battle's effect lists (set in the first scene) and Play, which puts an effect on an agent.
@@ -72,9 +73,9 @@ public class VFXManager : MonoBehaviour
     }
 
     /// <summary>
-    /// An instance of the effect at the agent, as its child.
+    /// An instance of the effect at the target (an agent), as its child.
     /// </summary>
-    public Transform Play(sVFX vfx, AgentUnity agent)
+    public Transform Play(sVFX vfx, Component target)
     {
         Transform fx;
         if (vfx != null && vfx.vfxPrefab != null)
@@ -85,7 +86,7 @@ public class VFXManager : MonoBehaviour
         {
             fx = new GameObject("VFX").transform;
         }
-        fx.parent = agent.transform;
+        fx.parent = target.transform;
         fx.localPosition = Vector3.zero;
         fx.localRotation = Quaternion.identity;
         return fx;

@@ -14,6 +14,7 @@ public class CommModule
     private readonly ConcurrentQueue<Action> m_Pending = new ConcurrentQueue<Action>();
 
     private readonly SessionGameClient m_GameClient = new SessionGameClient();
+    private readonly SessionBattleClient m_BattleClient = new SessionBattleClient();
     private readonly SessionShopClient m_ShopClient = new SessionShopClient();
     private readonly SessionLeaderBoardClient m_LeaderBoardClient = new SessionLeaderBoardClient();
 
@@ -172,6 +173,7 @@ public class CommModule
     private void Dispatch(byte[] body)
     {
         if (ProtocolGame_ReceiveCallback.Parse(m_GameClient, new Packet(body))
+            || ProtocolBattle_ReceiveCallback.Parse(m_BattleClient, new Packet(body))
             || ProtocolShop_ReceiveCallback.Parse(m_ShopClient, new Packet(body))
             || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body)))
         {
