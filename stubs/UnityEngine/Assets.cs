@@ -11,8 +11,9 @@ namespace UnityEngine
     // src/Resources/scenes.txt and prefabs.txt. Lines: "# comment"; "[SceneName]" starts a scene in scenes.txt;
     // "<object name or prefab path>: <Class> <Class> ... [field=N | field=@prefab/path,@...]" one scene root object or one prefab.
     // A class that does not exist (yet) is skipped with a log line. Building, each null serialized field of a GameObject or
-    // Component type gets a child named after the field carrying that component (once per type on a path); an array field
-    // gets N such children ("field=N", named field0, field1 ...) or the listed prefabs, else none.
+    // Component type gets a child named after the field carrying that component (once per type on a path); an array or list field
+    // gets N such children ("field=N", named field0, field1 ...) or the listed prefabs, else none. "child<holder" then moves
+    // the child object of that path under the holder (a field's object, or a new plain object of that path), as a scene nests them.
     internal static class Tables
     {
         internal sealed class Entry
@@ -20,6 +21,7 @@ namespace UnityEngine
             public string Name;
             public readonly List<string> Classes = new List<string>();
             public readonly Dictionary<string, string> Fields = new Dictionary<string, string>();
+            public readonly List<string[]> Nested = new List<string[]>();
         }
 
         static Dictionary<string, List<Entry>> s_Scenes;
@@ -44,8 +46,9 @@ namespace UnityEngine
             Entry e = new Entry { Name = line.Substring(0, i).Trim() };
             foreach (string w in line.Substring(i + 1).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
             {
-                int k = w.IndexOf('=');
+                int k = w.IndexOf('='), n = w.IndexOf('<');
                 if (k > 0) e.Fields[w.Substring(0, k)] = w.Substring(k + 1);
+                else if (n > 0) e.Nested.Add(new[] { w.Substring(0, n), w.Substring(n + 1) });
                 else e.Classes.Add(w);
             }
             return e;
@@ -107,6 +110,17 @@ namespace UnityEngine
                 else comps.Add(Engine.AddComponent(go, t, false));
             }
             foreach (Component c in comps) Wire(c, new HashSet<Type> { c.GetType() }, e.Fields);
+            foreach (string[] n in e.Nested)
+            {
+                Transform child = go.transform.Find(n[0]), parent = go.transform.Find(n[1]);
+                if (parent == null)
+                {
+                    int slash = n[1].LastIndexOf('/');
+                    parent = new GameObject(n[1].Substring(slash + 1), asset).transform;
+                    parent.parent = slash < 0 ? go.transform : go.transform.Find(n[1].Substring(0, slash));
+                }
+                if (child != null) child.parent = parent;
+            }
             return go;
         }
 
@@ -118,7 +132,9 @@ namespace UnityEngine
                 foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
                 {
                     if (!Engine.Serialized(f)) continue;
-                    Type ft = f.FieldType, et = ft.IsArray ? ft.GetElementType() : ft;
+                    Type ft = f.FieldType;
+                    bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
+                    Type et = ft.IsArray ? ft.GetElementType() : list ? ft.GetGenericArguments()[0] : ft;
                     string value = null;
                     if (spec != null) spec.TryGetValue(f.Name, out value);
                     int n;
@@ -126,12 +142,12 @@ namespace UnityEngine
                     {
                         string[] refs = value.Split(',');
                         bool count = int.TryParse(value, out n);
-                        if (!ft.IsArray) { f.SetValue(c, count ? Child(c, f.Name, ft, path) : Ref(value, ft)); continue; }
+                        if (!ft.IsArray && !list) { f.SetValue(c, count ? Child(c, f.Name, ft, path) : Ref(value, ft)); continue; }
                         Array a = Array.CreateInstance(et, count ? n : refs.Length);
                         for (int i = 0; i < a.Length; i++) a.SetValue(count ? Child(c, f.Name + i, et, path) : Ref(refs[i], et), i);
-                        f.SetValue(c, a);
+                        f.SetValue(c, list ? Activator.CreateInstance(ft, a) : a);
                     }
-                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null)
+                    else if (list && f.GetValue(c) == null)
                         f.SetValue(c, Activator.CreateInstance(ft));   // a serialized list is never null
                     else if (Wirable(et) && f.GetValue(c) == null)
                         f.SetValue(c, ft.IsArray ? Array.CreateInstance(et, 0) : Child(c, f.Name, ft, path));

@@ -16,6 +16,7 @@ public class CS_Main : MonoBehaviour
     void Awake()
     {
         Instance = this;
+        m_PingTime = Time.realtimeSinceStartup;
     }
 
     void Update()
