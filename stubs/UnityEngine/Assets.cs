@@ -13,7 +13,9 @@ namespace UnityEngine
     // A class that does not exist (yet) is skipped with a log line. Building, each null serialized field of a GameObject or
     // Component type gets a child named after the field carrying that component (once per type on a path); an array or list field
     // gets N such children ("field=N", named field0, field1 ...) or the listed prefabs, else none. "child<holder" then moves
-    // the child object of that path under the holder (a field's object, or a new plain object of that path), as a scene nests them.
+    // the child object of that path under the holder (a field's object, or a new plain object of that path), as a scene nests them;
+    // "child+Class" adds that component to the child object; "<holder" makes a plain object. The entry "*" is the
+    // placeholder for any other model (a GameObject asset not in the table).
     internal static class Tables
     {
         internal sealed class Entry
@@ -46,9 +48,9 @@ namespace UnityEngine
             Entry e = new Entry { Name = line.Substring(0, i).Trim() };
             foreach (string w in line.Substring(i + 1).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
             {
-                int k = w.IndexOf('='), n = w.IndexOf('<');
+                int k = w.IndexOf('='), n = w.IndexOfAny(new[] { '<', '+' });
                 if (k > 0) e.Fields[w.Substring(0, k)] = w.Substring(k + 1);
-                else if (n > 0) e.Nested.Add(new[] { w.Substring(0, n), w.Substring(n + 1) });
+                else if (n >= 0) e.Nested.Add(new[] { w.Substring(0, n), w.Substring(n + 1), w.Substring(n, 1) });
                 else e.Classes.Add(w);
             }
             return e;
@@ -112,6 +114,13 @@ namespace UnityEngine
             foreach (Component c in comps) Wire(c, new HashSet<Type> { c.GetType() }, e.Fields);
             foreach (string[] n in e.Nested)
             {
+                if (n[2] == "+")
+                {
+                    Transform holder = go.transform.Find(n[0]);
+                    Type t = FindType(n[1]);
+                    if (holder != null && t != null) Wire(Engine.AddComponent(holder.gameObject, t, false), new HashSet<Type> { t }, null);
+                    continue;
+                }
                 Transform child = go.transform.Find(n[0]), parent = go.transform.Find(n[1]);
                 if (parent == null)
                 {
@@ -228,7 +237,8 @@ namespace UnityEngine
         // Art (textures, materials, models, clips ...) loads as a blank object of the asked type.
         static Object Placeholder(Type type, string name)
         {
-            Object o = type == typeof(GameObject) ? new GameObject(name, true) : type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null ? null : (Object)Activator.CreateInstance(type);
+            Tables.Entry model = Tables.Prefab("*");
+            Object o = type == typeof(GameObject) ? (model != null ? Tables.Build(model, true) : new GameObject(name, true)) : type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null ? null : (Object)Activator.CreateInstance(type);
             if (o != null) o.name = name;
             return o;
         }
