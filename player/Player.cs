@@ -67,47 +67,63 @@ public class Player
         return "";
     }
 
-    // The open panels and dialogs, each with its visible labels' text and its buttons' names.
+    // The open panels and dialogs, each with its visible labels' text and its buttons' names (with the parent's name
+    // where two visible buttons share one).
     public string Show()
     {
-        StringBuilder text = new StringBuilder();
-        foreach (GameObject root in Engine.Roots)
+        List<GameObject> visible = Visible();
+        Dictionary<string, int> buttons = new Dictionary<string, int>();
+        foreach (GameObject go in visible)
         {
-            if (root.activeInHierarchy) Show(root.transform, text, 0);
+            if (go.GetComponent<XUIButton>() == null) continue;
+            int n;
+            buttons.TryGetValue(Name(go), out n);
+            buttons[Name(go)] = n + 1;
+        }
+        StringBuilder text = new StringBuilder();
+        foreach (GameObject go in visible)
+        {
+            string name = Name(go);
+            if (name.EndsWith("_Panel") || name.EndsWith("_Dlg")) text.AppendLine("== " + name);
+            NGUILabel label = go.GetComponent<NGUILabel>();
+            if (label != null && label.enabled && label.text.Length > 0) text.AppendLine("  " + label.text.Replace("\n", " "));
+            XUIButton button = go.GetComponent<XUIButton>();
+            if (button != null)
+                text.AppendLine("  [" + (buttons[name] > 1 ? Name(go.transform.parent.gameObject) + "/" : "") + name + "]" + (button.isEnabled ? "" : " (disabled)"));
+            NGUIInput input = go.GetComponent<NGUIInput>();
+            if (input != null) text.AppendLine("  <" + name + ": " + input.text + ">");
         }
         return text.ToString();
     }
 
-    static void Show(Transform node, StringBuilder text, int depth)
+    static string Name(GameObject go)
     {
-        GameObject go = node.gameObject;
-        if (!go.activeInHierarchy) return;
-        string name = go.name.Replace("(Clone)", "");
-        if (name.EndsWith("_Panel") || name.EndsWith("_Dlg"))
-        {
-            text.AppendLine("== " + name);
-        }
-        NGUILabel label = go.GetComponent<NGUILabel>();
-        if (label != null && label.enabled && label.text.Length > 0) text.AppendLine("  " + label.text.Replace("\n", " "));
-        XUIButton button = go.GetComponent<XUIButton>();
-        if (button != null) text.AppendLine("  [" + name + "]" + (button.isEnabled ? "" : " (disabled)"));
-        NGUIInput input = go.GetComponent<NGUIInput>();
-        if (input != null) text.AppendLine("  <" + name + ": " + input.text + ">");
-        foreach (Transform child in node) Show(child, text, depth + 1);
+        return go.name.Replace("(Clone)", "");
     }
 
+    // The active objects, in the order of the hierarchy.
+    static List<GameObject> Visible()
+    {
+        List<GameObject> visible = new List<GameObject>();
+        foreach (GameObject root in Engine.Roots) AddVisible(root.transform, visible);
+        return visible;
+    }
+
+    static void AddVisible(Transform node, List<GameObject> visible)
+    {
+        if (!node.gameObject.activeInHierarchy) return;
+        visible.Add(node.gameObject);
+        foreach (Transform child in node) AddVisible(child, visible);
+    }
+
+    // The visible object of that name (or parent/name) carrying a T.
     static GameObject FindVisible<T>(string name) where T : Component
     {
-        List<Transform> open = new List<Transform>();
-        foreach (GameObject root in Engine.Roots) open.Add(root.transform);
-        GameObject found = null;
-        for (int i = 0; i < open.Count; i++)
+        foreach (GameObject go in Visible())
         {
-            GameObject go = open[i].gameObject;
-            if (!go.activeInHierarchy) continue;
-            if (go.name.Replace("(Clone)", "") == name && go.GetComponent<T>() != null) found = go;
-            foreach (Transform child in open[i]) open.Add(child);
+            string path = go.transform.parent == null ? Name(go) : Name(go.transform.parent.gameObject) + "/" + Name(go);
+            if ((Name(go) == name || path == name) && go.GetComponent<T>() != null) return go;
         }
-        return found;
+        return null;
     }
 }

@@ -159,11 +159,21 @@ namespace UnityEngine
                     else if (list && f.GetValue(c) == null)
                         f.SetValue(c, Activator.CreateInstance(ft));   // a serialized list is never null
                     else if (Wirable(et) && f.GetValue(c) == null)
-                        f.SetValue(c, ft.IsArray ? Array.CreateInstance(et, 0) : Child(c, f.Name, ft, path));
+                        f.SetValue(c, ft.IsArray ? Array.CreateInstance(et, 0) : Child(c, f.Name, ft, path, Inner(spec, f.Name)));
                 }
         }
 
-        static object Child(Component owner, string name, Type type, HashSet<Type> path)
+        // The entries "field/inner=..." of a spec, as the spec of that field's own object.
+        static Dictionary<string, string> Inner(Dictionary<string, string> spec, string field)
+        {
+            Dictionary<string, string> inner = new Dictionary<string, string>();
+            if (spec != null)
+                foreach (KeyValuePair<string, string> kv in spec)
+                    if (kv.Key.StartsWith(field + "/")) inner[kv.Key.Substring(field.Length + 1)] = kv.Value;
+            return inner;
+        }
+
+        static object Child(Component owner, string name, Type type, HashSet<Type> path, Dictionary<string, string> spec = null)
         {
             if (type != typeof(GameObject) && path.Contains(type)) return null;
             GameObject go = new GameObject(name, owner.m_GameObject.m_Asset);
@@ -171,7 +181,7 @@ namespace UnityEngine
             owner.transform.m_Children.Add(go.m_Transform);
             if (type == typeof(GameObject)) return go;
             Component c = Engine.AddComponent(go, type, false);
-            Wire(c, new HashSet<Type>(path) { type }, null);
+            Wire(c, new HashSet<Type>(path) { type }, spec);
             return c;
         }
 

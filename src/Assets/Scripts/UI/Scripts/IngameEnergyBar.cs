@@ -16,7 +16,7 @@ public class IngameEnergyBar : MonoBehaviour
 
     void Update()
     {
-        if (MainGameUnity.instance == null)
+        if (MainGameUnity.instance == null || MainGameUnity.instance.game.teams == null)
             return;
         Team team = MainGameUnity.instance.game.teams[MainGameUnity.instance.game.myTeamID];
         m_Slider.sliderValue = (float)team.energy / Team.EnergyMax;
