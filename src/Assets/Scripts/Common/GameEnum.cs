@@ -10,7 +10,7 @@ public class GameEnum
 	public static int BAG_GuildEmplpy = 5;
 
 	public static int GAME_TYPE_MISSION = EGameType.eGameType_Mission;
-	public enum LoginType { Web = 1, Facebook = 2 } //Panel_StartNew.LoginType: 0 guest, 1 regualr, 2 fb
+	public enum LoginType { Facebook = 1, Web = 2 } // the UserType Panel_StartNew sets: 1 after a Facebook login, 2 for guest and account logins
 
 	//UI界面动画
     public const float PanelSwitchDuration = 0.5f;
