@@ -22,13 +22,13 @@ public class Player
         Wait(1f);
     }
 
-    // Runs frames for the given game time, giving the network its real time too.
+    // Runs frames for the given game time, at about three times real time, so that the network keeps up.
     public void Wait(float seconds)
     {
         for (float t = 0; t < seconds && !Engine.QuitRequested; t += FrameSeconds)
         {
             Engine.Step(FrameSeconds);
-            Thread.Sleep(2);
+            Thread.Sleep(10);
         }
     }
 
