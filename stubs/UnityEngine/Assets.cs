@@ -288,14 +288,15 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static Dictionary<string, string> s_Data;
+        static string s_Path;
 
         static string FilePath { get { return Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS") ?? Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.json"); } }
         static Dictionary<string, string> Data
         {
             get
             {
-                if (s_Data == null)
-                    s_Data = File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
+                if (s_Data == null || s_Path != FilePath)   // the store follows its setting
+                    s_Data = File.Exists(s_Path = FilePath) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
                 return s_Data;
             }
         }
