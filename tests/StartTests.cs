@@ -18,5 +18,4 @@ public class StartTests
         Assert.Contains("Lv.1", home);
         Assert.Contains("500", home);
     }
-
 }
