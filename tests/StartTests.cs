@@ -8,12 +8,13 @@ public class StartTests
     public void NewGuestLogsInThroughTheTutorialBattleToTheHomeScreen()
     {
         Player player = TestGame.Start();
-        Assert.Contains("== ServerList_Dlg", TestGame.Do(player, "click m_StartUpBtn", "click m_GuestLoginBtn", "wait 2"));
-        Assert.Contains("== FirstLogin_Panel", TestGame.Do(player, "click 1", "wait 2"));
+        Assert.Contains("== ServerList_Dlg", TestGame.Until(player, "== ServerList_Dlg", "click m_StartUpBtn", "click m_GuestLoginBtn"));
+        Assert.Contains("== FirstLogin_Panel", TestGame.Until(player, "== FirstLogin_Panel", "click 1"));
         Assert.Contains("The name is too short.", TestGame.Do(player, "type m_Input ab", "click m_SendBtn"));
-        Assert.Contains("== Ingame_Panel", TestGame.Do(player, "click m_OkBtn", "type m_Input NewHero", "click m_SendBtn", "wait 5"));
-        string home = TestGame.Do(player, "click m_PlayerItems0/m_Btn", "click m_AutoBtn", "wait 30", "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5");
-        Assert.Contains("== Home_Panel", home);
+        Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "click m_OkBtn", "type m_Input NewHero", "click m_SendBtn"));
+        TestGame.Until(player, "[m_ChestBtn]", "click m_PlayerItems0/m_Btn", "click m_AutoBtn");
+        TestGame.Until(player, "== Plot_Dlg", "click m_ChestBtn");
+        string home = TestGame.Until(player, "== Home_Panel", "click m_SkipBtn");
         Assert.Contains("NewHero", home);
         Assert.Contains("Lv.1", home);
         Assert.Contains("500", home);

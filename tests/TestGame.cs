@@ -29,8 +29,12 @@ public static class TestGame
     public static Player AtHome(string name)
     {
         Player player = Start();
-        Do(player, "click m_StartUpBtn", "click m_GuestLoginBtn", "wait 2", "click 1", "wait 2", "type m_Input " + name, "click m_SendBtn", "wait 5");
-        Do(player, "click m_PlayerItems0/m_Btn", "click m_AutoBtn", "wait 30", "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5");
+        Until(player, "== ServerList_Dlg", "click m_StartUpBtn", "click m_GuestLoginBtn");
+        Until(player, "== FirstLogin_Panel", "click 1");
+        Until(player, "== Ingame_Panel", "type m_Input " + name, "click m_SendBtn");
+        Until(player, "[m_ChestBtn]", "click m_PlayerItems0/m_Btn", "click m_AutoBtn");
+        Until(player, "== Plot_Dlg", "click m_ChestBtn");
+        Until(player, "== Home_Panel", "click m_SkipBtn");
         return player;
     }
 
@@ -38,6 +42,18 @@ public static class TestGame
     {
         foreach (string command in commands) player.Run(command);
         return player.Show();
+    }
+
+    // Carries out the commands, then runs the game until the screen shows the text (a minute of game time at most).
+    public static string Until(Player player, string text, params string[] commands)
+    {
+        string screen = Do(player, commands);
+        for (float t = 0; t < 60 && !screen.Contains(text); t += 0.5f)
+        {
+            player.Wait(0.5f);
+            screen = player.Show();
+        }
+        return screen;
     }
 
     static int FreePortBelow32768()

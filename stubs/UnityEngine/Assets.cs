@@ -14,7 +14,8 @@ namespace UnityEngine
     // Component type gets a child named after the field carrying that component (once per type on a path); an array or list field
     // gets N such children ("field=N", named field0, field1 ...) or the listed prefabs, else none. "child<holder" then moves
     // the child object of that path under the holder (a field's object, or a new plain object of that path), as a scene nests them;
-    // "child+Class" adds that component to the child object; "<holder" makes a plain object. The entry "*" is the
+    // "child+Class" adds that component to the child object; "<holder" makes a plain object;
+    // "-child" leaves the child object inactive. The entry "*" is the
     // placeholder for any other model (a GameObject asset not in the table).
     internal static class Tables
     {
@@ -49,7 +50,8 @@ namespace UnityEngine
             foreach (string w in line.Substring(i + 1).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
             {
                 int k = w.IndexOf('='), n = w.IndexOfAny(new[] { '<', '+' });
-                if (k > 0) e.Fields[w.Substring(0, k)] = w.Substring(k + 1);
+                if (w.StartsWith("-")) e.Nested.Add(new[] { w.Substring(1), null, "-" });
+                else if (k > 0) e.Fields[w.Substring(0, k)] = w.Substring(k + 1);
                 else if (n >= 0) e.Nested.Add(new[] { w.Substring(0, n), w.Substring(n + 1), w.Substring(n, 1) });
                 else e.Classes.Add(w);
             }
@@ -114,6 +116,12 @@ namespace UnityEngine
             foreach (Component c in comps) Wire(c, new HashSet<Type> { c.GetType() }, e.Fields);
             foreach (string[] n in e.Nested)
             {
+                if (n[2] == "-")
+                {
+                    Transform hidden = go.transform.Find(n[0]);
+                    if (hidden != null) hidden.gameObject.SetActive(false);
+                    continue;
+                }
                 if (n[2] == "+")
                 {
                     Transform holder = go.transform.Find(n[0]);
