@@ -89,20 +89,27 @@ public class ManagerTests : IDisposable
         string request = null;
         Thread answer = new Thread(() =>
         {
-            using (Socket client = web.AcceptSocket())
+            try
             {
-                byte[] buffer = new byte[4096];
-                string text = string.Empty;
-                while (!text.Contains("Ver="))
+                using (Socket client = web.AcceptSocket())
                 {
-                    int n = client.Receive(buffer);
-                    if (n <= 0) break;
-                    text += Encoding.ASCII.GetString(buffer, 0, n);
+                    byte[] buffer = new byte[4096];
+                    string text = string.Empty;
+                    while (!text.Contains("Ver="))
+                    {
+                        int n = client.Receive(buffer);
+                        if (n <= 0) break;
+                        text += Encoding.ASCII.GetString(buffer, 0, n);
+                    }
+                    request = text;
+                    client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: 4\r\nConnection: close\r\n\r\ntrue"));
                 }
-                request = text;
-                client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: 4\r\nConnection: close\r\n\r\ntrue"));
+            }
+            catch (SocketException)
+            {
             }
         });
+        answer.IsBackground = true;
         answer.Start();
         string hostMap = Environment.GetEnvironmentVariable("UNITY_HOST_MAP");
         Environment.SetEnvironmentVariable("UNITY_HOST_MAP", "updates.example=127.0.0.1:" + ((IPEndPoint)web.LocalEndpoint).Port);
