@@ -85,6 +85,7 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_SendmapCriteriaProgress, o => mapCriteriaProgress.Write(o, new mapCriteriaProgress()));
         Send(ProtocolGame_METHOD.uMethodID_SendmapCompletedAchievement, o => mapCompletedAchievement.Write(o, new mapCompletedAchievement()));
         Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(0));   // in no guild
+        SendFight5Time();
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
         d.ID = Account.Uid;

@@ -19,6 +19,8 @@ public partial class Session
 {
     private static readonly Dictionary<int, MethodInfo> s_Handlers = new Dictionary<int, MethodInfo>();
     private static readonly HashSet<int> s_Unknown = new HashSet<int> { ProtocolGame_METHOD.uMethodID_PushNewUI };   // UI telemetry: ignored
+    // the connections open now (under World.Lock), for messages that go to other players
+    public static readonly List<Session> Live = new List<Session>();
 
     private readonly TcpClient m_Client;
     private readonly NetworkStream m_Stream;
@@ -64,6 +66,7 @@ public partial class Session
     private void Run()
     {
         Console.WriteLine("tcp: connected " + m_Client.Client.RemoteEndPoint);
+        lock (World.Lock) Live.Add(this);
         try
         {
             byte[] header = new byte[6];
@@ -95,6 +98,7 @@ public partial class Session
         {
             Console.WriteLine("tcp: " + (e.InnerException ?? e).Message);
         }
+        lock (World.Lock) Live.Remove(this);
         m_Client.Close();
         Console.WriteLine("tcp: closed" + (Account == null ? string.Empty : " (uid " + Account.Uid + ")"));
     }

@@ -114,6 +114,10 @@ public class MainGameUnity : MonoBehaviour
             //for replay
             initMyTeam();
         }
+        else if (PlayerInfomation.Instance.GameType == 12 && ClientCSharp.Logic.SessionOnlineWarClient.SelfCards != null)
+        {
+            ClientCSharp.Logic.SessionOnlineWarClient.Start(this);
+        }
         else
         {
             game.ResetRandomSeed(Random.Range(1, 10000));

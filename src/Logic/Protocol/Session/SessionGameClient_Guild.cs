@@ -165,7 +165,15 @@ namespace ClientCSharp.Logic
                  EServerErrorType result 
             )
         {
-                    
+            PanelManagerCtrl.HideWait();
+            if (result.Get() == 0)
+            {
+                MenuObject.Instance.On_furnanceLevelUpResult();
+            }
+            else
+            {
+                PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(result), null);
+            }
         }
 
         public void On_subtractFurnanceLevelupTimeResult(  
@@ -173,7 +181,15 @@ namespace ClientCSharp.Logic
                  EServerErrorType result 
             )
         {
-                    
+            PanelManagerCtrl.HideWait();
+            if (result.Get() == 0)
+            {
+                MenuObject.Instance.On_subtractFurnanceLevelupTimeResult();
+            }
+            else
+            {
+                PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(result), null);
+            }
         }
 
         public void On_subtractEquipComposeTimeResult( 
@@ -183,14 +199,22 @@ namespace ClientCSharp.Logic
                  EServerErrorType result 
             )
         {
-                    
+            PanelManagerCtrl.HideWait();
+            if (result.Get() == 0)
+            {
+                MenuObject.Instance.On_subtractEquipComposeTimeResult(UUID, subMinute);
+            }
+            else
+            {
+                PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(result), null);
+            }
         }
 
         public void On_furnanceLevelUpSuccNotify(  
                  int newLevel 
             )
         {
-                    
+            MenuObject.Instance.On_FurnanceLevelUpSuccNotify();
         }
 
 
@@ -202,13 +226,14 @@ namespace ClientCSharp.Logic
         {
             LogManager.Log_Debug(string.Format("On_requestFurnanceStaticDataResult:{0}:{1}:{2}", furnanceLevelData.Count, furnanceComposeData.Count, furnanceDeComposeData.Count));
             PanelManagerCtrl.HideWait();
+            MenuObject.Instance.On_requestFurnanceStaticDataResult();
         }
 
         public void On_furnanceEquipSuccNotify(  
                 long uuid 
             )
         {
-                    
+            MenuObject.Instance.On_furnanceEquipSuccNotify(uuid);
         }
 
         public void On_getFurnanceEquipResult(  
@@ -217,14 +242,23 @@ namespace ClientCSharp.Logic
                  EServerErrorType result 
             )
         {
-                    
+            PanelManagerCtrl.HideWait();
+            if (result.Get() == 0)
+            {
+                MenuObject.Instance.On_GetFurnanceEquipResult(uuid, equipID);
+            }
+            else
+            {
+                PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(result), null);
+            }
         }
 
         public void On_requestMyFurnanceEquipListResult( 
                  MapSFurnanceEquipInfo furanceEquipList 
             )
         {
-                    
+            PanelManagerCtrl.HideWait();
+            MenuObject.Instance.On_requestMyFurnanceEquipListResult(furanceEquipList);
         }
 
         public void On_UpdateExpedtionEnergy( 
@@ -239,14 +273,27 @@ namespace ClientCSharp.Logic
            GuildFurnaceInfo guildFurnanceInfo
             )
         {
-                    
+            PanelManagerCtrl.HideWait();
+            if (result.Get() == 0)
+            {
+                if (PlayerInfomation.Instance.Clan != null)
+                {
+                    PlayerInfomation.Instance.Clan.MyGuildFurnaceInfo = guildFurnanceInfo;
+                }
+                MenuObject.Instance.On_getFurnanceRelateInfoResult();
+            }
+            else
+            {
+                PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(result), null);
+            }
         }
 
         public void On_requestMemberFurnanceEquipListResult( 
                  MapSFurnanceEquipInfo furanceEquipList 
             )
         {
-                    
+            PanelManagerCtrl.HideWait();
+            MenuObject.Instance.On_requestMemberFurnanceEquipListResult(furanceEquipList);
         }
 
         //! 获取工会冒险 返回结果

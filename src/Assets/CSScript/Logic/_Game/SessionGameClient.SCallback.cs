@@ -478,8 +478,18 @@ namespace ClientCSharp.Logic
             }
             MenuObject.Instance.On_Fight5_FightCount_Notify();
         }
-        public void On_Fight5_Data_request_succeed(Fight5_Data Data) { }
-        public void On_Fight5_Data_request_failed(EServerErrorType errorIndex) { }
+        public void On_Fight5_Data_request_succeed(Fight5_Data Data)
+        {
+            LogManager.Log_Debug("On_Fight5_Data_request_succeed,CurrentRound:" + Data.CurrentRound + ",NumberOfAttack:" + Data.NumberOfAttack);
+            PlayerInfomation.Instance.Fight5Data = Data;
+            PlayerInfomation.Instance.Fight5Money = Data.Fight5Money;
+            MenuObject.Instance.On_Fight5_Data_request(true);
+        }
+        public void On_Fight5_Data_request_failed(EServerErrorType errorIndex)
+        {
+            LogManager.Log_Debug("On_Fight5_Data_request_failed");
+            MenuObject.Instance.On_Fight5_Data_request(false);
+        }
         public void On_Fight5_SelectBaseScore_request_succeed(int LoseRound5BeforeInOnHour, Fight5_Data Data)
         {
             LogManager.Log_Debug("On_Fight5_SelectBaseScore_request_succeed:" + LoseRound5BeforeInOnHour + "Data:" + Data.OpponentData.Count + "Data:" + Data.CurrentRound + "CurrentRoundOpenCardWhich:" + Data.CurrentRoundOpenCardWhich);

@@ -17,6 +17,12 @@ public class CommModule
     private readonly SessionBattleClient m_BattleClient = new SessionBattleClient();
     private readonly SessionShopClient m_ShopClient = new SessionShopClient();
     private readonly SessionLeaderBoardClient m_LeaderBoardClient = new SessionLeaderBoardClient();
+    private readonly SessionOnlineWarClient m_OnlineWarClient;
+
+    public CommModule()
+    {
+        m_OnlineWarClient = new SessionOnlineWarClient(m_GameClient);
+    }
 
     public bool Connected
     {
@@ -175,7 +181,8 @@ public class CommModule
         if (ProtocolGame_ReceiveCallback.Parse(m_GameClient, new Packet(body))
             || ProtocolBattle_ReceiveCallback.Parse(m_BattleClient, new Packet(body))
             || ProtocolShop_ReceiveCallback.Parse(m_ShopClient, new Packet(body))
-            || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body)))
+            || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body))
+            || ProtocolOnlineWar_ReceiveCallback.Parse(m_OnlineWarClient, new Packet(body)))
         {
             return;
         }
