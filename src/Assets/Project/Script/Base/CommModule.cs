@@ -175,14 +175,15 @@ public class CommModule
         }
     }
 
-    // each parser reads the message id and returns false when it does not know it
+    // each parser reads the message id and returns false when it does not know it; the online war's messages go
+    // first: the game and battle protocols know the same ids (the game's start without its data)
     private void Dispatch(byte[] body)
     {
-        if (ProtocolGame_ReceiveCallback.Parse(m_GameClient, new Packet(body))
+        if (ProtocolOnlineWar_ReceiveCallback.Parse(m_OnlineWarClient, new Packet(body))
+            || ProtocolGame_ReceiveCallback.Parse(m_GameClient, new Packet(body))
             || ProtocolBattle_ReceiveCallback.Parse(m_BattleClient, new Packet(body))
             || ProtocolShop_ReceiveCallback.Parse(m_ShopClient, new Packet(body))
-            || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body))
-            || ProtocolOnlineWar_ReceiveCallback.Parse(m_OnlineWarClient, new Packet(body)))
+            || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body)))
         {
             return;
         }
