@@ -213,7 +213,26 @@ public class JobsSocialTests
 // Jobs 44 and 46: the battles they start (each from its own home screen, since it leaves it)
 public class JobsSocialBattleTests
 {
-    // job 44: a started Fight5 fight opens the battle scene with map -4
+    static int SummonCard()
+    {
+        foreach (KeyValuePair<int, CardData> kv in DataManager.Instance.CardData)
+        {
+            if (kv.Value.LinkType == 0 && kv.Value.HP > 0) return kv.Key;
+        }
+        return 0;
+    }
+
+    static vectorAgentInfos Cards(int cardID)
+    {
+        SAgentInfo card = JobsSocialTests.Filled<SAgentInfo>();
+        card.cardID = cardID;
+        card.level = 1;
+        vectorAgentInfos cards = new vectorAgentInfos();
+        cards.Add(card);
+        return cards;
+    }
+
+    // job 44: a started Fight5 fight opens the battle scene with map -4, and the battle's Fight5 start begins it
     [Fact]
     public void Fight5StartFightOpensTheBattleWithMapMinus4()
     {
@@ -223,6 +242,18 @@ public class JobsSocialBattleTests
         Assert.Contains("== Ingame_Panel", screen);
         Assert.Equal(-4, PlayerInfomation.Instance.MapID);
         Assert.Equal(9, PlayerInfomation.Instance.GameType);
+
+        int cardID = SummonCard();
+        SAllBattleData data = JobsSocialTests.Filled<SAllBattleData>();
+        JobsSocialTests.Hand(ProtocolBattle_METHOD.uMethodID_StartFight5Pvp, p =>
+        {
+            Fight5_FightType.Write(p, new Fight5_FightType());
+            vectorAgentInfos.Write(p, Cards(cardID));
+            vectorAgentInfos.Write(p, Cards(cardID));
+            SAllBattleData.Write(p, data);
+        });
+        Assert.True(MainGameUnity.instance.battleReady);
+        Assert.Contains(MainGameUnity.instance.game.teams[(int)Config.eCamp.emEnemy].commands, c => c.id == cardID);
     }
 
     // job 46: the online war's start (through the comm module's OnlineWar receiver) opens the battle with both teams,
@@ -231,17 +262,8 @@ public class JobsSocialBattleTests
     public void OnlineWarStartsTheBattleAndItsFramesReachIt()
     {
         Player player = TestGame.AtHome("Onlinewar" + Environment.ProcessId % 10000);
-        int cardID = 0;
-        foreach (KeyValuePair<int, CardData> kv in DataManager.Instance.CardData)
-        {
-            if (kv.Value.LinkType == 0 && kv.Value.HP > 0) { cardID = kv.Key; break; }
-        }
-        vectorAgentInfos mine = new vectorAgentInfos(), theirs = new vectorAgentInfos();
-        SAgentInfo card = JobsSocialTests.Filled<SAgentInfo>();
-        card.cardID = cardID;
-        card.level = 1;
-        mine.Add(card);
-        theirs.Add(card);
+        int cardID = SummonCard();
+        vectorAgentInfos mine = Cards(cardID), theirs = Cards(cardID);
         SAllBattleData data = JobsSocialTests.Filled<SAllBattleData>();
         JobsSocialTests.Hand(ProtocolOnlineWar_METHOD.uMethodID_OnlineWar_StartWar_succeed, p =>
         {
