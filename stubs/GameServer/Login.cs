@@ -84,7 +84,8 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
         Send(ProtocolGame_METHOD.uMethodID_SendmapCriteriaProgress, o => mapCriteriaProgress.Write(o, new mapCriteriaProgress()));
         Send(ProtocolGame_METHOD.uMethodID_SendmapCompletedAchievement, o => mapCompletedAchievement.Write(o, new mapCompletedAchievement()));
-        Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(0));   // in no guild
+        Guild guild = MyGuild;
+        Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(guild == null ? 0 : (ulong)guild.Id));
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
         d.ID = Account.Uid;

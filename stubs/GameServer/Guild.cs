@@ -1,0 +1,348 @@
+// Stand-in for the game's servers: the guilds of all accounts (jobs 36-39): list, search, create, join and the
+// leader's answer, the guild's data, description, quit and disband, history, members' jobs, donations.
+// A member's id is the account's uid (SAccountInfo.ID, the client's CharacterID).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+public class Guild
+{
+    public long Id;
+    public string Name, Description = string.Empty;
+    public int Badge, Level = 1, Exp;
+    public uint Liveness;
+    public readonly Dictionary<Account, int> Jobs = new Dictionary<Account, int>();   // EGuildJobType
+    public readonly List<Account> Applicants = new List<Account>();
+    public readonly vectorGuildDynamicInfos History = new vectorGuildDynamicInfos();
+
+    public int MaxMembers { get { Table t = Tables.Get("Guild.GuildLv"); return t.Int(t.Find("Level", Level), "Member"); } }
+    public int NeedExp { get { Table t = Tables.Get("Guild.GuildLv"); return t.Int(t.Find("Level", Level), "NeedExp"); } }
+
+    public void Log(string json)
+    {
+        History.Add(new GuildDynamicInfo { Time = Session.Now, JsonData = json });
+    }
+}
+
+public partial class Session
+{
+    public const int ErrGuildNoGold = 234;   // the code On_GuildCreateFailed takes for too little gold
+    private static readonly List<Guild> s_Guilds = new List<Guild>();
+    private static readonly Dictionary<Account, Session> s_Online = new Dictionary<Account, Session>();
+    private static readonly Dictionary<Account, uint> s_Dedicate = new Dictionary<Account, uint>();
+    private static readonly Dictionary<Account, int> s_DonateDay = new Dictionary<Account, int>();
+    private static long s_NextGuildId = 1;
+
+    public static Guild GuildOf(Account a)
+    {
+        return a == null ? null : s_Guilds.FirstOrDefault(g => g.Jobs.ContainsKey(a));
+    }
+
+    private Guild MyGuild { get { if (Account != null) s_Online[Account] = this; return GuildOf(Account); } }
+
+    private static void SendTo(Account a, int id, Action<Packet> write)
+    {
+        Session s;
+        if (s_Online.TryGetValue(a, out s) && s.Account == a) s.Send(id, write);
+    }
+
+    private GuildInfo Info(Guild g)
+    {
+        return new GuildInfo { GuildId = g.Id, GuildName = g.Name, GuildBadge = g.Badge, GuildLevel = g.Level, GuildMumberCount = g.Jobs.Count, HasJoinRequest = g.Applicants.Contains(Account) };
+    }
+
+    // the functions open from level 1: shop and donations
+    private static GuildProperty Property(Guild g)
+    {
+        GuildProperty p = new GuildProperty { GuildId = g.Id, GuildName = g.Name, GuildBadge = g.Badge, GuildLevel = g.Level, GuildExp = g.Exp, GuildLiveness = g.Liveness, GuildDescription = g.Description };
+        p.GuildFunctionUnlock[GuildFunctionUnlock._enum.Shop] = 1;
+        p.GuildFunctionUnlock[GuildFunctionUnlock._enum.Donate] = 1;
+        return p;
+    }
+
+    private static GuildMemberInfo Member(Guild g, Account a)
+    {
+        uint dedicate;
+        s_Dedicate.TryGetValue(a, out dedicate);
+        int day;
+        s_DonateDay.TryGetValue(a, out day);
+        return new GuildMemberInfo
+        {
+            MemberId = a.Uid, MemberName = a.Player.Nickname, MemberLevel = (uint)a.Player.Level, MemberFace = a.Player.Portrait,
+            MemberJob = new EGuildJobType(g.Jobs[a]), MemberLastOnlineTime = Now, MemberDedicate = dedicate,
+            MemberDonateTime = day == (int)(Now / 86400) ? 1 : 0,
+        };
+    }
+
+    private static vectorGuildMemberInfos Members(Guild g)
+    {
+        vectorGuildMemberInfos list = new vectorGuildMemberInfos();
+        foreach (Account a in g.Jobs.Keys) list.Add(Member(g, a));
+        return list;
+    }
+
+    private void SendError(int id, int error)
+    {
+        Send(id, o => EServerErrorType.Write(o, new EServerErrorType(error)));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_Guild_RequestGuildId)]
+    private void GuildRequestGuildId(Packet p)
+    {
+        if (Player == null) return;
+        Guild g = MyGuild;
+        Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(g == null ? 0 : (ulong)g.Id));
+    }
+
+    // a page of the guilds, biggest first, from the client's count so far
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildRefreshRequest)]
+    private void GuildRefreshRequest(Packet p)
+    {
+        int sortType = p.ReadInt(), from = p.ReadInt();
+        if (Player == null) return;
+        vectorGuildInfos list = new vectorGuildInfos();
+        foreach (Guild g in s_Guilds.OrderByDescending(g => g.Jobs.Count).Skip(from).Take(10)) list.Add(Info(g));
+        Send(ProtocolGame_METHOD.uMethodID_GuildRefreshResults, o => { o.WriteInt(sortType); vectorGuildInfos.Write(o, list); o.WriteInt(s_Guilds.Count); });
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildSearchRequest)]
+    private void GuildSearchRequest(Packet p)
+    {
+        string name = p.ReadString();
+        if (Player == null) return;
+        Guild g = s_Guilds.FirstOrDefault(x => x.Name == name);
+        if (g == null) SendError(ProtocolGame_METHOD.uMethodID_GuildSearchFailed, EServerErrorType.GameObjectNotExist);
+        else Send(ProtocolGame_METHOD.uMethodID_GuildSearchSucceed, o => GuildInfo.Write(o, Info(g)));
+    }
+
+    // costs GuildCreateCost gold; a name is needed and unique
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildCreateRequest)]
+    private void GuildCreateRequest(Packet p)
+    {
+        string name = p.ReadString().Trim();
+        int badge = p.ReadInt();
+        if (Player == null) return;
+        int cost = Tables.Config("GuildCreateCost");
+        int error = MyGuild != null ? EServerErrorType.GameObjectNotExist
+            : name.Length == 0 ? EServerErrorType.RenameTooShort
+            : s_Guilds.Any(x => x.Name == name) ? ErrNicknameTaken
+            : Player.Gold < cost ? ErrGuildNoGold : 0;
+        if (error != 0) { SendError(ProtocolGame_METHOD.uMethodID_GuildCreateFailed, error); return; }
+        Player.Gold -= (uint)cost;
+        SendMoney();
+        Guild g = new Guild { Id = s_NextGuildId++, Name = name, Badge = badge };
+        g.Jobs[Account] = EGuildJobType.leader;
+        g.Log("{\"type\":1,\"name\":\"" + Player.Nickname + "\"}");
+        s_Guilds.Add(g);
+        foreach (Guild other in s_Guilds) other.Applicants.Remove(Account);
+        Send(ProtocolGame_METHOD.uMethodID_GuildCreateSucceed, o => { GuildProperty.Write(o, Property(g)); GuildMemberInfo.Write(o, Member(g, Account)); });
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildJoinRequest)]
+    private void GuildJoinRequest(Packet p)
+    {
+        long id = p.ReadLong();
+        if (Player == null) return;
+        Guild g = s_Guilds.FirstOrDefault(x => x.Id == id);
+        int error = g == null || MyGuild != null ? EServerErrorType.GameObjectNotExist
+            : g.Jobs.Count >= g.MaxMembers ? EServerErrorType.SERVER_MINE_CREATE_MINENUMISUP : 0;
+        if (error != 0) { SendError(ProtocolGame_METHOD.uMethodID_GuildJoinFailed, error); return; }
+        if (!g.Applicants.Contains(Account)) g.Applicants.Add(Account);
+        Send(ProtocolGame_METHOD.uMethodID_GuildJoinSucceed, null);
+        GuildApplicantInfo info = new GuildApplicantInfo { PlayerId = Account.Uid, PlayerName = Player.Nickname, PlayerLv = Player.Level };
+        foreach (Account a in g.Jobs.Where(kv => kv.Value >= EGuildJobType.guard).Select(kv => kv.Key))
+            SendTo(a, ProtocolGame_METHOD.uMethodID_GuildNewApplicantCame, o => GuildApplicantInfo.Write(o, info));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildDataRequest)]
+    private void GuildDataRequest(Packet p)
+    {
+        Guild g = MyGuild;
+        if (Player == null) return;
+        if (g == null) { Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(0)); return; }
+        Send(ProtocolGame_METHOD.uMethodID_GuildDataResults, o => { GuildProperty.Write(o, Property(g)); vectorGuildMemberInfos.Write(o, Members(g)); GuildFurnaceInfo.Write(o, new GuildFurnaceInfo()); });
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildApplicantListRequest)]
+    private void GuildApplicantListRequest(Packet p)
+    {
+        Guild g = MyGuild;
+        if (g == null) return;
+        vectorGuildApplicantInfos list = new vectorGuildApplicantInfos();
+        foreach (Account a in g.Applicants) list.Add(new GuildApplicantInfo { PlayerId = a.Uid, PlayerName = a.Player.Nickname, PlayerLv = a.Player.Level });
+        Send(ProtocolGame_METHOD.uMethodID_GuildApplicantListResults, o => vectorGuildApplicantInfos.Write(o, list));
+    }
+
+    // the leader and guards edit the description
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildSetDescription)]
+    private void GuildSetDescription(Packet p)
+    {
+        string desc = p.ReadString();
+        Guild g = MyGuild;
+        if (g == null || g.Jobs[Account] < EGuildJobType.guard) { SendError(ProtocolGame_METHOD.uMethodID_GuildSetDescriptionFailed, EServerErrorType.GameObjectNotExist); return; }
+        g.Description = desc;
+        Send(ProtocolGame_METHOD.uMethodID_GuildSetDescriptionSucceed, null);
+        foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildDescription_Update, o => o.WriteString(desc));
+    }
+
+    // a member leaves; the leader disbands instead
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildExit)]
+    private void GuildExit(Packet p)
+    {
+        Guild g = MyGuild;
+        if (g == null || g.Jobs[Account] == EGuildJobType.leader) { SendError(ProtocolGame_METHOD.uMethodID_GuildExitFailed, EServerErrorType.GameObjectNotExist); return; }
+        g.Jobs.Remove(Account);
+        g.Log("{\"type\":3,\"name\":\"" + Player.Nickname + "\"}");
+        Send(ProtocolGame_METHOD.uMethodID_GuildExitSucceed, null);
+        foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildMemberLeave, o => o.WriteLong(Account.Uid));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildTerminate)]
+    private void GuildTerminate(Packet p)
+    {
+        Guild g = MyGuild;
+        if (g == null || g.Jobs[Account] != EGuildJobType.leader) { SendError(ProtocolGame_METHOD.uMethodID_GuildTerminateFailed, EServerErrorType.GameObjectNotExist); return; }
+        s_Guilds.Remove(g);
+        Send(ProtocolGame_METHOD.uMethodID_GuildTerminateSucceed, null);
+        foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildTerminateNotify, null);
+    }
+
+    // the history before the given time (control 0) or after it
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildDynamicRequest)]
+    private void GuildDynamicRequest(Packet p)
+    {
+        long time = p.ReadLong();
+        byte control = p.ReadByte();
+        Guild g = MyGuild;
+        if (g == null) return;
+        vectorGuildDynamicInfos list = new vectorGuildDynamicInfos();
+        list.AddRange(g.History.Where(d => time == 0 || (control == 0 ? d.Time <= time : d.Time > time)));
+        Send(ProtocolGame_METHOD.uMethodID_GuildDynamicResults, o => vectorGuildDynamicInfos.Write(o, list));
+    }
+
+    private Account GuildMember(Guild g, long id)
+    {
+        return g == null ? null : g.Jobs.Keys.FirstOrDefault(a => a.Uid == id);
+    }
+
+    // the leader sets a member's job (guard or member)
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildSetMemberJob)]
+    private void GuildSetMemberJob(Packet p)
+    {
+        long id = p.ReadLong();
+        EGuildJobType job;
+        EGuildJobType.Read(p, out job);
+        Guild g = MyGuild;
+        Account m = GuildMember(g, id);
+        if (m == null || m == Account || g.Jobs[Account] != EGuildJobType.leader || job.Get() < EGuildJobType.member || job.Get() > EGuildJobType.guard)
+        { SendError(ProtocolGame_METHOD.uMethodID_GuildSetJobFailed, EServerErrorType.GameObjectNotExist); return; }
+        g.Jobs[m] = job.Get();
+        Send(ProtocolGame_METHOD.uMethodID_GuildSetJobSucceed, o => { o.WriteLong(id); EGuildJobType.Write(o, job); });
+        foreach (Account a in g.Jobs.Keys.Where(a => a != Account)) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildMemberUpdate_Job, o => { o.WriteLong(id); EGuildJobType.Write(o, job); });
+    }
+
+    // the leader expels anyone, a guard expels members
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildFireMemberRequest)]
+    private void GuildFireMemberRequest(Packet p)
+    {
+        long id = p.ReadLong();
+        Guild g = MyGuild;
+        Account m = GuildMember(g, id);
+        if (m == null || m == Account || g.Jobs[Account] < EGuildJobType.guard || g.Jobs[m] >= g.Jobs[Account])
+        { SendError(ProtocolGame_METHOD.uMethodID_GuildFireFailed, EServerErrorType.GameObjectNotExist); return; }
+        g.Jobs.Remove(m);
+        g.Log("{\"type\":4,\"name\":\"" + m.Player.Nickname + "\"}");
+        Send(ProtocolGame_METHOD.uMethodID_GuildFireSucceed, o => o.WriteLong(id));
+        SendTo(m, ProtocolGame_METHOD.uMethodID_GuildMemberFire, o => o.WriteLong(id));
+        foreach (Account a in g.Jobs.Keys.Where(a => a != Account)) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildMemberLeave, o => o.WriteLong(id));
+    }
+
+    // the leader hands over leadership and becomes a member
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildLeaderTransfe)]
+    private void GuildLeaderTransfe(Packet p)
+    {
+        long id = p.ReadLong();
+        Guild g = MyGuild;
+        Account m = GuildMember(g, id);
+        if (m == null || m == Account || g.Jobs[Account] != EGuildJobType.leader)
+        { SendError(ProtocolGame_METHOD.uMethodID_GuildLeaderTransfeFailed, EServerErrorType.GameObjectNotExist); return; }
+        g.Jobs[m] = EGuildJobType.leader;
+        g.Jobs[Account] = EGuildJobType.member;
+        Send(ProtocolGame_METHOD.uMethodID_GuildLeaderTransfeSucceed, null);
+        foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildLeaderTransfeNotify, o => { o.WriteLong(Account.Uid); o.WriteLong(id); });
+    }
+
+    private Account Applicant(Guild g, long id)
+    {
+        return g == null || g.Jobs[Account] < EGuildJobType.guard ? null : g.Applicants.FirstOrDefault(a => a.Uid == id);
+    }
+
+    // the leader or a guard takes an applicant in while there is room and the applicant is in no guild
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildJoinOfPass)]
+    private void GuildJoinOfPass(Packet p)
+    {
+        long id = p.ReadLong();
+        Guild g = MyGuild;
+        Account m = Applicant(g, id);
+        if (m == null || GuildOf(m) != null || g.Jobs.Count >= g.MaxMembers)
+        {
+            if (m != null) g.Applicants.Remove(m);
+            SendError(ProtocolGame_METHOD.uMethodID_GuildJoinPassFailed, EServerErrorType.GameObjectNotExist);
+            return;
+        }
+        foreach (Guild other in s_Guilds) other.Applicants.Remove(m);
+        g.Jobs[m] = EGuildJobType.member;
+        g.Log("{\"type\":2,\"name\":\"" + m.Player.Nickname + "\"}");
+        Send(ProtocolGame_METHOD.uMethodID_GuildJoinPassSucceed, o => o.WriteLong(id));
+        GuildMemberInfo info = Member(g, m);
+        foreach (Account a in g.Jobs.Keys.Where(a => a != m)) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildNewMemberCame, o => GuildMemberInfo.Write(o, info));
+        SendTo(m, ProtocolGame_METHOD.uMethodID_GuildJoinPassed, o => { GuildProperty.Write(o, Property(g)); vectorGuildMemberInfos.Write(o, Members(g)); });
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildJoinOfReject)]
+    private void GuildJoinOfReject(Packet p)
+    {
+        long id = p.ReadLong();
+        Guild g = MyGuild;
+        Account m = Applicant(g, id);
+        if (m == null) { SendError(ProtocolGame_METHOD.uMethodID_GuildJoinRejectFailed, EServerErrorType.GameObjectNotExist); return; }
+        g.Applicants.Remove(m);
+        Send(ProtocolGame_METHOD.uMethodID_GuildJoinRejectSucceed, o => o.WriteLong(id));
+    }
+
+    // once a day: the row's cost in coin (99999) or gold (100000) gives guild exp and the member's contribution
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildDonateRequest)]
+    private void GuildDonateRequest(Packet p)
+    {
+        int donateId = p.ReadInt();
+        Guild g = MyGuild;
+        Table t = Tables.Get("Guild.Donate");
+        string[] row = t.Find(donateId);
+        int today = (int)(Now / 86400), day;
+        s_DonateDay.TryGetValue(Account, out day);
+        if (g == null || row == null || day == today) { SendError(ProtocolGame_METHOD.uMethodID_GuildDonateFailed, EServerErrorType.ESET_Game_TouchTimesNotEnough); return; }
+        int need = t.Int(row, "DonateNeedID"), count = t.Int(row, "DonateNeedCount");
+        uint have = need == 99999 ? Player.Coin : Player.Gold;
+        if (have < count) { SendError(ProtocolGame_METHOD.uMethodID_GuildDonateFailed, need == 99999 ? EServerErrorType.EST_NOT_ENOUGH_COIN : EServerErrorType.EST_NOT_ENOUGH_GOLD); return; }
+        if (need == 99999) Player.Coin -= (uint)count; else Player.Gold -= (uint)count;
+        s_DonateDay[Account] = today;
+        uint dedicate;
+        s_Dedicate.TryGetValue(Account, out dedicate);
+        s_Dedicate[Account] = dedicate + (uint)t.Int(row, "GuildControAdd");
+        g.Liveness += (uint)t.Int(row, "GuildCoinAdd");
+        g.Exp += t.Int(row, "GuildExpAdd");
+        while (g.NeedExp > 0 && g.Exp >= g.NeedExp && Tables.Get("Guild.GuildLv").Find("Level", g.Level + 1) != null)
+        {
+            g.Exp -= g.NeedExp;
+            g.Level++;
+        }
+        g.Log("{\"type\":5,\"name\":\"" + Player.Nickname + "\",\"id\":" + donateId + "}");
+        SendMoney();
+        Send(ProtocolGame_METHOD.uMethodID_GuildDonateSucceed, o => o.WriteInt(donateId));
+        foreach (Account a in g.Jobs.Keys)
+        {
+            SendTo(a, ProtocolGame_METHOD.uMethodID_GuildLevelUpdate, o => { o.WriteInt(g.Level); o.WriteInt(g.Exp); mapIntInt.Write(o, Property(g).GuildFunctionUnlock); });
+        }
+        Send(ProtocolGame_METHOD.uMethodID_Guild_DedicateUpdate, o => o.WriteLong(s_Dedicate[Account]));
+    }
+}
