@@ -130,12 +130,18 @@ public partial class Session
         if (error != 0) { SendError(ProtocolGame_METHOD.uMethodID_GuildCreateFailed, error); return; }
         Player.Gold -= (uint)cost;
         SendMoney();
-        Guild g = new Guild { Id = s_NextGuildId++, Name = name, Badge = badge };
-        g.Jobs[Account] = EGuildJobType.leader;
-        g.Log("{\"type\":1,\"name\":\"" + Player.Nickname + "\"}");
-        s_Guilds.Add(g);
-        foreach (Guild other in s_Guilds) other.Applicants.Remove(Account);
+        Guild g = NewGuild(Account, name, badge);
         Send(ProtocolGame_METHOD.uMethodID_GuildCreateSucceed, o => { GuildProperty.Write(o, Property(g)); GuildMemberInfo.Write(o, Member(g, Account)); });
+    }
+
+    public static Guild NewGuild(Account leader, string name, int badge)
+    {
+        Guild g = new Guild { Id = s_NextGuildId++, Name = name, Badge = badge };
+        g.Jobs[leader] = EGuildJobType.leader;
+        g.Log("{\"type\":1,\"name\":\"" + leader.Player.Nickname + "\"}");
+        s_Guilds.Add(g);
+        foreach (Guild other in s_Guilds) other.Applicants.Remove(leader);
+        return g;
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_GuildJoinRequest)]

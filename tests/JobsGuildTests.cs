@@ -1,0 +1,71 @@
+extern alias server;
+using System;
+using System.Linq;
+using Xunit;
+using Xunit.Abstractions;
+
+// Jobs 36-40: the guilds. The guild building of the 3D lobby is tapped by raising its MenuObject event (the lobby has
+// no buttons), and the guild opens at level OPEN_Guild_LEVEL, which the test gives the new guest on both sides.
+public class JobsGuildTests
+{
+    readonly ITestOutputHelper m_Out;
+
+    public JobsGuildTests(ITestOutputHelper output) { m_Out = output; }
+
+    static server::Account Me
+    {
+        get { return server::World.ByUid(PlayerInfomation.Instance.CharacterID.ToString()); }
+    }
+
+    // a new guest at the guild's level on the home screen
+    static Player GuildLevelGuest(string name)
+    {
+        Player player = TestGame.AtHome(name);
+        lock (server::World.Lock) Me.Player.Level = GameEnum.OPEN_Guild_LEVEL;
+        PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
+        return player;
+    }
+
+    static string TapGuildBuilding(Player player)
+    {
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
+        return TestGame.Do(player, "wait 2");
+    }
+
+    // another account's guild, as its leader made it
+    static void OtherGuild(string leader, string name)
+    {
+        server::Account a = server::World.Register(null, "x", true);
+        server::World.CreatePlayer(a, leader);
+        lock (server::World.Lock) server::Session.NewGuild(a, name, 2);
+    }
+
+    [Fact]
+    public void Job36_EntryJoinAndCreate()
+    {
+        Player p = TestGame.AtHome("Guild36a");
+        Assert.Contains("Tips guild is lock: 16", TapGuildBuilding(p));
+        TestGame.Do(p, "click m_OkBtn");
+        lock (server::World.Lock) Me.Player.Level = GameEnum.OPEN_Guild_LEVEL;
+        PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
+        OtherGuild("Guild36b", "Brave36");
+        string screen = TapGuildBuilding(p);
+        m_Out.WriteLine(screen);
+        Assert.Contains("== GuildHomeEmpty_Panel", screen);
+        Assert.Contains("Brave36", screen);
+        screen = TestGame.Do(p, "type m_SearchField Brave36", "click m_SearchBtn", "wait 1", "click Item000/m_JoinBtn", "wait 1");
+        m_Out.WriteLine(screen);
+        Assert.Contains("Brave36", screen);
+        Assert.Contains("Guild application success", screen);
+        Assert.Contains("[m_JoinBtn] (disabled)", screen);
+        Assert.Contains("The name is too short.", TestGame.Do(p, "click m_OkBtn", "click m_CreateBtn", "wait 1"));
+        Assert.Contains("== GuildBadge_Dlg", TestGame.Do(p, "click m_OkBtn", "click m_ModifyBtn", "wait 1"));
+        Assert.Contains("Not enough gold.", TestGame.Do(p, "click GuildBadge002", "click m_OkBtn", "wait 1", "type m_NameField Home36", "click m_CreateBtn", "wait 2"));
+        lock (server::World.Lock) Me.Player.Gold = 150;
+        screen = TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "click m_CreateBtn", "wait 3");
+        m_Out.WriteLine(screen);
+        Assert.Contains("== GuildHome_Panel", screen);
+        Assert.Contains("Home36", screen);
+        Assert.Equal(3, PlayerInfomation.Instance.Clan.ClanBadge);
+    }
+}
