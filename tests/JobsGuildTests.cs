@@ -68,4 +68,33 @@ public class JobsGuildTests
         Assert.Contains("Home36", screen);
         Assert.Equal(3, PlayerInfomation.Instance.Clan.ClanBadge);
     }
+
+    // a new guest at the guild's level who has made a guild of that name and is on its home screen
+    static Player GuildLeader(string name, string guild)
+    {
+        Player p = GuildLevelGuest(name);
+        lock (server::World.Lock) Me.Player.Gold += (uint)GameEnum.GuildCreateCost;
+        TapGuildBuilding(p);
+        TestGame.Do(p, "type m_NameField " + guild, "click m_CreateBtn", "wait 3");
+        return p;
+    }
+
+    [Fact]
+    public void Job37_GuildHomeDescriptionHistoryAndDisband()
+    {
+        Player p = GuildLeader("Guild37a", "Home37");
+        string screen = TestGame.Do(p, "show");
+        Assert.Contains("== GuildHome_Panel", screen);
+        Assert.Contains("Guild name text: 1 Home37", screen);
+        Assert.Contains("1/20", screen);
+        Assert.Contains("Clan default intro", screen);
+        Assert.Contains("Join: Guild37a", screen);
+        Assert.Contains("== GuildIntro_Dlg", TestGame.Do(p, "click m_IntroModifyBtn", "wait 1"));
+        screen = TestGame.Do(p, "type m_IntroField We hunt dragons", "click GuildIntro_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("We hunt dragons", screen);
+        Assert.DoesNotContain("Clan default intro", screen);
+        screen = TestGame.Do(p, "click m_DismissBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("== GuildHomeEmpty_Panel", screen);
+        Assert.Null(PlayerInfomation.Instance.Clan);
+    }
 }

@@ -18,9 +18,12 @@ public class Guild
     public int MaxMembers { get { Table t = Tables.Get("Guild.GuildLv"); return t.Int(t.Find("Level", Level), "Member"); } }
     public int NeedExp { get { Table t = Tables.Get("Guild.GuildLv"); return t.Int(t.Find("Level", Level), "NeedExp"); } }
 
-    public void Log(string json)
+    // one history entry as Panel_GuildHistory reads it: {"type":N,"who":...} and the type's own fields
+    public void Log(int type, string who, params object[] fields)
     {
-        History.Add(new GuildDynamicInfo { Time = Session.Now, JsonData = json });
+        string json = "{\"type\":" + type + ",\"who\":\"" + who + "\"";
+        for (int i = 0; i + 1 < fields.Length; i += 2) json += ",\"" + fields[i] + "\":" + (fields[i + 1] is string ? "\"" + fields[i + 1] + "\"" : fields[i + 1]);
+        History.Add(new GuildDynamicInfo { Time = Session.Now, JsonData = json + "}" });
     }
 }
 
@@ -138,7 +141,7 @@ public partial class Session
     {
         Guild g = new Guild { Id = s_NextGuildId++, Name = name, Badge = badge };
         g.Jobs[leader] = EGuildJobType.leader;
-        g.Log("{\"type\":1,\"name\":\"" + leader.Player.Nickname + "\"}");
+        g.Log(0, leader.Player.Nickname);
         s_Guilds.Add(g);
         foreach (Guild other in s_Guilds) other.Applicants.Remove(leader);
         return g;
@@ -191,6 +194,21 @@ public partial class Session
         foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildDescription_Update, o => o.WriteString(desc));
     }
 
+    // the leader spends the level's exp on the next level
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildLevelUp)]
+    private void GuildLevelUp(Packet p)
+    {
+        Guild g = MyGuild;
+        int need = g == null ? 0 : g.NeedExp;
+        if (g == null || g.Jobs[Account] != EGuildJobType.leader || g.Exp < need || Tables.Get("Guild.GuildLv").Find("Level", g.Level + 1) == null)
+        { SendError(ProtocolGame_METHOD.uMethodID_GuildLevelUpFailed, EServerErrorType.GameObjectNotExist); return; }
+        g.Exp -= need;
+        g.Level++;
+        g.Log(12, Player.Nickname, "level", g.Level);
+        Send(ProtocolGame_METHOD.uMethodID_GuildLevelUpSucceed, null);
+        foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildLevelUpNotify, o => { o.WriteInt(g.Level); o.WriteInt(need); });
+    }
+
     // a member leaves; the leader disbands instead
     [Handles(ProtocolGame_METHOD.uMethodID_GuildExit)]
     private void GuildExit(Packet p)
@@ -198,7 +216,7 @@ public partial class Session
         Guild g = MyGuild;
         if (g == null || g.Jobs[Account] == EGuildJobType.leader) { SendError(ProtocolGame_METHOD.uMethodID_GuildExitFailed, EServerErrorType.GameObjectNotExist); return; }
         g.Jobs.Remove(Account);
-        g.Log("{\"type\":3,\"name\":\"" + Player.Nickname + "\"}");
+        g.Log(1, Player.Nickname);
         Send(ProtocolGame_METHOD.uMethodID_GuildExitSucceed, null);
         foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildMemberLeave, o => o.WriteLong(Account.Uid));
     }
@@ -222,7 +240,7 @@ public partial class Session
         Guild g = MyGuild;
         if (g == null) return;
         vectorGuildDynamicInfos list = new vectorGuildDynamicInfos();
-        list.AddRange(g.History.Where(d => time == 0 || (control == 0 ? d.Time <= time : d.Time > time)));
+        list.AddRange(g.History.Where(d => time == 0 || (control == 1 ? d.Time > time : d.Time < time)).OrderByDescending(d => d.Time).Take(20));
         Send(ProtocolGame_METHOD.uMethodID_GuildDynamicResults, o => vectorGuildDynamicInfos.Write(o, list));
     }
 
@@ -243,6 +261,7 @@ public partial class Session
         if (m == null || m == Account || g.Jobs[Account] != EGuildJobType.leader || job.Get() < EGuildJobType.member || job.Get() > EGuildJobType.guard)
         { SendError(ProtocolGame_METHOD.uMethodID_GuildSetJobFailed, EServerErrorType.GameObjectNotExist); return; }
         g.Jobs[m] = job.Get();
+        g.Log(3, Player.Nickname, "object", m.Player.Nickname, "jobIndex", job.Get());
         Send(ProtocolGame_METHOD.uMethodID_GuildSetJobSucceed, o => { o.WriteLong(id); EGuildJobType.Write(o, job); });
         foreach (Account a in g.Jobs.Keys.Where(a => a != Account)) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildMemberUpdate_Job, o => { o.WriteLong(id); EGuildJobType.Write(o, job); });
     }
@@ -257,7 +276,7 @@ public partial class Session
         if (m == null || m == Account || g.Jobs[Account] < EGuildJobType.guard || g.Jobs[m] >= g.Jobs[Account])
         { SendError(ProtocolGame_METHOD.uMethodID_GuildFireFailed, EServerErrorType.GameObjectNotExist); return; }
         g.Jobs.Remove(m);
-        g.Log("{\"type\":4,\"name\":\"" + m.Player.Nickname + "\"}");
+        g.Log(2, Player.Nickname, "object", m.Player.Nickname);
         Send(ProtocolGame_METHOD.uMethodID_GuildFireSucceed, o => o.WriteLong(id));
         SendTo(m, ProtocolGame_METHOD.uMethodID_GuildMemberFire, o => o.WriteLong(id));
         foreach (Account a in g.Jobs.Keys.Where(a => a != Account)) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildMemberLeave, o => o.WriteLong(id));
@@ -274,6 +293,7 @@ public partial class Session
         { SendError(ProtocolGame_METHOD.uMethodID_GuildLeaderTransfeFailed, EServerErrorType.GameObjectNotExist); return; }
         g.Jobs[m] = EGuildJobType.leader;
         g.Jobs[Account] = EGuildJobType.member;
+        g.Log(13, Player.Nickname, "object", m.Player.Nickname);
         Send(ProtocolGame_METHOD.uMethodID_GuildLeaderTransfeSucceed, null);
         foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildLeaderTransfeNotify, o => { o.WriteLong(Account.Uid); o.WriteLong(id); });
     }
@@ -298,7 +318,7 @@ public partial class Session
         }
         foreach (Guild other in s_Guilds) other.Applicants.Remove(m);
         g.Jobs[m] = EGuildJobType.member;
-        g.Log("{\"type\":2,\"name\":\"" + m.Player.Nickname + "\"}");
+        g.Log(0, m.Player.Nickname);
         Send(ProtocolGame_METHOD.uMethodID_GuildJoinPassSucceed, o => o.WriteLong(id));
         GuildMemberInfo info = Member(g, m);
         foreach (Account a in g.Jobs.Keys.Where(a => a != m)) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildNewMemberCame, o => GuildMemberInfo.Write(o, info));
@@ -337,12 +357,15 @@ public partial class Session
         s_Dedicate[Account] = dedicate + (uint)t.Int(row, "GuildControAdd");
         g.Liveness += (uint)t.Int(row, "GuildCoinAdd");
         g.Exp += t.Int(row, "GuildExpAdd");
+        int level = g.Level;
         while (g.NeedExp > 0 && g.Exp >= g.NeedExp && Tables.Get("Guild.GuildLv").Find("Level", g.Level + 1) != null)
         {
             g.Exp -= g.NeedExp;
             g.Level++;
         }
-        g.Log("{\"type\":5,\"name\":\"" + Player.Nickname + "\",\"id\":" + donateId + "}");
+        if (need == 99999) g.Log(10, Player.Nickname, "money", count, "getSelf", t.Int(row, "GuildControAdd"), "getGuild", t.Int(row, "GuildExpAdd"));
+        else g.Log(11, Player.Nickname, "gold", count, "getSelf", t.Int(row, "GuildControAdd"), "getGuild", t.Int(row, "GuildExpAdd"));
+        if (g.Level > level) g.Log(12, Player.Nickname, "level", g.Level);
         SendMoney();
         Send(ProtocolGame_METHOD.uMethodID_GuildDonateSucceed, o => o.WriteInt(donateId));
         foreach (Account a in g.Jobs.Keys)
