@@ -97,4 +97,38 @@ public class JobsGuildTests
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Null(PlayerInfomation.Instance.Clan);
     }
+
+    // another new account that applies to the player's guild
+    static void Applicant(string name)
+    {
+        server::Account a = server::World.Register(null, "x", true);
+        server::World.CreatePlayer(a, name);
+        lock (server::World.Lock) server::Session.Apply(a, server::Session.GuildOf(Me));
+    }
+
+    [Fact]
+    public void Job38_MembersAndApplicants()
+    {
+        Player p = GuildLeader("Guild38a", "Home38");
+        Applicant("Guild38b");
+        Applicant("Guild38c");
+        string screen = TestGame.Do(p, "wait 1", "click m_ApplyBtn", "wait 1");
+        Assert.Contains("== GuildApplicant_Dlg", screen);
+        Assert.Contains("Guild38b", screen);
+        Assert.Contains("Guild38c", screen);
+        Assert.DoesNotContain("Guild38c", TestGame.Do(p, "click Item001/m_RejectBtn", "wait 1", "click m_OkBtn"));
+        screen = TestGame.Do(p, "click Item000/m_AcceptBtn", "wait 1", "click m_OkBtn", "click GuildApplicant_Dlg/m_BackBtn", "wait 1");
+        Assert.Contains("2/20", screen);
+        Assert.Contains("Demon", screen);
+        screen = TestGame.Do(p, "click Item001/m_Btn", "wait 1");
+        Assert.Contains("== GuildMemberManager_Dlg", screen);
+        Assert.Contains("[m_DowngradeBtn]", screen);
+        Assert.Contains("[m_HandoverBtn]", screen);
+        screen = TestGame.Do(p, "click m_UpgradeBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1", "click m_OkBtn");
+        Assert.Contains("Guarder", screen);
+        screen = TestGame.Do(p, "click Item001/m_Btn", "wait 1", "click m_FireBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
+        m_Out.WriteLine(screen);
+        Assert.Contains("1/20", screen);
+        Assert.DoesNotContain("Guild38b", screen);
+    }
 }

@@ -156,9 +156,16 @@ public partial class Session
         int error = g == null || MyGuild != null ? EServerErrorType.GameObjectNotExist
             : g.Jobs.Count >= g.MaxMembers ? EServerErrorType.SERVER_MINE_CREATE_MINENUMISUP : 0;
         if (error != 0) { SendError(ProtocolGame_METHOD.uMethodID_GuildJoinFailed, error); return; }
-        if (!g.Applicants.Contains(Account)) g.Applicants.Add(Account);
         Send(ProtocolGame_METHOD.uMethodID_GuildJoinSucceed, null);
-        GuildApplicantInfo info = new GuildApplicantInfo { PlayerId = Account.Uid, PlayerName = Player.Nickname, PlayerLv = Player.Level };
+        Apply(Account, g);
+    }
+
+    // an application, told to the guild's leader and guards
+    public static void Apply(Account applicant, Guild g)
+    {
+        if (g.Applicants.Contains(applicant)) return;
+        g.Applicants.Add(applicant);
+        GuildApplicantInfo info = new GuildApplicantInfo { PlayerId = applicant.Uid, PlayerName = applicant.Player.Nickname, PlayerLv = applicant.Player.Level };
         foreach (Account a in g.Jobs.Where(kv => kv.Value >= EGuildJobType.guard).Select(kv => kv.Key))
             SendTo(a, ProtocolGame_METHOD.uMethodID_GuildNewApplicantCame, o => GuildApplicantInfo.Write(o, info));
     }
@@ -249,7 +256,7 @@ public partial class Session
         return g == null ? null : g.Jobs.Keys.FirstOrDefault(a => a.Uid == id);
     }
 
-    // the leader sets a member's job (guard or member)
+    // the leader sets a member's job (guard, member or the lowest, apply)
     [Handles(ProtocolGame_METHOD.uMethodID_GuildSetMemberJob)]
     private void GuildSetMemberJob(Packet p)
     {
@@ -258,7 +265,7 @@ public partial class Session
         EGuildJobType.Read(p, out job);
         Guild g = MyGuild;
         Account m = GuildMember(g, id);
-        if (m == null || m == Account || g.Jobs[Account] != EGuildJobType.leader || job.Get() < EGuildJobType.member || job.Get() > EGuildJobType.guard)
+        if (m == null || m == Account || g.Jobs[Account] != EGuildJobType.leader || job.Get() < EGuildJobType.apply || job.Get() > EGuildJobType.guard)
         { SendError(ProtocolGame_METHOD.uMethodID_GuildSetJobFailed, EServerErrorType.GameObjectNotExist); return; }
         g.Jobs[m] = job.Get();
         g.Log(3, Player.Nickname, "object", m.Player.Nickname, "jobIndex", job.Get());
