@@ -107,7 +107,7 @@ public class JobsGuildTests
     }
 
     [Fact]
-    public void Job38_MembersAndApplicants()
+    public void Job38_MembersApplicantsHandOverAndQuit()
     {
         Player p = GuildLeader("Guild38a", "Home38");
         Applicant("Guild38b");
@@ -127,8 +127,14 @@ public class JobsGuildTests
         screen = TestGame.Do(p, "click m_UpgradeBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1", "click m_OkBtn");
         Assert.Contains("Guarder", screen);
         screen = TestGame.Do(p, "click Item001/m_Btn", "wait 1", "click m_FireBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
-        m_Out.WriteLine(screen);
         Assert.Contains("1/20", screen);
         Assert.DoesNotContain("Guild38b", screen);
+        Applicant("Guild38d");
+        screen = TestGame.Do(p, "wait 1", "click m_ApplyBtn", "wait 1", "click Item000/m_AcceptBtn", "wait 1", "click m_OkBtn", "click GuildApplicant_Dlg/m_BackBtn", "wait 1",
+            "click Item001/m_Btn", "wait 1", "click m_HandoverBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
+        Assert.Contains("[m_ExitBtn]", screen);
+        Assert.DoesNotContain("[m_DismissBtn]", screen);
+        screen = TestGame.Do(p, "click m_ExitBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("== GuildHomeEmpty_Panel", screen);
     }
 }
