@@ -14,6 +14,8 @@ public class Guild
     public readonly Dictionary<Account, int> Jobs = new Dictionary<Account, int>();   // EGuildJobType
     public readonly List<Account> Applicants = new List<Account>();
     public readonly vectorGuildDynamicInfos History = new vectorGuildDynamicInfos();
+    public int BoxId;          // the last liveness box unlocked today
+    public long BoxDay;
 
     public int MaxMembers { get { Table t = Tables.Get("Guild.GuildLv"); return t.Int(t.Find("Level", Level), "Member"); } }
     public int NeedExp { get { Table t = Tables.Get("Guild.GuildLv"); return t.Int(t.Find("Level", Level), "NeedExp"); } }
@@ -33,7 +35,10 @@ public partial class Session
     private static readonly List<Guild> s_Guilds = new List<Guild>();
     private static readonly Dictionary<Account, Session> s_Online = new Dictionary<Account, Session>();
     private static readonly Dictionary<Account, uint> s_Dedicate = new Dictionary<Account, uint>();
-    private static readonly Dictionary<Account, int> s_DonateDay = new Dictionary<Account, int>();
+    private static readonly Dictionary<Account, int> s_DonateId = new Dictionary<Account, int>();
+    private static readonly Dictionary<Account, long> s_DonateTime = new Dictionary<Account, long>();   // the last donation
+    private static readonly Dictionary<Account, mapIntInt> s_BoxesTaken = new Dictionary<Account, mapIntInt>();
+    private static readonly Dictionary<Account, long> s_BoxDay = new Dictionary<Account, long>();
     private static long s_NextGuildId = 1;
 
     public static Guild GuildOf(Account a)
@@ -67,13 +72,13 @@ public partial class Session
     {
         uint dedicate;
         s_Dedicate.TryGetValue(a, out dedicate);
-        int day;
-        s_DonateDay.TryGetValue(a, out day);
+        long donated;
+        s_DonateTime.TryGetValue(a, out donated);
         return new GuildMemberInfo
         {
             MemberId = a.Uid, MemberName = a.Player.Nickname, MemberLevel = (uint)a.Player.Level, MemberFace = a.Player.Portrait,
             MemberJob = new EGuildJobType(g.Jobs[a]), MemberLastOnlineTime = Now, MemberDedicate = dedicate,
-            MemberDonateTime = day == (int)(Now / 86400) ? 1 : 0,
+            MemberDonateTime = (int)donated, MemberDonateId = s_DonateId.ContainsKey(a) ? s_DonateId[a] : 0,
         };
     }
 
@@ -351,14 +356,15 @@ public partial class Session
         Guild g = MyGuild;
         Table t = Tables.Get("Guild.Donate");
         string[] row = t.Find(donateId);
-        int today = (int)(Now / 86400), day;
-        s_DonateDay.TryGetValue(Account, out day);
-        if (g == null || row == null || day == today) { SendError(ProtocolGame_METHOD.uMethodID_GuildDonateFailed, EServerErrorType.ESET_Game_TouchTimesNotEnough); return; }
+        long donated;
+        s_DonateTime.TryGetValue(Account, out donated);
+        if (g == null || row == null || donated / 86400 == Now / 86400) { SendError(ProtocolGame_METHOD.uMethodID_GuildDonateFailed, EServerErrorType.ESET_Game_TouchTimesNotEnough); return; }
         int need = t.Int(row, "DonateNeedID"), count = t.Int(row, "DonateNeedCount");
         uint have = need == 99999 ? Player.Coin : Player.Gold;
         if (have < count) { SendError(ProtocolGame_METHOD.uMethodID_GuildDonateFailed, need == 99999 ? EServerErrorType.EST_NOT_ENOUGH_COIN : EServerErrorType.EST_NOT_ENOUGH_GOLD); return; }
         if (need == 99999) Player.Coin -= (uint)count; else Player.Gold -= (uint)count;
-        s_DonateDay[Account] = today;
+        s_DonateTime[Account] = Now;
+        s_DonateId[Account] = donateId;
         uint dedicate;
         s_Dedicate.TryGetValue(Account, out dedicate);
         s_Dedicate[Account] = dedicate + (uint)t.Int(row, "GuildControAdd");
@@ -380,5 +386,72 @@ public partial class Session
             SendTo(a, ProtocolGame_METHOD.uMethodID_GuildLevelUpdate, o => { o.WriteInt(g.Level); o.WriteInt(g.Exp); mapIntInt.Write(o, Property(g).GuildFunctionUnlock); });
         }
         Send(ProtocolGame_METHOD.uMethodID_Guild_DedicateUpdate, o => o.WriteLong(s_Dedicate[Account]));
+        foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_Guild_LivenessUpdate, o => o.WriteLong(g.Liveness));
+    }
+
+    // today's boxes: the guild's unlocked ones start again each day, and so do the ones a member has taken
+    private mapIntInt BoxesTaken(Guild g)
+    {
+        if (g.BoxDay != DayStart) { g.BoxDay = DayStart; g.BoxId = 0; }
+        long day;
+        if (!s_BoxDay.TryGetValue(Account, out day) || day != DayStart) { s_BoxDay[Account] = DayStart; s_BoxesTaken[Account] = new mapIntInt(); }
+        return s_BoxesTaken[Account];
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GuildDailyStatus_request)]
+    private void GuildDailyStatus(Packet p)
+    {
+        Guild g = MyGuild;
+        if (Player == null) return;
+        mapIntInt taken = g == null ? new mapIntInt() : BoxesTaken(g);
+        Send(ProtocolGame_METHOD.uMethodID_GuildDailyStatus_rsponse, o => { mapIntInt.Write(o, taken); o.WriteInt(g == null ? 0 : g.Level); o.WriteInt(g == null ? 0 : g.BoxId); });
+    }
+
+    // the leader or a guard unlocks the next box with the guild's liveness (Guild.BoxReward ActiveNeedCount)
+    [Handles(ProtocolGame_METHOD.uMethodID_Guild_UnlockBoxRequest)]
+    private void GuildUnlockBox(Packet p)
+    {
+        int box = p.ReadInt();
+        Guild g = MyGuild;
+        if (g == null) return;
+        BoxesTaken(g);
+        Table t = Tables.Get("Guild.BoxReward");
+        string[] row = t.Find(box);
+        int cost = row == null ? 0 : t.Int(row, "ActiveNeedCount");
+        int error = row == null || g.Jobs[Account] < EGuildJobType.guard || box != g.BoxId + 1 ? EServerErrorType.GameObjectNotExist
+            : g.Liveness < cost ? EServerErrorType.ESET_Game_TouchTimesNotEnough : 0;
+        if (error == 0)
+        {
+            g.Liveness -= (uint)cost;
+            g.BoxId = box;
+        }
+        Send(ProtocolGame_METHOD.uMethodID_Guild_UnlockBoxResult, o => { o.WriteInt(error == 0 ? box : g.BoxId); EServerErrorType.Write(o, new EServerErrorType(error)); });
+        if (error == 0) foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_Guild_LivenessUpdate, o => o.WriteLong(g.Liveness));
+    }
+
+    // a member takes an unlocked box once a day: its drop (id+count|id+count)
+    [Handles(ProtocolGame_METHOD.uMethodID_BuyCardBagForGuidBox)]
+    private void BuyCardBagForGuildBox(Packet p)
+    {
+        int box = p.ReadInt();
+        Guild g = MyGuild;
+        if (g == null) return;
+        mapIntInt taken = BoxesTaken(g);
+        Table t = Tables.Get("Guild.BoxReward");
+        string[] row = t.Find(box);
+        if (row == null || box > g.BoxId || taken.ContainsKey(box)) return;
+        taken[box] = box;
+        VecItemInfoSimple items = new VecItemInfoSimple();
+        foreach (string drop in t.Get(row, "BoxDrop").Split('|'))
+        {
+            string[] idCount = drop.Split('+');
+            if (idCount.Length < 2) continue;
+            itemInfoSimple item = new itemInfoSimple { itemID = int.Parse(idCount[0]), Count = int.Parse(idCount[1]) };
+            Player.Grant(item.itemID, item.Count);
+            items.Add(item);
+        }
+        SendMoney();
+        SendBag();
+        Send(ProtocolGame_METHOD.uMethodID_BuyShopCardBagForGuildboxAck, o => { o.WriteInt(box); VecItemInfoSimple.Write(o, items); });
     }
 }

@@ -147,12 +147,4 @@ public partial class Session
             SPVEActivityRelate.Write(o, relate);
         });
     }
-
-    // in no guild: no daily guild status
-    [Handles(ProtocolGame_METHOD.uMethodID_GuildDailyStatus_request)]
-    private void GuildDailyStatus(Packet p)
-    {
-        if (Player == null) return;
-        Send(ProtocolGame_METHOD.uMethodID_GuildDailyStatus_rsponse, o => { mapIntInt.Write(o, new mapIntInt()); o.WriteInt(0); o.WriteInt(0); });
-    }
 }

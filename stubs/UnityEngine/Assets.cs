@@ -118,7 +118,7 @@ namespace UnityEngine
                 {
                     Transform holder = go.transform.Find(n[0]);
                     Type t = FindType(n[1]);
-                    if (holder != null && t != null) Wire(Engine.AddComponent(holder.gameObject, t, false), new HashSet<Type> { t }, null);
+                    if (holder != null && t != null) Wire(Engine.AddComponent(holder.gameObject, t, false), new HashSet<Type> { t }, Inner(e.Fields, n[0]));
                     continue;
                 }
                 Transform child = go.transform.Find(n[0]), parent = go.transform.Find(n[1]);
