@@ -1,17 +1,11 @@
 extern alias server;
 using System;
-using System.Linq;
 using Xunit;
-using Xunit.Abstractions;
 
 // Jobs 36-40: the guilds. The guild building of the 3D lobby is tapped by raising its MenuObject event (the lobby has
 // no buttons), and the guild opens at level OPEN_Guild_LEVEL, which the test gives the new guest on both sides.
 public class JobsGuildTests
 {
-    readonly ITestOutputHelper m_Out;
-
-    public JobsGuildTests(ITestOutputHelper output) { m_Out = output; }
-
     static server::Account Me
     {
         get { return server::World.ByUid(PlayerInfomation.Instance.CharacterID.ToString()); }
@@ -50,11 +44,9 @@ public class JobsGuildTests
         PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
         OtherGuild("Guild36b", "Brave36");
         string screen = TapGuildBuilding(p);
-        m_Out.WriteLine(screen);
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Contains("Brave36", screen);
         screen = TestGame.Do(p, "type m_SearchField Brave36", "click m_SearchBtn", "wait 1", "click Item000/m_JoinBtn", "wait 1");
-        m_Out.WriteLine(screen);
         Assert.Contains("Brave36", screen);
         Assert.Contains("Guild application success", screen);
         Assert.Contains("[m_JoinBtn] (disabled)", screen);
@@ -63,7 +55,6 @@ public class JobsGuildTests
         Assert.Contains("Not enough gold.", TestGame.Do(p, "click GuildBadge002", "click m_OkBtn", "wait 1", "type m_NameField Home36", "click m_CreateBtn", "wait 2"));
         lock (server::World.Lock) Me.Player.Gold = 150;
         screen = TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "click m_CreateBtn", "wait 3");
-        m_Out.WriteLine(screen);
         Assert.Contains("== GuildHome_Panel", screen);
         Assert.Contains("Home36", screen);
         Assert.Equal(3, PlayerInfomation.Instance.Clan.ClanBadge);
@@ -159,5 +150,27 @@ public class JobsGuildTests
         Assert.Contains("1500", screen);
         Assert.Contains("[m_BoxList0/m_Boxbtn] (disabled)", screen);
         Assert.Equal(100u, PlayerInfomation.Instance.Clan.Liveness);
+    }
+
+    // No first-commit screen sends the guild 'myst' war's requests: the test sends its GetInfo as a screen would,
+    // and the answer comes back through the wired receiver to its MenuObject event (or the error popup).
+    [Fact]
+    public void Job40_GuildMystReceiverIsWired()
+    {
+        Player p = GuildLevelGuest("Guild40a");
+        GuildMyst_FightInfo got = null;
+        MenuObject.Instance.onGuildMyst_GetInfo_Succeed += data => got = data;
+        CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGuildMyst_Game_Client_SendRequest.GuildMyst_GetInfo());
+        string screen = TestGame.Do(p, "wait 1");
+        Assert.Contains("== PopupS_Dlg", screen);
+        Assert.Null(got);
+        lock (server::World.Lock) Me.Player.Gold += (uint)GameEnum.GuildCreateCost;
+        TestGame.Do(p, "click m_OkBtn");
+        TapGuildBuilding(p);
+        TestGame.Do(p, "type m_NameField Home40", "click m_CreateBtn", "wait 3");
+        CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGuildMyst_Game_Client_SendRequest.GuildMyst_GetInfo());
+        TestGame.Do(p, "wait 1");
+        Assert.NotNull(got);
+        Assert.Equal(0, got.SelfScore);
     }
 }

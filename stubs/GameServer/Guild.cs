@@ -455,3 +455,37 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_BuyShopCardBagForGuildboxAck, o => { o.WriteInt(box); VecItemInfoSimple.Write(o, items); });
     }
 }
+
+// Job 40: the guild requests sent at login, and the guild 'myst' war's own message set. No guild boss, expedition or
+// myst war is kept: the answers say so.
+public partial class Session
+{
+    // ProtocolGuildMyst_Game_Client_METHOD (the client's own copy of those ids is not shared with the server)
+    private const int GuildMyst_GetInfo = 787737455, GuildMyst_GetInfo_succeed = 81520850, GuildMyst_GetInfo_failed = 1790421057;
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GetGuildBoss)]
+    private void GetGuildBoss(Packet p)
+    {
+        if (Player == null) return;
+        SBossInfo boss = Wire.New<SBossInfo>();
+        SPlayerBossInfo mine = Wire.New<SPlayerBossInfo>();
+        Send(ProtocolGame_METHOD.uMethodID_GetGuildBossResult, o => { SBossInfo.Write(o, boss); SPlayerBossInfo.Write(o, mine); });
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GetGuildExpeditionReq)]
+    private void GetGuildExpeditionReq(Packet p)
+    {
+        if (Player == null) return;
+        Send(ProtocolGame_METHOD.uMethodID_GetGuildExpeditionResult, o => MapGuildExpeditionTask.Write(o, new MapGuildExpeditionTask()));
+    }
+
+    // a guild member's war record: nothing fought yet
+    [Handles(GuildMyst_GetInfo)]
+    private void GuildMystGetInfo(Packet p)
+    {
+        if (Player == null) return;
+        if (MyGuild == null) { SendError(GuildMyst_GetInfo_failed, EServerErrorType.GameObjectNotExist); return; }
+        GuildMyst_FightInfo info = Wire.New<GuildMyst_FightInfo>();
+        Send(GuildMyst_GetInfo_succeed, o => GuildMyst_FightInfo.Write(o, info));
+    }
+}

@@ -17,6 +17,7 @@ public class CommModule
     private readonly SessionBattleClient m_BattleClient = new SessionBattleClient();
     private readonly SessionShopClient m_ShopClient = new SessionShopClient();
     private readonly SessionLeaderBoardClient m_LeaderBoardClient = new SessionLeaderBoardClient();
+    private readonly SessionGuildMystClient m_GuildMystClient = new SessionGuildMystClient();
 
     public bool Connected
     {
@@ -175,7 +176,8 @@ public class CommModule
         if (ProtocolGame_ReceiveCallback.Parse(m_GameClient, new Packet(body))
             || ProtocolBattle_ReceiveCallback.Parse(m_BattleClient, new Packet(body))
             || ProtocolShop_ReceiveCallback.Parse(m_ShopClient, new Packet(body))
-            || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body)))
+            || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body))
+            || ProtocolGuildMyst_Game_Client_ReceiveCallback.Parse(m_GuildMystClient, new Packet(body)))
         {
             return;
         }
