@@ -27,11 +27,11 @@ public class JobsGuildTests
     }
 
     // another account's guild, as its leader made it
-    static void OtherGuild(string leader, string name)
+    static server::Guild OtherGuild(string leader, string name)
     {
         server::Account a = server::World.Register(null, "x", true);
         server::World.CreatePlayer(a, leader);
-        lock (server::World.Lock) server::Session.NewGuild(a, name, 2);
+        lock (server::World.Lock) return server::Session.NewGuild(a, name, 2);
     }
 
     [Fact]
@@ -42,7 +42,7 @@ public class JobsGuildTests
         TestGame.Do(p, "click m_OkBtn");
         lock (server::World.Lock) Me.Player.Level = GameEnum.OPEN_Guild_LEVEL;
         PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
-        OtherGuild("Guild36b", "Brave36");
+        server::Guild brave = OtherGuild("Guild36b", "Brave36");
         string screen = TapGuildBuilding(p);
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Contains("Brave36", screen);
@@ -50,6 +50,14 @@ public class JobsGuildTests
         Assert.Contains("Brave36", screen);
         Assert.Contains("Guild application success", screen);
         Assert.Contains("[m_JoinBtn] (disabled)", screen);
+        lock (server::World.Lock) server::Session.Pass(brave, Me);   // that guild's leader takes the player in
+        screen = TestGame.Do(p, "click m_OkBtn", "wait 2");
+        Assert.Contains("== GuildHome_Panel", screen);
+        Assert.Contains("Guild name text: 1 Brave36", screen);
+        Assert.Contains("2/20", screen);
+        Assert.Contains("[m_ExitBtn]", screen);
+        screen = TestGame.Do(p, "click m_ExitBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Contains("The name is too short.", TestGame.Do(p, "click m_OkBtn", "click m_CreateBtn", "wait 1"));
         Assert.Contains("== GuildBadge_Dlg", TestGame.Do(p, "click m_OkBtn", "click m_ModifyBtn", "wait 1"));
         Assert.Contains("Not enough gold.", TestGame.Do(p, "click GuildBadge002", "click m_OkBtn", "wait 1", "type m_NameField Home36", "click m_CreateBtn", "wait 2"));

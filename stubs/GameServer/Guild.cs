@@ -322,19 +322,26 @@ public partial class Session
         long id = p.ReadLong();
         Guild g = MyGuild;
         Account m = Applicant(g, id);
-        if (m == null || GuildOf(m) != null || g.Jobs.Count >= g.MaxMembers)
+        if (m == null || !Pass(g, m))
         {
             if (m != null) g.Applicants.Remove(m);
             SendError(ProtocolGame_METHOD.uMethodID_GuildJoinPassFailed, EServerErrorType.GameObjectNotExist);
             return;
         }
+        Send(ProtocolGame_METHOD.uMethodID_GuildJoinPassSucceed, o => o.WriteLong(id));
+    }
+
+    // the applicant becomes a member, told to the guild and to the applicant
+    public static bool Pass(Guild g, Account m)
+    {
+        if (GuildOf(m) != null || g.Jobs.Count >= g.MaxMembers) return false;
         foreach (Guild other in s_Guilds) other.Applicants.Remove(m);
         g.Jobs[m] = EGuildJobType.member;
         g.Log(0, m.Player.Nickname);
-        Send(ProtocolGame_METHOD.uMethodID_GuildJoinPassSucceed, o => o.WriteLong(id));
         GuildMemberInfo info = Member(g, m);
         foreach (Account a in g.Jobs.Keys.Where(a => a != m)) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildNewMemberCame, o => GuildMemberInfo.Write(o, info));
         SendTo(m, ProtocolGame_METHOD.uMethodID_GuildJoinPassed, o => { GuildProperty.Write(o, Property(g)); vectorGuildMemberInfos.Write(o, Members(g)); });
+        return true;
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_GuildJoinOfReject)]
