@@ -138,19 +138,24 @@ public class JobsGuildTests
     }
 
     [Fact]
-    public void Job39_DonateAndLivenessBox()
+    public void Job39_DonateLevelsTheGuildAndLivenessBox()
     {
         Player p = GuildLeader("Guild39a", "Home39");
         string screen = TestGame.Do(p, "click m_DonateBtn", "wait 1");
         Assert.Contains("== GuildDonate_Dlg", screen);
         Assert.Contains("Donate num left: 1 1", screen);
         Assert.Contains("Not enough gold.", TestGame.Do(p, "click m_ItemList2/m_DonateBtn", "wait 1"));
-        lock (server::World.Lock) Me.Player.Gold += 100;
+        lock (server::World.Lock)
+        {
+            Me.Player.Gold += 100;
+            server::Session.GuildOf(Me).Exp = 900;   // the guild's exp so far, so that this donation levels it up
+        }
         screen = TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "click m_ItemList2/m_DonateBtn", "wait 1");
         Assert.Contains("Success!", screen);
         Assert.Contains("Donate num left: 0 1", screen);
         Assert.Contains("[m_ItemList0/m_DonateBtn] (disabled)", screen);
-        Assert.Contains("150[-]/1000", screen);
+        Assert.Contains("Guild name text: 2 Home39", screen);
+        Assert.Contains("50[-]/2000", screen);
         Assert.Contains("Cclan unlock box: 50 [GL] 150 [GL]", TestGame.Do(p, "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn", "wait 1", "click m_BoxList0/m_Boxbtn", "wait 1"));
         screen = TestGame.Do(p, "click Popup_Dlg/m_OkBtn", "wait 1", "click m_OkBtn", "click m_BoxList0/m_Boxbtn", "wait 1");
         Assert.Contains("== GuildBoxReward_Dlg", screen);
