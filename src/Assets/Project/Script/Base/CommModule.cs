@@ -18,6 +18,7 @@ public class CommModule
     private readonly SessionShopClient m_ShopClient = new SessionShopClient();
     private readonly SessionLeaderBoardClient m_LeaderBoardClient = new SessionLeaderBoardClient();
     private readonly SessionOnlineWarClient m_OnlineWarClient;
+    private readonly SessionGuildMystClient m_GuildMystClient = new SessionGuildMystClient();
 
     public CommModule()
     {
@@ -183,7 +184,8 @@ public class CommModule
             || ProtocolGame_ReceiveCallback.Parse(m_GameClient, new Packet(body))
             || ProtocolBattle_ReceiveCallback.Parse(m_BattleClient, new Packet(body))
             || ProtocolShop_ReceiveCallback.Parse(m_ShopClient, new Packet(body))
-            || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body)))
+            || ProtocolLeaderboard_ReceiveCallback.Parse(m_LeaderBoardClient, new Packet(body))
+            || ProtocolGuildMyst_Game_Client_ReceiveCallback.Parse(m_GuildMystClient, new Packet(body)))
         {
             return;
         }

@@ -1,0 +1,189 @@
+extern alias server;
+using System;
+using Xunit;
+
+// Jobs 36-40: the guilds. The guild building of the 3D lobby is tapped by raising its MenuObject event (the lobby has
+// no buttons), and the guild opens at level OPEN_Guild_LEVEL, which the test gives the new guest on both sides.
+public class JobsGuildTests
+{
+    static server::Account Me
+    {
+        get { return server::World.ByUid(PlayerInfomation.Instance.CharacterID.ToString()); }
+    }
+
+    // a new guest at the guild's level on the home screen
+    static Player GuildLevelGuest(string name)
+    {
+        Player player = TestGame.AtHome(name);
+        lock (server::World.Lock) Me.Player.Level = GameEnum.OPEN_Guild_LEVEL;
+        PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
+        return player;
+    }
+
+    static string TapGuildBuilding(Player player)
+    {
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
+        return TestGame.Do(player, "wait 2");
+    }
+
+    // another account's guild, as its leader made it
+    static server::Guild OtherGuild(string leader, string name)
+    {
+        server::Account a = server::World.Register(null, "x", true);
+        server::World.CreatePlayer(a, leader);
+        lock (server::World.Lock) return server::Session.NewGuild(a, name, 2);
+    }
+
+    [Fact]
+    public void Job36_EntryJoinAndCreate()
+    {
+        Player p = TestGame.AtHome("Guild36a");
+        Assert.Contains("Tips guild is lock: 16", TapGuildBuilding(p));
+        TestGame.Do(p, "click m_OkBtn");
+        lock (server::World.Lock) Me.Player.Level = GameEnum.OPEN_Guild_LEVEL;
+        PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
+        server::Guild brave = OtherGuild("Guild36b", "Brave36");
+        string screen = TapGuildBuilding(p);
+        Assert.Contains("== GuildHomeEmpty_Panel", screen);
+        Assert.Contains("Brave36", screen);
+        screen = TestGame.Do(p, "type m_SearchField Brave36", "click m_SearchBtn", "wait 1", "click Item000/m_JoinBtn", "wait 1");
+        Assert.Contains("Brave36", screen);
+        Assert.Contains("Guild application success", screen);
+        Assert.Contains("[m_JoinBtn] (disabled)", screen);
+        lock (server::World.Lock) server::Session.Pass(brave, Me);   // that guild's leader takes the player in
+        screen = TestGame.Do(p, "click m_OkBtn", "wait 2");
+        Assert.Contains("== GuildHome_Panel", screen);
+        Assert.Contains("Guild name text: 1 Brave36", screen);
+        Assert.Contains("2/20", screen);
+        Assert.Contains("[m_ExitBtn]", screen);
+        screen = TestGame.Do(p, "click m_ExitBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("== GuildHomeEmpty_Panel", screen);
+        Assert.Contains("The name is too short.", TestGame.Do(p, "click m_OkBtn", "click m_CreateBtn", "wait 1"));
+        Assert.Contains("== GuildBadge_Dlg", TestGame.Do(p, "click m_OkBtn", "click m_ModifyBtn", "wait 1"));
+        Assert.Contains("Not enough gold.", TestGame.Do(p, "click GuildBadge002", "click m_OkBtn", "wait 1", "type m_NameField Home36", "click m_CreateBtn", "wait 2"));
+        lock (server::World.Lock) Me.Player.Gold = 150;
+        screen = TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "click m_CreateBtn", "wait 3");
+        Assert.Contains("== GuildHome_Panel", screen);
+        Assert.Contains("Home36", screen);
+        Assert.Equal(3, PlayerInfomation.Instance.Clan.ClanBadge);
+    }
+
+    // a new guest at the guild's level who has made a guild of that name and is on its home screen
+    static Player GuildLeader(string name, string guild)
+    {
+        Player p = GuildLevelGuest(name);
+        lock (server::World.Lock) Me.Player.Gold += (uint)GameEnum.GuildCreateCost;
+        TapGuildBuilding(p);
+        TestGame.Do(p, "type m_NameField " + guild, "click m_CreateBtn", "wait 3");
+        return p;
+    }
+
+    [Fact]
+    public void Job37_GuildHomeDescriptionHistoryAndDisband()
+    {
+        Player p = GuildLeader("Guild37a", "Home37");
+        string screen = TestGame.Do(p, "show");
+        Assert.Contains("== GuildHome_Panel", screen);
+        Assert.Contains("Guild name text: 1 Home37", screen);
+        Assert.Contains("1/20", screen);
+        Assert.Contains("Clan default intro", screen);
+        Assert.Contains("Join: Guild37a", screen);
+        Assert.Contains("== GuildIntro_Dlg", TestGame.Do(p, "click m_IntroModifyBtn", "wait 1"));
+        screen = TestGame.Do(p, "type m_IntroField We hunt dragons", "click GuildIntro_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("We hunt dragons", screen);
+        Assert.DoesNotContain("Clan default intro", screen);
+        screen = TestGame.Do(p, "click m_DismissBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("== GuildHomeEmpty_Panel", screen);
+        Assert.Null(PlayerInfomation.Instance.Clan);
+    }
+
+    // another new account that applies to the player's guild
+    static void Applicant(string name)
+    {
+        server::Account a = server::World.Register(null, "x", true);
+        server::World.CreatePlayer(a, name);
+        lock (server::World.Lock) server::Session.Apply(a, server::Session.GuildOf(Me));
+    }
+
+    [Fact]
+    public void Job38_MembersApplicantsHandOverAndQuit()
+    {
+        Player p = GuildLeader("Guild38a", "Home38");
+        Applicant("Guild38b");
+        Applicant("Guild38c");
+        string screen = TestGame.Do(p, "wait 1", "click m_ApplyBtn", "wait 1");
+        Assert.Contains("== GuildApplicant_Dlg", screen);
+        Assert.Contains("Guild38b", screen);
+        Assert.Contains("Guild38c", screen);
+        Assert.DoesNotContain("Guild38c", TestGame.Do(p, "click Item001/m_RejectBtn", "wait 1", "click m_OkBtn"));
+        screen = TestGame.Do(p, "click Item000/m_AcceptBtn", "wait 1", "click m_OkBtn", "click GuildApplicant_Dlg/m_BackBtn", "wait 1");
+        Assert.Contains("2/20", screen);
+        Assert.Contains("Demon", screen);
+        screen = TestGame.Do(p, "click Item001/m_Btn", "wait 1");
+        Assert.Contains("== GuildMemberManager_Dlg", screen);
+        Assert.Contains("[m_DowngradeBtn]", screen);
+        Assert.Contains("[m_HandoverBtn]", screen);
+        screen = TestGame.Do(p, "click m_UpgradeBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1", "click m_OkBtn");
+        Assert.Contains("Guarder", screen);
+        screen = TestGame.Do(p, "click Item001/m_Btn", "wait 1", "click m_FireBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
+        Assert.Contains("1/20", screen);
+        Assert.DoesNotContain("Guild38b", screen);
+        Applicant("Guild38d");
+        screen = TestGame.Do(p, "wait 1", "click m_ApplyBtn", "wait 1", "click Item000/m_AcceptBtn", "wait 1", "click m_OkBtn", "click GuildApplicant_Dlg/m_BackBtn", "wait 1",
+            "click Item001/m_Btn", "wait 1", "click m_HandoverBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
+        Assert.Contains("[m_ExitBtn]", screen);
+        Assert.DoesNotContain("[m_DismissBtn]", screen);
+        screen = TestGame.Do(p, "click m_ExitBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("== GuildHomeEmpty_Panel", screen);
+    }
+
+    [Fact]
+    public void Job39_DonateLevelsTheGuildAndLivenessBox()
+    {
+        Player p = GuildLeader("Guild39a", "Home39");
+        string screen = TestGame.Do(p, "click m_DonateBtn", "wait 1");
+        Assert.Contains("== GuildDonate_Dlg", screen);
+        Assert.Contains("Donate num left: 1 1", screen);
+        Assert.Contains("Not enough gold.", TestGame.Do(p, "click m_ItemList2/m_DonateBtn", "wait 1"));
+        lock (server::World.Lock)
+        {
+            Me.Player.Gold += 100;
+            server::Session.GuildOf(Me).Exp = 900;   // the guild's exp so far, so that this donation levels it up
+        }
+        screen = TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "click m_ItemList2/m_DonateBtn", "wait 1");
+        Assert.Contains("Success!", screen);
+        Assert.Contains("Donate num left: 0 1", screen);
+        Assert.Contains("[m_ItemList0/m_DonateBtn] (disabled)", screen);
+        Assert.Contains("Guild name text: 2 Home39", screen);
+        Assert.Contains("50[-]/2000", screen);
+        Assert.Contains("Cclan unlock box: 50 [GL] 150 [GL]", TestGame.Do(p, "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn", "wait 1", "click m_BoxList0/m_Boxbtn", "wait 1"));
+        screen = TestGame.Do(p, "click Popup_Dlg/m_OkBtn", "wait 1", "click m_OkBtn", "click m_BoxList0/m_Boxbtn", "wait 1");
+        Assert.Contains("== GuildBoxReward_Dlg", screen);
+        Assert.Contains("×1000", screen);
+        Assert.Contains("1500", screen);
+        Assert.Contains("[m_BoxList0/m_Boxbtn] (disabled)", screen);
+        Assert.Equal(100u, PlayerInfomation.Instance.Clan.Liveness);
+    }
+
+    // No first-commit screen sends the guild 'myst' war's requests: the test sends its GetInfo as a screen would,
+    // and the answer comes back through the wired receiver to its MenuObject event (or the error popup).
+    [Fact]
+    public void Job40_GuildMystReceiverIsWired()
+    {
+        Player p = GuildLevelGuest("Guild40a");
+        GuildMyst_FightInfo got = null;
+        MenuObject.Instance.onGuildMyst_GetInfo_Succeed += data => got = data;
+        CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGuildMyst_Game_Client_SendRequest.GuildMyst_GetInfo());
+        string screen = TestGame.Do(p, "wait 1");
+        Assert.Contains("== PopupS_Dlg", screen);
+        Assert.Null(got);
+        lock (server::World.Lock) Me.Player.Gold += (uint)GameEnum.GuildCreateCost;
+        TestGame.Do(p, "click m_OkBtn");
+        TapGuildBuilding(p);
+        TestGame.Do(p, "type m_NameField Home40", "click m_CreateBtn", "wait 3");
+        CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGuildMyst_Game_Client_SendRequest.GuildMyst_GetInfo());
+        TestGame.Do(p, "wait 1");
+        Assert.NotNull(got);
+        Assert.Equal(0, got.SelfScore);
+    }
+}
