@@ -111,6 +111,7 @@ public partial class Session
         if (Player == null) return;
         Table t = Tables.Get("DayReward.Serial");
         SDayReward reward = Wire.New<SDayReward>();
+        mapIntInt vipDouble = new mapIntInt();
         bool signedToday = Player.LastSignDay == DayStart;
         reward.DayRewardSimple.dayID = Player.SignedDays + (signedToday ? 0 : 1);
         reward.DayRewardSimple.daytime = Now;
@@ -124,8 +125,9 @@ public partial class Session
                 if (t.Int(row, kv.Item1) > 0) items[kv.Item2] = t.Int(row, kv.Item1);
             }
             reward.itemInfoSimpleMap[day] = items;
+            vipDouble[day] = t.Int(row, "VipDouble");
         }
-        Send(ProtocolGame_METHOD.uMethodID_SendDailyRewardList, o => { SDayReward.Write(o, reward); mapIntInt.Write(o, new mapIntInt()); });
+        Send(ProtocolGame_METHOD.uMethodID_SendDailyRewardList, o => { SDayReward.Write(o, reward); mapIntInt.Write(o, vipDouble); });
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_GetPlayerMail)]
