@@ -53,6 +53,7 @@ public partial class Session
         vectorRewardItems drops = win ? m_Drops : new vectorRewardItems();
         foreach (SRewardItem item in drops) Player.Grant(item.itemID, item.count);
         if (win) Player.Cleared.Add(BattleMap);
+        if (win && Tables.Get("maplist.basic").Int(Tables.Get("maplist.basic").Find(BattleMap), "MapTypeSub") == EMapType.eMapType_simplePvE) TrackMission(TrackCampaign);
         BattleMap = 0;
         Send(ProtocolBattle_METHOD.uMethodID_GameFinish, o =>
         {

@@ -16,12 +16,14 @@ public partial class Session
             realEquipbag = new SBagInfo { bagID = 4, capacity = Player.EquipBagCapacity, iteminfos = pl.Equipment },
         };
         Send(ProtocolGame_METHOD.uMethodID_SendBagInfo, o => SBagGroup.Write(o, bags));
+        SendAchievements(false);
     }
 
     public void SendMoney()
     {
         SMoneyInfo money = new SMoneyInfo { coin = Player.Coin, gold = Player.Gold };
         Send(ProtocolGame_METHOD.uMethodID_UpdateMoneyInfo, o => SMoneyInfo.Write(o, money));
+        SendAchievements(false);
     }
 
     // a reward row's items: columns {count}1..4 with the item ids in {id}1..4
@@ -78,13 +80,6 @@ public partial class Session
         SPveMapCount counts = Wire.New<SPveMapCount>();
         counts.resetTime = (int)(DayStart + 86400);
         Send(ProtocolGame_METHOD.uMethodID_GetPveMapCountInfoResult, o => SPveMapCount.Write(o, counts));
-    }
-
-    [Handles(ProtocolGame_METHOD.uMethodID_MissionListReq)]
-    private void MissionListReq(Packet p)
-    {
-        if (Player == null) return;
-        Send(ProtocolGame_METHOD.uMethodID_MissionListAck, o => vectorSAcceptMissionRelate.Write(o, Player.Missions));
     }
 
     // each level reward: reached (1) or not (0), taken (2)

@@ -72,6 +72,7 @@ public partial class Session
     {
         Player pl = Player;
         m_LoginTime = Now;
+        Account.Session = this;
         SAccountInfo info = new SAccountInfo { account = Account.Name, ID = Account.Uid, type = Account.Guest ? 0 : 1, usertype = m_UserType, firstlogin = pl.Logins++ == 0 ? 1 : 0 };
         Send(ProtocolGame_METHOD.uMethodID_UserLoginOK, o => { o.WriteBool(reconnected); SAccountInfo.Write(o, info); });
         Send(ProtocolGame_METHOD.uMethodID_ServerSystemTimeNotify, o => o.WriteLong(Now));
@@ -82,8 +83,7 @@ public partial class Session
         SVipInfo vip = new SVipInfo { vipLevel = pl.VipLevel, vipGold = pl.VipGold, vipMaxLevel = Tables.Get("VIP.Level").Rows.Count - 1 };
         Send(ProtocolGame_METHOD.uMethodID_UpdateVIPInfo, o => SVipInfo.Write(o, vip));
         Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
-        Send(ProtocolGame_METHOD.uMethodID_SendmapCriteriaProgress, o => mapCriteriaProgress.Write(o, new mapCriteriaProgress()));
-        Send(ProtocolGame_METHOD.uMethodID_SendmapCompletedAchievement, o => mapCompletedAchievement.Write(o, new mapCompletedAchievement()));
+        SendAchievements(true);
         Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(0));   // in no guild
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
@@ -101,6 +101,8 @@ public partial class Session
         d.lastupdateEnergy = (ulong)pl.EnergyTime;
         d.createTime = (ulong)pl.Created;
         d.pvpLeftNum = pl.PvpLeft;
+        d.friendcode = Account.Uid.ToString();   // the invite code: the character id
+        d.friendreferrer = pl.Referrer;
         d.bossLeftNum = pl.BossLeft;
         Send(ProtocolGame_METHOD.uMethodID_UpdateAccountDetailsInfo, o => SAccountDetailInfo.Write(o, d));
         Console.WriteLine("tcp: uid {0} ({1}) logged in", Account.Uid, pl.Nickname);

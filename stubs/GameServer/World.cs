@@ -12,6 +12,7 @@ public class Account
     public bool Guest;
     public string Token = string.Empty;
     public Player Player;
+    public Session Session;   // its connection while logged in
 }
 
 public class Player
@@ -37,6 +38,13 @@ public class Player
     public readonly HashSet<int> LevelRewardsTaken = new HashSet<int>(), OnlineRewardsTaken = new HashSet<int>();
     public int SignedDays;
     public long LastSignDay;
+    public readonly HashSet<int> AchievementsTaken = new HashSet<int>();
+    public string Referrer = string.Empty;   // the character id whose invite code this one used
+    public int Invites;                       // the characters that used this one's invite code
+    public long MissionDay;                   // the day MissionCounts and MissionsTaken count
+    public readonly Dictionary<int, int> MissionCounts = new Dictionary<int, int>();   // by mission track type
+    public readonly HashSet<int> MissionsTaken = new HashSet<int>();
+    public long NextMailID = 1;
     private int m_NextSlot;
 
     private string[] LevelRow { get { return Tables.Get("playerlevel.level").Find("Level", Level); } }
@@ -150,6 +158,11 @@ public static class World
         lock (Lock) return s_Accounts.FirstOrDefault(a => a.Uid.ToString() == uid);
     }
 
+    public static List<Account> Characters()
+    {
+        lock (Lock) return s_Accounts.Where(a => a.Player != null).ToList();
+    }
+
     // a login's account: the token it was given, and its uid or its name
     public static Account ByToken(string account, string token)
     {
@@ -206,6 +219,7 @@ public static class World
         }
         p.Decks[1] = deck;
         p.Decks[5] = defence;   // the defence deck (GameEnum.DefTeamID)
+        Session.WelcomeMail(p);
         lock (Lock) a.Player = p;
         return p;
     }
