@@ -96,6 +96,7 @@ public partial class Session
             Console.WriteLine("tcp: " + (e.InnerException ?? e).Message);
         }
         m_Client.Close();
+        if (Account != null && Account.Session == this) Account.Session = null;
         Console.WriteLine("tcp: closed" + (Account == null ? string.Empty : " (uid " + Account.Uid + ")"));
     }
 
