@@ -9,8 +9,8 @@ public static class TestGame
 {
     static bool s_ServerStarted;
 
-    // The player on the start screen, with the server stand-in running.
-    public static Player Start()
+    // The player on the start screen, with the server stand-in running; a new guest's, or that of the PlayerPrefs file given.
+    public static Player Start(string prefs = null)
     {
         if (!s_ServerStarted)
         {
@@ -19,7 +19,10 @@ public static class TestGame
             Environment.SetEnvironmentVariable("UNITY_HOST_MAP", "*=127.0.0.1:" + server::Program.HttpPort);
             s_ServerStarted = true;
         }
-        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".json"));
+        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".json"));
+        // one game per process: the last player's objects kept across scenes (CS_Main and its connection among them) go first
+        foreach (UnityEngine.GameObject root in UnityEngine.Engine.Roots) UnityEngine.Object.Destroy(root);
+        UnityEngine.Engine.Step(0f);
         Player player = new Player();
         player.Start();
         return player;

@@ -32,6 +32,7 @@ public class Panel_MailDetail : MonoBehaviour
     {
         OpenScalePanel();
         MenuObject.Instance.onGetMailItem += onGetMailItem;
+        MenuObject.Instance.onDeleteMailOK += onDeleteMailOK;
         InputManager.Instance.Register(OnDestroyBackPanel);
         Init();
     }
@@ -40,6 +41,7 @@ public class Panel_MailDetail : MonoBehaviour
     {
         InputManager.Instance.UnRegister(OnDestroyBackPanel);
         MenuObject.Instance.onGetMailItem -= onGetMailItem;
+        MenuObject.Instance.onDeleteMailOK -= onDeleteMailOK;
     }
 
     /// <summary>

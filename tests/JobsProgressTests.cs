@@ -1,0 +1,150 @@
+extern alias server;
+using System;
+using System.Linq;
+using Xunit;
+
+// Jobs 28-33 as a player does them, from a new guest on the home screen: leaderboards, mail, achievements, invites,
+// daily missions and the daily sign-in, against the server stand-in.
+public class JobsProgressTests
+{
+    // the text of one screen's listing ("== Name" up to the next screen)
+    static string Screen(string show, string name)
+    {
+        int start = show.LastIndexOf("== " + name + "\n", StringComparison.Ordinal);
+        if (start < 0) return string.Empty;
+        int end = show.IndexOf("\n== ", start + 3, StringComparison.Ordinal);
+        return end < 0 ? show.Substring(start) : show.Substring(start, end - start);
+    }
+
+    // what the server stand-in does for a character between screens (a stand-in for what other jobs' screens do)
+    static void OnServer(string nickname, Action<server::Session> act)
+    {
+        lock (server::World.Lock) act(server::World.Characters().First(a => a.Player.Nickname == nickname).Session);
+    }
+
+    // Job 28: the level board ranks the characters the server holds; a row opens the card tips with that player's team;
+    // the combat board ranks by team strength.
+    [Fact]
+    public void LeaderboardRanksThePlayersAndShowsARankedPlayersTeam()
+    {
+        Player player = TestGame.AtHome("QLeader1");
+        string board = Screen(TestGame.Do(player, "click m_LeaderBoardBtn", "wait 2"), "LeaderBoard_Panel");
+        Assert.Contains("[item0]", board);
+        Assert.Contains("QLeader1", board);
+        string tips = Screen(TestGame.Do(player, "click item0", "wait 2"), "LeaderboardCardTips_Dlg");
+        Assert.Contains("Pvprank: 0", tips);
+        Assert.Contains("Ares", tips);
+        string combat = Screen(TestGame.Do(player, "click LeaderboardCardTips_Dlg/m_CloseBtn", "click m_CombatRankBtn", "wait 2"), "LeaderBoard_Panel");
+        Assert.Contains("Card power", combat);
+        Assert.Contains("QLeader1", combat);
+    }
+
+    // Job 29: the welcome gift mail (mail.Sheet1 "Gift") opens in MailDetail_Dlg; taking it puts the potion into the bag
+    // and the mail leaves the list. The mailbox opens from the lobby's mail building.
+    [Fact]
+    public void MailAttachmentIsTakenIntoTheBag()
+    {
+        Player player = TestGame.AtHome("QMail001");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mail);
+        string box = Screen(TestGame.Do(player, "wait 1"), "HomeMail_Dlg");
+        Assert.Contains("Gift", box);
+        Assert.Contains("You received Small Exp Potion.", box);
+        string detail = Screen(TestGame.Do(player, "click 000/m_DeltailBtn", "wait 1"), "MailDetail_Dlg");
+        Assert.Contains("Take reward", detail);
+        string after = TestGame.Do(player, "click m_BackBtn", "wait 2");
+        Assert.DoesNotContain("== MailDetail_Dlg", after);
+        Assert.DoesNotContain("You received", Screen(after, "HomeMail_Dlg"));
+        Assert.Contains(PlayerInfomation.Instance.ItemBagData.Values, i => i.ID == 21001);   // the bag the backpack screen lists
+    }
+
+    [Fact]
+    public void MailIsDeleted()
+    {
+        Player player = TestGame.AtHome("QMail002");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mail);
+        TestGame.Do(player, "wait 1", "click 000/m_DeltailBtn", "wait 1");
+        string after = TestGame.Do(player, "click m_DeleteBtn", "wait 2");
+        Assert.DoesNotContain("== MailDetail_Dlg", after);
+        Assert.Contains("== HomeMail_Dlg", after);
+        Assert.DoesNotContain("You received", Screen(after, "HomeMail_Dlg"));
+    }
+
+    // Job 30: Achievement_Dlg shows the server's progress; when the coin reaches 10000 "Own 10000 coins" completes and its
+    // gold is taken.
+    [Fact]
+    public void AchievementCompletesAndItsRewardIsTaken()
+    {
+        Player player = TestGame.AtHome("QAchiev1");
+        string list = Screen(TestGame.Do(player, "click m_AchievementBtn", "wait 1"), "Achievement_Dlg");
+        Assert.Contains("500/10000", list);
+        Assert.Contains("[Item1002/m_GetGift] (disabled)", list);
+        OnServer("QAchiev1", s => { s.Player.Grant(99999, 9500); s.SendMoney(); });   // coin earned elsewhere
+        list = Screen(TestGame.Do(player, "wait 1"), "Achievement_Dlg");
+        Assert.Contains("10000/10000", list);
+        Assert.Contains("[Item1002/m_GetGift]", list);
+        Assert.DoesNotContain("[Item1002/m_GetGift] (disabled)", list);
+        string after = TestGame.Do(player, "click Item1002/m_GetGift", "wait 2");
+        Assert.Contains("Achievement progress: 1 4", after);
+        Assert.Contains("  40\n", after);   // gold 10 + 30
+    }
+
+    // Job 31: a new player enters the inviter's code (the character id PlayerInformation_Dlg shows) when naming the
+    // character; the inviter's Invite_Dlg then counts 1/1 and its gold is taken. A wrong code is refused.
+    [Fact]
+    public void InviteCodeCountsForTheInviterWhoTakesTheReward()
+    {
+        Player inviter = TestGame.AtHome("QInviter");
+        string info = Screen(TestGame.Do(inviter, "click m_DetailInfoBtn", "wait 1"), "PlayerInformation_Dlg");
+        string[] lines = info.Split('\n').Select(l => l.Trim()).ToArray();
+        string code = lines[Array.IndexOf(lines, "QInviter") + 1];
+        string prefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
+
+        Player friend = TestGame.Start();
+        TestGame.Do(friend, "click m_StartUpBtn", "click m_GuestLoginBtn", "wait 2", "click 1", "wait 2");
+        Assert.Contains("That no longer exists.", TestGame.Do(friend, "type m_Input QInvitee1", "type m_InputInviteFriend 999999", "click m_SendBtn", "wait 3"));
+        Assert.Contains("== Ingame_Panel", TestGame.Do(friend, "click m_OkBtn", "type m_InputInviteFriend " + code, "click m_SendBtn", "wait 5"));
+
+        Player back = TestGame.Start(prefs);
+        TestGame.Do(back, "click m_StartUpBtn", "click m_ContinueBtn", "wait 2", "click 1", "wait 5");
+        string invites = Screen(TestGame.Do(back, "click m_InviteBtn", "wait 1"), "Invite_Dlg");
+        Assert.Contains("1/1", invites);
+        Assert.Contains("1/5", invites);
+        Assert.Contains("  60\n", TestGame.Do(back, "click m_GetBtn", "wait 2"));   // gold 10 + 50
+    }
+
+    // Job 32: DayMission_Dlg lists the day's missions with progress; after three campaign wins (as the battle server
+    // counts them) the first is finished and its coin is taken.
+    [Fact]
+    public void DailyMissionIsFinishedAndClaimed()
+    {
+        Player player = TestGame.AtHome("QMission");
+        string list = Screen(TestGame.Do(player, "click m_DailyBtn", "wait 1"), "DayMission_Dlg");
+        Assert.Contains("Win 3 campaign battles", list);
+        Assert.Contains("0/3", list);
+        Assert.Contains("[000/m_Go]", list);
+        OnServer("QMission", s => { for (int i = 0; i < 3; ++i) s.TrackMission(server::Session.TrackCampaign); });
+        list = Screen(TestGame.Do(player, "wait 1"), "DayMission_Dlg");
+        Assert.Contains("3/3", list);
+        Assert.Contains("[m_Receive]", list);
+        string after = TestGame.Do(player, "click m_Receive", "wait 2");
+        Assert.DoesNotContain("[m_Receive]", Screen(after, "DayMission_Dlg"));
+        Assert.Contains("  1500\n", after);   // coin 500 + 1000
+    }
+
+    // Job 33: DailyReward_Dlg lists the month's rewards; day 1 is signed for in DailyRewardReceive_Dlg; day 2 cannot be
+    // taken the same day.
+    [Fact]
+    public void DailySignInTakesTheDaysRewardOnce()
+    {
+        Player player = TestGame.AtHome("QSignIn1");
+        string grid = Screen(TestGame.Do(player, "click m_DayRewardBtn", "wait 2"), "DailyReward_Dlg");
+        Assert.Contains("Check reward: 0 31", grid);
+        Assert.Contains("×500", grid);
+        Assert.Contains("[m_ReceiveBtn]\n", Screen(TestGame.Do(player, "click Item01", "wait 1"), "DailyRewardReceive_Dlg"));
+        string after = TestGame.Do(player, "click m_ReceiveBtn", "wait 2", "click m_OkBtn");
+        Assert.Contains("Check reward: 1 31", Screen(after, "DailyReward_Dlg"));
+        Assert.Contains("  1000\n", after);   // coin 500 + 500
+        Assert.Contains("[m_ReceiveBtn] (disabled)", Screen(TestGame.Do(player, "click Item02", "wait 1"), "DailyRewardReceive_Dlg"));
+        Assert.Contains("Check reward: 1 31", Screen(TestGame.Do(player, "click m_ReceiveBtn", "wait 2"), "DailyReward_Dlg"));
+    }
+}
