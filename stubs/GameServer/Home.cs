@@ -16,12 +16,14 @@ public partial class Session
             realEquipbag = new SBagInfo { bagID = 4, capacity = Player.EquipBagCapacity, iteminfos = pl.Equipment },
         };
         Send(ProtocolGame_METHOD.uMethodID_SendBagInfo, o => SBagGroup.Write(o, bags));
+        SendAchievements(false);
     }
 
     public void SendMoney()
     {
         SMoneyInfo money = new SMoneyInfo { coin = Player.Coin, gold = Player.Gold };
         Send(ProtocolGame_METHOD.uMethodID_UpdateMoneyInfo, o => SMoneyInfo.Write(o, money));
+        SendAchievements(false);
     }
 
     // a reward row's items: columns {count}1..4 with the item ids in {id}1..4
@@ -80,13 +82,6 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_GetPveMapCountInfoResult, o => SPveMapCount.Write(o, counts));
     }
 
-    [Handles(ProtocolGame_METHOD.uMethodID_MissionListReq)]
-    private void MissionListReq(Packet p)
-    {
-        if (Player == null) return;
-        Send(ProtocolGame_METHOD.uMethodID_MissionListAck, o => vectorSAcceptMissionRelate.Write(o, Player.Missions));
-    }
-
     // each level reward: reached (1) or not (0), taken (2)
     [Handles(ProtocolGame_METHOD.uMethodID_requestLevelupRewardList)]
     private void RequestLevelupRewardList(Packet p)
@@ -111,6 +106,7 @@ public partial class Session
         if (Player == null) return;
         Table t = Tables.Get("DayReward.Serial");
         SDayReward reward = Wire.New<SDayReward>();
+        mapIntInt vipDouble = new mapIntInt();
         bool signedToday = Player.LastSignDay == DayStart;
         reward.DayRewardSimple.dayID = Player.SignedDays + (signedToday ? 0 : 1);
         reward.DayRewardSimple.daytime = Now;
@@ -124,8 +120,9 @@ public partial class Session
                 if (t.Int(row, kv.Item1) > 0) items[kv.Item2] = t.Int(row, kv.Item1);
             }
             reward.itemInfoSimpleMap[day] = items;
+            vipDouble[day] = t.Int(row, "VipDouble");
         }
-        Send(ProtocolGame_METHOD.uMethodID_SendDailyRewardList, o => { SDayReward.Write(o, reward); mapIntInt.Write(o, new mapIntInt()); });
+        Send(ProtocolGame_METHOD.uMethodID_SendDailyRewardList, o => { SDayReward.Write(o, reward); mapIntInt.Write(o, vipDouble); });
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_GetPlayerMail)]

@@ -100,6 +100,7 @@ public partial class Session
         }
         lock (World.Lock) Live.Remove(this);
         m_Client.Close();
+        if (Account != null && Account.Session == this) Account.Session = null;
         Console.WriteLine("tcp: closed" + (Account == null ? string.Empty : " (uid " + Account.Uid + ")"));
     }
 
