@@ -35,6 +35,7 @@ public class Player
     public readonly vectorMailInfos Mail = new vectorMailInfos();
     public readonly vectorSAcceptMissionRelate Missions = new vectorSAcceptMissionRelate();
     public readonly HashSet<int> LevelRewardsTaken = new HashSet<int>(), OnlineRewardsTaken = new HashSet<int>();
+    public readonly Dictionary<int, int> Bought = new Dictionary<int, int>();   // gold purchases today, by EKeyType
     public int SignedDays;
     public long LastSignDay;
     private int m_NextSlot;

@@ -1,0 +1,115 @@
+// Stand-in for the game's servers: purchases with gold. The touchstone turns gold into coin (conversionnum.Touchstone,
+// as many times a day as VIP.NewVip TouchStone allows) and hope is bought back (conversionnum.change Type 0, as many
+// times as VIP.NewVip BuyHopeNum allows); the counts go to the client as its key values (EKeyType).
+using System.Collections.Generic;
+
+public partial class Session
+{
+    private int VipRight(string column)
+    {
+        Table vip = Tables.Get("VIP.NewVip");
+        return vip.Int(vip.Find("VipLevel", Player.VipLevel), column);
+    }
+
+    private int Bought(int key)
+    {
+        int n;
+        return Player.Bought.TryGetValue(key, out n) ? n : 0;
+    }
+
+    private void SendBought(int key)
+    {
+        keyValueInfo info = new keyValueInfo { getnum = Bought(key), lastGetTime = Now };
+        Send(ProtocolGame_METHOD.uMethodID_UpdateLeftTimes, o => { EKeyType.Write(o, new EKeyType(key)); keyValueInfo.Write(o, info); });
+    }
+
+    // the next touchstone exchange: refused past the VIP's count or without the gold; the last row prices the rest
+    private int BuyCoinOnce(out SBuyCoinData data)
+    {
+        data = new SBuyCoinData();
+        int times = Bought(EKeyType.eKeyType_CoinBuyNum);
+        if (times >= VipRight("TouchStone")) return EServerErrorType.ESET_Game_TouchTimesNotEnough;
+        Table t = Tables.Get("conversionnum.Touchstone");
+        string[] row = t.Find("Times", times + 1) ?? t.Rows[t.Rows.Count - 1];
+        int gold = t.Int(row, "NeedGold"), coin = t.Int(row, "ChangeCoin");
+        if (Player.Gold < gold) return EServerErrorType.ESET_Game_GoldNotEnough;
+        Player.Gold -= (uint)gold;
+        Player.Coin += (uint)coin;
+        Player.Bought[EKeyType.eKeyType_CoinBuyNum] = times + 1;
+        data.gold = gold;
+        data.coin = coin;
+        return EServerErrorType.EST_NO_ERROR;
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_BuyCoinReq)]
+    private void BuyCoinReq(Packet p)
+    {
+        if (Player == null) return;
+        SBuyCoinData data;
+        int result = BuyCoinOnce(out data);
+        if (result == EServerErrorType.EST_NO_ERROR)
+        {
+            SendBought(EKeyType.eKeyType_CoinBuyNum);
+            SendMoney();
+        }
+        Send(ProtocolGame_METHOD.uMethodID_BuyCoinResult, o => { EServerErrorType.Write(o, result); SBuyCoinData.Write(o, data); });
+    }
+
+    // up to ten exchanges at once, as far as the count and the gold go
+    [Handles(ProtocolGame_METHOD.uMethodID_BuyCoinSupperReq)]
+    private void BuyCoinSupperReq(Packet p)
+    {
+        if (Player == null) return;
+        vectorBuyCoinData list = new vectorBuyCoinData();
+        int result = EServerErrorType.EST_NO_ERROR;
+        for (int i = 0; i < 10; ++i)
+        {
+            SBuyCoinData data;
+            int one = BuyCoinOnce(out data);
+            if (one != EServerErrorType.EST_NO_ERROR)
+            {
+                if (i == 0) result = one;
+                break;
+            }
+            list.Add(data);
+        }
+        if (list.Count > 0)
+        {
+            SendBought(EKeyType.eKeyType_CoinBuyNum);
+            SendMoney();
+        }
+        Send(ProtocolGame_METHOD.uMethodID_BuyCoinSupperResult, o => { EServerErrorType.Write(o, result); vectorBuyCoinData.Write(o, list); });
+    }
+
+    // hope bought back: the level's full energy on top, for the gold of this purchase's row (the dearest row past
+    // the last, none without rows), as PlayerInfoDataTool.ResetConversionCostMoney prices it
+    [Handles(ProtocolGame_METHOD.uMethodID_BuyHopeReq)]
+    private void BuyHopeReq(Packet p)
+    {
+        if (Player == null) return;
+        int times = Bought(EKeyType.eKeyType_HopeBuyNum);
+        int cost = 0, dearest = 0;
+        bool found = false;
+        Table t = Tables.Get("conversionnum.change");
+        foreach (string[] row in t.Rows)
+        {
+            if (t.Int(row, "Type") != EGoldCostType.eGoldCostType_BuyHope) continue;
+            dearest = System.Math.Max(dearest, t.Int(row, "NeedGold"));
+            if (t.Int(row, "Num") == times + 1) { cost = t.Int(row, "NeedGold"); found = true; }
+        }
+        if (!found) cost = dearest;
+        int result = EServerErrorType.EST_NO_ERROR;
+        if (times >= VipRight("BuyHopeNum")) result = EServerErrorType.ESET_Game_TouchTimesNotEnough;
+        else if (Player.Gold < cost) result = EServerErrorType.ESET_Game_GoldNotEnough;
+        if (result == EServerErrorType.EST_NO_ERROR)
+        {
+            Player.Gold -= (uint)cost;
+            Player.Energy += Player.MaxEnergy;
+            Player.Bought[EKeyType.eKeyType_HopeBuyNum] = times + 1;
+            SendBought(EKeyType.eKeyType_HopeBuyNum);
+            SendMoney();
+            Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)Player.Energy); o.WriteUint((uint)Player.MaxEnergy); o.WriteUint64((ulong)Player.EnergyTime); });
+        }
+        Send(ProtocolGame_METHOD.uMethodID_BuyHopeResult, o => EServerErrorType.Write(o, result));
+    }
+}
