@@ -18,6 +18,7 @@ public class Player
             string port = Environment.GetEnvironmentVariable("GAMESERVER_HTTP_PORT") ?? "8080";
             Environment.SetEnvironmentVariable("UNITY_HOST_MAP", "*=127.0.0.1:" + port);
         }
+        Engine.QuitRequested = false;
         Application.LoadLevel("Start");
         Wait(1f);
     }
@@ -68,7 +69,7 @@ public class Player
     }
 
     // The open panels and dialogs, each with its visible labels' text and its buttons' names (with the parent's name
-    // where two visible buttons share one).
+    // where two visible buttons share one; a checkbox's state after it).
     public string Show()
     {
         List<GameObject> visible = Visible();
@@ -89,7 +90,8 @@ public class Player
             if (label != null && label.enabled && label.text.Length > 0) text.AppendLine("  " + label.text.Replace("\n", " "));
             XUIButton button = go.GetComponent<XUIButton>();
             if (button != null)
-                text.AppendLine("  [" + (buttons[name] > 1 ? Name(go.transform.parent.gameObject) + "/" : "") + name + "]" + (button.isEnabled ? "" : " (disabled)"));
+                text.AppendLine("  [" + (buttons[name] > 1 ? Name(go.transform.parent.gameObject) + "/" : "") + name + "]" + (button.isEnabled ? "" : " (disabled)")
+                    + (go.GetComponent<NGUICheckbox>() == null ? "" : go.GetComponent<NGUICheckbox>().isChecked ? " (on)" : " (off)"));
             NGUIInput input = go.GetComponent<NGUIInput>();
             if (input != null) text.AppendLine("  <" + name + ": " + input.text + ">");
         }

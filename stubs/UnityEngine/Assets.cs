@@ -280,7 +280,9 @@ namespace UnityEngine
         public static void LoadLevel(string name) { Engine.LoadLevel(name, false); }
         public static void LoadLevelAdditive(string name) { Engine.LoadLevel(name, true); }
         public static void ExternalCall(string functionName, params object[] args) { Debug.Log("Application.ExternalCall(" + functionName + "): no web page around the player"); }
-        public static void OpenURL(string url) { Debug.Log("Application.OpenURL(" + url + ")"); }
+        // the addresses handed to the system browser, in order (the host shows none)
+        public static readonly List<string> OpenedURLs = new List<string>();
+        public static void OpenURL(string url) { Debug.Log("Application.OpenURL(" + url + ")"); OpenedURLs.Add(url); }
         public static void Quit() { Engine.QuitRequested = true; }
     }
 

@@ -21,7 +21,7 @@ namespace UnityEngine
         static string s_PendingLevel;
         static bool s_PendingAdditive;
 
-        public static bool QuitRequested { get; internal set; }
+        public static bool QuitRequested { get; set; }
         public static List<GameObject> Roots { get { return s_Objects.FindAll(g => !g.m_Destroyed && g.m_Transform.m_Parent == null); } }
         public static void PressKey(KeyCode key) { s_Keys.Add(key); }
 
