@@ -23,6 +23,15 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_UpdateLeftTimes, o => { EKeyType.Write(o, new EKeyType(key)); keyValueInfo.Write(o, info); });
     }
 
+    // at login: today's purchase counts, none left out, so the client keeps no other account's counts
+    public void SendLeftTimeMap()
+    {
+        keyValueInfoMap map = new keyValueInfoMap();
+        foreach (int key in new[] { EKeyType.eKeyType_CoinBuyNum, EKeyType.eKeyType_HopeBuyNum })
+            map[key] = new keyValueInfo { getnum = Bought(key), lastGetTime = Now };
+        Send(ProtocolGame_METHOD.uMethodID_SendLeftTimeMap, o => keyValueInfoMap.Write(o, map));
+    }
+
     // the next touchstone exchange: refused past the VIP's count or without the gold; the last row prices the rest
     private int BuyCoinOnce(out SBuyCoinData data)
     {

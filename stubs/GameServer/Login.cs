@@ -82,6 +82,7 @@ public partial class Session
         SVipInfo vip = new SVipInfo { vipLevel = pl.VipLevel, vipGold = pl.VipGold, vipMaxLevel = Tables.Get("VIP.Level").Rows.Count - 1 };
         Send(ProtocolGame_METHOD.uMethodID_UpdateVIPInfo, o => SVipInfo.Write(o, vip));
         Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
+        SendLeftTimeMap();
         Send(ProtocolGame_METHOD.uMethodID_SendmapCriteriaProgress, o => mapCriteriaProgress.Write(o, new mapCriteriaProgress()));
         Send(ProtocolGame_METHOD.uMethodID_SendmapCompletedAchievement, o => mapCompletedAchievement.Write(o, new mapCompletedAchievement()));
         Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(0));   // in no guild

@@ -1,0 +1,134 @@
+using UnityEngine;
+using Xunit;
+
+// Jobs 5, 6 and 7 as a player does them from the home screen: the home screen and top bar, the VIP screen with its
+// recharge list, and the purchases with gold (touchstone, hope). One guest for the class; each test ends at home.
+public class JobsHomeTests
+{
+    static Player s_Player;
+    static int s_Logins;
+
+    static Player Home()
+    {
+        if (s_Player == null)
+        {
+            s_Player = TestGame.AtHome("HomeJobs" + ++s_Logins);
+            TestGame.Until(s_Player, "HomeJobs" + s_Logins);   // the home screen filled in
+        }
+        return s_Player;
+    }
+
+    // Job 5: the home screen and the top bar show the player; a top-bar tab opens its screen and back returns home.
+    [Fact]
+    public void HomeAndTopBarShowThePlayerAndOpenTheirScreens()
+    {
+        Player player = Home();
+        string home = TestGame.Until(player, "HomeJobs" + s_Logins);
+        Assert.Contains("== Home_Panel", home);
+        Assert.Contains("== TopUI_Dlg", home);
+        Assert.Contains("HomeJobs" + s_Logins, home);
+        Assert.Contains("Lv.1", home);
+        Assert.Contains(PlayerInfomation.Instance.Energy + "/" + PlayerInfomation.Instance.EnergyMax, home);
+        Assert.Contains("  " + PlayerInfomation.Instance.Coin + "\n", home.Replace("\r", ""));
+        Assert.Contains("== HomeRoleLobby_Panel", TestGame.Until(player, "== HomeRoleLobby_Panel", "click m_HeroCB"));
+        Assert.Contains("== Home_Panel", TestGame.Until(player, "== Home_Panel", "click HomeRoleLobby_Panel/m_BackBtn"));
+    }
+
+    // Job 6: the VIP screen shows the progress, the recharge list of charge.android and, paged, the privileges;
+    // a purchase goes to the billing stand-in, which leaves it unpaid: no gold, no success message.
+    [Fact]
+    public void VipScreenShowsProgressRechargeListAndPrivilegesAndAPurchaseStaysUnpaid()
+    {
+        Player player = Home();
+        string vip = TestGame.Until(player, "[5/m_BuyButton]", "click m_RechargeBtn");
+        Assert.Contains("0/100", vip);
+        Assert.Contains("100 more gold to the next VIP level", vip);
+        Assert.Contains("Recharge gold: 60", vip);
+        Assert.Contains("$0.99", vip);
+        int gold = PlayerInfomation.Instance.Gold;
+        string bought = TestGame.Do(player, "click 3/m_BuyButton", "wait 2");
+        Assert.Equal(gold, PlayerInfomation.Instance.Gold);
+        Assert.DoesNotContain("Popup", bought);
+        string privileges = TestGame.Do(player, "click m_PrivilegeBtn");
+        Assert.Contains("Hope purchases: 3", privileges);
+        Assert.DoesNotContain("[m_LeftBtn]", privileges);
+        Assert.Contains("[m_LeftBtn]", TestGame.Do(player, "click m_RightBtn"));
+        Assert.Contains("== Home_Panel", TestGame.Until(player, "== Home_Panel", "click m_BackBtn"));
+    }
+
+    // Job 7: the touchstone turns 10 gold into 1000 coin; hope is bought back through the VIP helper's confirmation.
+    [Fact]
+    public void TouchstoneTurnsGoldIntoCoinAndHopeIsBoughtBack()
+    {
+        Player player = Home();
+        string dialog = TestGame.Until(player, "Exchanges today", "click m_TouchStoneBtn");
+        Assert.Contains("[gold]10", dialog);
+        Assert.Contains("[coin]1000", dialog);
+        Assert.Contains("Exchanges today: 3/3", dialog);
+        int coin = PlayerInfomation.Instance.Coin;
+        string exchanged = TestGame.Until(player, "Exchange success", "click m_Exchange01");
+        Assert.Contains("Exchange success: 10 1000", exchanged);
+        Assert.Contains("Exchanges today: 2/3", exchanged);
+        Assert.Contains("  " + (coin + 1000) + "\n", exchanged.Replace("\r", ""));
+        TestGame.Do(player, "click m_closeBtn", "wait 1");
+
+        int energy = PlayerInfomation.Instance.Energy;
+        Assert.Contains("Buy hope num tips", TestGame.Until(player, "== Popup_Dlg", "click m_AddHopeBtn"));
+        string hope = TestGame.Until(player, (energy + PlayerInfomation.Instance.EnergyMax) + "/", "click m_OkBtn");
+        Assert.Contains((energy + PlayerInfomation.Instance.EnergyMax) + "/" + PlayerInfomation.Instance.EnergyMax, hope);
+    }
+
+    // Job 7, refused: without enough gold the server refuses and the screen says so; the coin stays (a guest of its own).
+    [Fact]
+    public void TouchstoneIsRefusedWithoutEnoughGold()
+    {
+        s_Player = null;
+        Player player = TestGame.AtHome("PoorJobs");
+        TestGame.Until(player, "PoorJobs");
+        string screen = TestGame.Until(player, "Exchanges today", "click m_TouchStoneBtn");
+        for (int i = 0; i < 3 && !screen.Contains("Not enough gold."); ++i) screen = TestGame.Until(player, "Not enough gold.", "click m_Exchange01");
+        Assert.Contains("Not enough gold.", screen);
+        Assert.Equal(0, PlayerInfomation.Instance.Gold);
+        int coin = PlayerInfomation.Instance.Coin;
+        TestGame.Do(player, "click m_CancelBtn", "click m_Exchange01", "wait 2");
+        Assert.Equal(coin, PlayerInfomation.Instance.Coin);
+        TestGame.Do(player, "click m_CancelBtn", "click m_closeBtn", "wait 1");
+    }
+}
+
+// Job 47 with a guest of its own: the More menu on the top bar, the options kept in the PlayerPrefs file, the
+// support links handed to the system browser, and quit.
+public class JobsHomeTestsOptions
+{
+    [Fact]
+    public void OptionsAreKeptInPlayerPrefsSupportOpensLinksAndQuitEnds()
+    {
+        Player player = TestGame.AtHome("OptionJobs");
+        TestGame.Until(player, "OptionJobs");
+        string options = TestGame.Until(player, "== Options_Dlg", "click m_RightMainBtn", "click m_OptionsBtn");
+        Assert.Contains("[m_SoundCheckBox] (on)", options);
+        Assert.Contains("[m_SoundCheckBox] (off)", TestGame.Do(player, "click m_SoundCheckBox"));
+        Assert.DoesNotContain("== Options_Dlg", TestGame.Do(player, "click m_OKBtn", "wait 1"));
+
+        // kept in the PlayerPrefs file the next start reads, and read back when the options open again
+        string prefs = System.IO.File.ReadAllText(System.Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS"));
+        Assert.Contains("\"SoundOnOff\":\"i:1\"", prefs);
+        Assert.Contains("\"MusicOnOff\":\"i:0\"", prefs);
+        options = TestGame.Until(player, "== Options_Dlg", "click m_RightMainBtn", "click m_OptionsBtn");
+        Assert.Contains("[m_SoundCheckBox] (off)", options);
+        Assert.Contains("[m_MusicCheckBox] (on)", options);
+        TestGame.Do(player, "click m_OKBtn", "wait 1");
+
+        string support = TestGame.Until(player, "== Support_Dlg", "click m_SupportBtn");
+        Assert.Contains("Forums us: [-]Forums us address", support);
+        TestGame.Do(player, "click m_ForumsBtn");
+        Assert.Equal("Forums us address", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
+        TestGame.Do(player, "click m_CloseBtn", "wait 1");
+
+        Assert.Contains("Quit game", TestGame.Until(player, "== Quit_Dlg", "click m_QuitBtn"));
+        Assert.DoesNotContain("== Quit_Dlg", TestGame.Do(player, "click Quit_Dlg/m_CancelBtn", "wait 1"));
+        TestGame.Until(player, "Quit game", "click m_QuitBtn");
+        TestGame.Do(player, "click Quit_Dlg/m_OkBtn");
+        Assert.True(Engine.QuitRequested);
+    }
+}
