@@ -56,6 +56,19 @@ public class JobsHomeTests
         Assert.Contains("== Home_Panel", TestGame.Until(player, "== Home_Panel", "click m_BackBtn"));
     }
 
+    // Job 34 (its lists): the level-up and online reward lists the server sends after login reach the player model,
+    // each level reward still to reach at level 1 and each online reward still to earn.
+    [Fact]
+    public void LevelUpAndOnlineRewardListsReachThePlayerModel()
+    {
+        Home();
+        Assert.Equal(new[] { 5, 10, 15 }, new System.Collections.Generic.List<int>(PlayerInfomation.Instance.LevelupReward.Keys).ToArray());
+        foreach (SLevelupReward reward in PlayerInfomation.Instance.LevelupReward.Values)
+            Assert.Equal(ERewardStatus.eRewardStatus_Not_Finish, reward.LevelupRewardInfo.flag);
+        Assert.Equal(3, PlayerInfomation.Instance.OnlineRewardInfo.rewardinfo.Count);
+        Assert.False(PlayerInfomation.Instance.OnlineRewardInfo.rewardinfo[1].OnlineOneRewardInfoSimple.getflag);
+    }
+
     // Job 7: the touchstone turns 10 gold into 1000 coin; hope is bought back through the VIP helper's confirmation.
     [Fact]
     public void TouchstoneTurnsGoldIntoCoinAndHopeIsBoughtBack()

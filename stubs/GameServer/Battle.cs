@@ -53,12 +53,14 @@ public partial class Session
         vectorRewardItems drops = win ? m_Drops : new vectorRewardItems();
         foreach (SRewardItem item in drops) Player.Grant(item.itemID, item.count);
         if (win) Player.Cleared.Add(BattleMap);
+        Table maps = Tables.Get("maplist.basic");
+        int exp = win ? maps.Int(maps.Find(BattleMap), "Hope") : 0;   // a win's exp: the hope the map costs
         BattleMap = 0;
         Send(ProtocolBattle_METHOD.uMethodID_GameFinish, o =>
         {
             o.WriteByte((byte)result);
             o.WriteInt8(1);
-            o.WriteInt(0);
+            o.WriteInt(exp);
             o.WriteInt(0);
             vectorRewardItems.Write(o, drops);
         });
@@ -67,6 +69,7 @@ public partial class Session
             SendMoney();
             SendBag();
         }
+        GainExp(exp);
     }
 
     // the map's waves (battles.Basic) and their monsters (monster.Basic), as the client's tables hold them

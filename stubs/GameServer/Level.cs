@@ -1,0 +1,27 @@
+// Stand-in for the game's servers: the character's exp and level. Exp past the level's Exp (playerlevel.level)
+// raises the level, pays the new level's rewards (Reward1..3) and refills the energy to the new level's Energy;
+// the client hears it through On_UpdateExp (which raises On_LevelUp), the money and the energy.
+public partial class Session
+{
+    public void GainExp(int exp)
+    {
+        Player pl = Player;
+        if (pl == null || exp <= 0) return;
+        Table levels = Tables.Get("playerlevel.level");
+        pl.Exp += exp;
+        bool raised = false;
+        while (pl.NextExp > 0 && pl.Exp >= pl.NextExp && levels.Find("Level", pl.Level + 1) != null)
+        {
+            pl.Exp -= pl.NextExp;
+            pl.Level++;
+            string[] row = levels.Find("Level", pl.Level);
+            for (int i = 1; i <= 3; ++i) pl.Grant(levels.Int(row, "Reward" + i + "Type"), levels.Int(row, "Reward" + i + "Count"));
+            if (pl.Energy < pl.MaxEnergy) pl.Energy = pl.MaxEnergy;
+            raised = true;
+        }
+        Send(ProtocolGame_METHOD.uMethodID_UpdateExp, o => { o.WriteUint((uint)pl.Level); o.WriteUint((uint)pl.Exp); o.WriteUint((uint)pl.NextExp); });
+        if (!raised) return;
+        SendMoney();
+        Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
+    }
+}
