@@ -83,6 +83,7 @@ public partial class Session
         SVipInfo vip = new SVipInfo { vipLevel = pl.VipLevel, vipGold = pl.VipGold, vipMaxLevel = Tables.Get("VIP.Level").Rows.Count - 1 };
         Send(ProtocolGame_METHOD.uMethodID_UpdateVIPInfo, o => SVipInfo.Write(o, vip));
         Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
+        SendLeftTimeMap();
         SendAchievements(true);
         Guild guild = MyGuild;
         Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(guild == null ? 0 : (ulong)guild.Id));
