@@ -1,5 +1,6 @@
 // The player: does Unity's part for the game's scripts. It builds the first scene, runs the frame loop and takes
-// typed commands that stand in for touch input (show, click NAME, type NAME TEXT, back, wait SECONDS, quit).
+// typed commands that stand in for touch input (show, click NAME, type NAME TEXT, back, wait SECONDS, quit); where visible
+// buttons share a name, show numbers the second and later NAME#2 ..., and click takes that.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -81,6 +82,7 @@ public class Player
             buttons[Name(go)] = n + 1;
         }
         StringBuilder text = new StringBuilder();
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (GameObject go in visible)
         {
             string name = Name(go);
@@ -89,7 +91,13 @@ public class Player
             if (label != null && label.enabled && label.text.Length > 0) text.AppendLine("  " + label.text.Replace("\n", " "));
             XUIButton button = go.GetComponent<XUIButton>();
             if (button != null)
-                text.AppendLine("  [" + (buttons[name] > 1 ? Name(go.transform.parent.gameObject) + "/" : "") + name + "]" + (button.isEnabled ? "" : " (disabled)"));
+            {
+                string path = (buttons[name] > 1 ? Name(go.transform.parent.gameObject) + "/" : "") + name;
+                int n;
+                seen.TryGetValue(path, out n);
+                seen[path] = ++n;
+                text.AppendLine("  [" + path + (n > 1 ? "#" + n : "") + "]" + (button.isEnabled ? "" : " (disabled)"));
+            }
             NGUIInput input = go.GetComponent<NGUIInput>();
             if (input != null) text.AppendLine("  <" + name + ": " + input.text + ">");
         }
@@ -116,13 +124,15 @@ public class Player
         foreach (Transform child in node) AddVisible(child, visible);
     }
 
-    // The visible object of that name (or parent/name) carrying a T.
+    // The visible object of that name (or parent/name) carrying a T; NAME#N is the N-th of those that share the name.
     static GameObject FindVisible<T>(string name) where T : Component
     {
+        int hash = name.LastIndexOf('#'), skip = 0;
+        if (hash > 0 && int.TryParse(name.Substring(hash + 1), out skip)) { name = name.Substring(0, hash); skip--; }
         foreach (GameObject go in Visible())
         {
             string path = go.transform.parent == null ? Name(go) : Name(go.transform.parent.gameObject) + "/" + Name(go);
-            if ((Name(go) == name || path == name) && go.GetComponent<T>() != null) return go;
+            if ((Name(go) == name || path == name) && go.GetComponent<T>() != null && skip-- <= 0) return go;
         }
         return null;
     }

@@ -40,6 +40,7 @@ public class Panel_Activity : MonoBehaviour {
         MenuObject.Instance.onGetActivityReward += onGetReward;
 
         m_CloseBtn.AddClickDelegate(CloseBtnDelegate);
+        HideActivityPanel();
 
         CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGame_SendRequest.GetActivityDataReq());
     }

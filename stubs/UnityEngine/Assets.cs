@@ -153,7 +153,9 @@ namespace UnityEngine
                         bool count = int.TryParse(value, out n);
                         if (!ft.IsArray && !list) { f.SetValue(c, count ? Child(c, f.Name, ft, path) : Ref(value, ft)); continue; }
                         Array a = Array.CreateInstance(et, count ? n : refs.Length);
-                        for (int i = 0; i < a.Length; i++) a.SetValue(count ? Child(c, f.Name + i, et, path) : Ref(refs[i], et), i);
+                        for (int i = 0; i < a.Length; i++)
+                            a.SetValue(count ? Child(c, f.Name + i, et, path) : refs[i].StartsWith("@") ? Ref(refs[i], et)
+                                : Child(c, f.Name + i, FindType(refs[i]) ?? et, path, Inner(spec, f.Name + i)), i);   // "Class,Class": children of those classes
                         f.SetValue(c, list ? Activator.CreateInstance(ft, a) : a);
                     }
                     else if (list && f.GetValue(c) == null)

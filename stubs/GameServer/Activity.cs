@@ -1,0 +1,155 @@
+// Stand-in for the game's servers: the events hub (Panel_Activity). The events running are the operator's choice; the
+// stand-in runs two all the time: a gold-spending event whose steps give the packs of Gift.Sheet1, and the event shop
+// of shop.Event. What each account has spent, claimed and bought is kept beside its Player.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+
+public class Purchases
+{
+    public int GoldSpent;
+    public readonly HashSet<int> Claimed = new HashSet<int>();
+    public readonly Dictionary<int, int> EventShopBought = new Dictionary<int, int>();
+    public readonly Dictionary<int, Dictionary<int, int>> ShopBought = new Dictionary<int, Dictionary<int, int>>();
+    public readonly Dictionary<int, long> ShopRefreshed = new Dictionary<int, long>();
+    public int Draws;
+    public long FreeDrawTime;
+}
+
+public partial class Session
+{
+    private static readonly ConditionalWeakTable<Player, Purchases> s_Purchases = new ConditionalWeakTable<Player, Purchases>();
+    private Purchases Purchases { get { return s_Purchases.GetOrCreateValue(Player); } }
+
+    // the steps of the gold-spending event: gold to spend, then the Gift.Sheet1 pack it gives
+    private static readonly int[][] SpendSteps = { new[] { 1, 50, 1 }, new[] { 2, 200, 2 } };
+    private long EventEnd { get { return DayStart + 7 * 86400; } }
+
+    // Takes a price in the shops' currency (EmShopSpecial: 0 coin, 1 gold); false when there is not enough.
+    private bool Pay(int moneyType, int price)
+    {
+        if (moneyType == EmShopSpecial.ST_GOLD)
+        {
+            if (Player.Coin < price) return false;
+            Player.Coin -= (uint)price;
+            return true;
+        }
+        if (moneyType == EmShopSpecial.ST_MONEY)
+        {
+            if (Player.Gold < price) return false;
+            Player.Gold -= (uint)price;
+            Purchases.GoldSpent += price;
+            return true;
+        }
+        return false;
+    }
+
+    private static int NotEnough(int moneyType)
+    {
+        return moneyType == EmShopSpecial.ST_GOLD ? EServerErrorType.EST_NOT_ENOUGH_COIN : EServerErrorType.ESET_Game_GoldNotEnough;
+    }
+
+    private static vectorItemInfoSimple GiftItems(int giftID)
+    {
+        Table gifts = Tables.Get("Gift.Sheet1");
+        vectorItemInfoSimple items = new vectorItemInfoSimple();
+        foreach (JsonElement e in JsonDocument.Parse(gifts.Get(gifts.Find(giftID), "Content")).RootElement.EnumerateArray())
+            items.Add(new itemInfoSimple { itemID = e.GetProperty("id").GetInt32(), Count = e.GetProperty("count").GetInt32() });
+        return items;
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GetActivityDataReq)]
+    private void GetActivityDataReq(Packet p)
+    {
+        if (Player == null) return;
+        EActivityRecType spend = new EActivityRecType(EActivityRecType.eActivityRecType_GoldSpend);
+        MapActivityControlData control = new MapActivityControlData();
+        control[spend] = new SActivityControlData
+        {
+            type = spend, uiType = 0, uiIcon = "ActivityGoldSpend", title = "Spend gold",
+            content = "Spend gold this week for the packs.", endTime = EventEnd, link = 1,
+        };
+        EActivityRecType shop = new EActivityRecType(EActivityRecType.eActivityRecType_Min);
+        control[shop] = new SActivityControlData
+        {
+            type = shop, uiType = 2, uiIcon = "ActivityShop", title = "Event shop",
+            content = "Offers of the week.", endTime = EventEnd, link = 0,
+        };
+        MapActivityRewardData rewards = new MapActivityRewardData();
+        foreach (int[] step in SpendSteps)
+            rewards[step[0]] = new SActivityRewardData { activityID = step[0], type = spend, num = step[1], reward = GiftItems(step[2]) };
+        SActivityRecData rec = new SActivityRecData { activityID = spend.Get(), num = Purchases.GoldSpent, rewardMap = new ActivityRewardRecMap() };
+        foreach (int id in Purchases.Claimed) rec.rewardMap[id] = new SActivityRewardRec { id = id };
+        ActivityRecMap recs = new ActivityRecMap();
+        recs[spend.Get()] = rec;
+        Send(ProtocolGame_METHOD.uMethodID_GetActivityDataResult, o =>
+        {
+            MapActivityControlData.Write(o, control);
+            MapActivityRewardData.Write(o, rewards);
+            ActivityRecMap.Write(o, recs);
+        });
+    }
+
+    // a step's pack, once, when the gold spent reaches it
+    [Handles(ProtocolGame_METHOD.uMethodID_GetActivityReward)]
+    private void GetActivityReward(Packet p)
+    {
+        int id = p.ReadInt();
+        if (Player == null) return;
+        int[] step = SpendSteps.FirstOrDefault(s => s[0] == id);
+        int err = step == null ? EServerErrorType.GameObjectNotExist
+            : Purchases.Claimed.Contains(id) || Purchases.GoldSpent < step[1] ? EServerErrorType.ESET_Game_TouchTimesNotEnough : 0;
+        if (err == 0)
+        {
+            Purchases.Claimed.Add(id);
+            foreach (itemInfoSimple item in GiftItems(step[2])) Player.Grant(item.itemID, item.Count);
+            SendMoney();
+            SendBag();
+        }
+        Send(ProtocolGame_METHOD.uMethodID_GetActivityRewardResult, o => { o.WriteInt(id); o.WriteInt(err); });
+    }
+
+    // the event shop: each row of shop.Event, with what this account has bought of it
+    [Handles(ProtocolGame_METHOD.uMethodID_EventShop_request)]
+    private void EventShopRequest(Packet p)
+    {
+        if (Player == null) return;
+        Table t = Tables.Get("shop.Event");
+        MapEventShop items = new MapEventShop();
+        int position = 0;
+        foreach (string[] row in t.Rows)
+        {
+            int id = t.Int(row, "Id");
+            int bought;
+            Purchases.EventShopBought.TryGetValue(id, out bought);
+            items[id] = new EventShopItem { Id = id, BuyCount = bought, Postion = position++ };
+        }
+        Send(ProtocolGame_METHOD.uMethodID_EventShop_request_succeed, o => { o.WriteUint((uint)EventEnd); MapEventShop.Write(o, items); });
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_EventShop_buy)]
+    private void EventShopBuy(Packet p)
+    {
+        int position = p.ReadInt(), id = p.ReadInt();
+        if (Player == null) return;
+        Table t = Tables.Get("shop.Event");
+        string[] row = t.Find(id);
+        int bought;
+        Purchases.EventShopBought.TryGetValue(id, out bought);
+        int err = row == null ? EServerErrorType.GameObjectNotExist
+            : bought >= t.Int(row, "BuyCount") ? EServerErrorType.ESET_Game_TouchTimesNotEnough
+            : !Pay(t.Int(row, "MoneyType"), t.Int(row, "Money")) ? NotEnough(t.Int(row, "MoneyType")) : 0;
+        if (err != 0)
+        {
+            Send(ProtocolGame_METHOD.uMethodID_EventShop_buy_failed, o => o.WriteInt(err));
+            return;
+        }
+        Purchases.EventShopBought[id] = ++bought;
+        Player.Grant(t.Int(row, "ItemID"), t.Int(row, "Count"));
+        SendMoney();
+        SendBag();
+        Send(ProtocolGame_METHOD.uMethodID_EventShop_buy_succeed, o => { o.WriteInt(position); o.WriteInt(id); o.WriteInt(bought); o.WriteInt(bought); });
+    }
+}
