@@ -168,6 +168,12 @@ public static class World
         lock (Lock) return s_Accounts.Any(a => a.Player != null && a.Player.Nickname == nickname);
     }
 
+    // the character of that nickname (for a test that stands in for a paid recharge)
+    public static Player ByNickname(string nickname)
+    {
+        lock (Lock) return s_Accounts.Select(a => a.Player).FirstOrDefault(p => p != null && p.Nickname == nickname);
+    }
+
     public static string Names()
     {
         lock (Lock)
