@@ -69,7 +69,7 @@ public partial class Session
         control[spend] = new SActivityControlData
         {
             type = spend, uiType = 0, uiIcon = "ActivityGoldSpend", title = "Spend gold",
-            content = "Spend gold this week for the packs.", endTime = EventEnd, link = 1,
+            content = "Spend gold this week for the packs.", endTime = EventEnd, link = 8,   // Go: the VIP shop
         };
         EActivityRecType shop = new EActivityRecType(EActivityRecType.eActivityRecType_Min);
         control[shop] = new SActivityControlData
