@@ -1,4 +1,5 @@
 extern alias server;
+using System.Linq;
 using Xunit;
 
 // Issue L: the shop, quick-buy, luck draw and the events hub, each from the home screen to its result on screen,
@@ -9,6 +10,48 @@ public class JobsShopTests
     static void GiveGold(string nickname, uint gold)
     {
         lock (server::World.Lock) server::World.ByNickname(nickname).Gold += gold;
+    }
+
+    // Stands in for a paid recharge: gold and VIP points, pushed to the game session.
+    static void Recharge(string nickname, int gold)
+    {
+        server::Session.Recharge(server::World.ByNickname(nickname), gold);
+    }
+
+    static int SweepTickets(string nickname)
+    {
+        lock (server::World.Lock) return server::World.ByNickname(nickname).Items.Where(i => i.ID == 9999).Sum(i => i.count);
+    }
+
+    // Job 8: the shop opens from the spending event's Go on its VIP tab (list from the server, built from the shop
+    // tables); a VIP item is refused below its VIP level; the lost-island tab's refresh is refused without gold, then
+    // restocks for 20 gold; after a recharge the VIP item is bought: gold taken, one fewer left, the item in the bag.
+    [Fact]
+    public void ShopListsItsTabsRefreshesForGoldAndSellsAnItem()
+    {
+        Player player = TestGame.AtHome("Shopper8");
+        string vip = TestGame.Do(player, "click m_EventBtn", "wait 2", "click m_GoBtn", "wait 3");
+        Assert.Contains("== Shop_Panel", vip);
+        Assert.Contains("Sweep Ticket", vip);
+        Assert.Contains("Left: 5/5", vip);
+        Assert.Contains("Needs VIP 1.", TestGame.Do(player, "click 01", "wait 1"));
+        string lost = TestGame.Do(player, "click m_OkBtn", "click m_EternalBtn", "wait 2");
+        Assert.Contains("Iron Sword", lost);
+        Assert.Contains("[m_RefreshBtn]", lost);
+        Assert.Contains("Refresh the shop for 20 gold?", TestGame.Do(player, "click m_RefreshBtn"));
+        Assert.Contains("Not enough gold.", TestGame.Do(player, "click m_OkBtn", "wait 2"));
+        Recharge("Shopper8", 100);
+        string refreshed = TestGame.Do(player, "click m_OkBtn", "wait 1", "click m_RefreshBtn", "click m_OkBtn", "wait 2");
+        Assert.DoesNotContain("Not enough gold.", refreshed);
+        Assert.Contains("  90\n", refreshed.Replace("\r", ""));   // 10 + 100 - 20 gold on the top bar
+        string tips = TestGame.Do(player, "click m_VipBtn", "wait 2", "click 01", "wait 1");
+        Assert.Contains("== BuyItemTips_Dlg", tips);
+        int tickets = SweepTickets("Shopper8");
+        string bought = TestGame.Do(player, "click m_BuyBtn", "wait 2");
+        Assert.Contains("Success!", bought);
+        Assert.Contains("Left: 4/5", bought);
+        Assert.Contains("  70\n", bought.Replace("\r", ""));
+        Assert.Equal(tickets + 10, SweepTickets("Shopper8"));
     }
 
     // Job 35: the events hub lists the events the server runs; the event shop refuses without enough gold, then sells

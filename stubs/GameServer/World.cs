@@ -80,6 +80,7 @@ public class Player
         {
             item = Wire.New<SItemInfo>();
             item.ID = id;
+            item.count = 0;   // SItemInfo starts at 1
             item.slot = m_NextSlot++;
             item.guid.serialID = item.slot;
             Items.Add(item);
