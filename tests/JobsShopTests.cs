@@ -65,7 +65,7 @@ public class JobsShopTests
         Assert.Contains("Spend 50 gold", hub);
         Assert.Contains("0/50", hub);
         Assert.Contains("[ActRewardItem/m_ReceiveBtn] (disabled)", hub);
-        string shop = TestGame.Do(player, "click m_Grid/ActivityBtnItem#2", "wait 2");
+        string shop = TestGame.Do(player, "click m_Grid/ActivityBtnItem#3", "wait 2");
         Assert.Contains("[gold]60", shop);
         Assert.Contains("0/3", shop);
         Assert.Contains("Not enough gold.", TestGame.Do(player, "click ActShopItem/m_BuyBtn", "wait 2"));

@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: the events hub (Panel_Activity). The events running are the operator's choice; the
-// stand-in runs two all the time: a gold-spending event whose steps give the packs of Gift.Sheet1, and the event shop
-// of shop.Event. What each account has spent, claimed and bought is kept beside its Player.
+// stand-in runs three all the time: a gold-spending event and a summoning event whose steps give the packs of
+// Gift.Sheet1, and the event shop of shop.Event. What each account has spent, claimed and bought is kept beside its Player.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,8 +14,8 @@ public class Purchases
     public readonly Dictionary<int, int> EventShopBought = new Dictionary<int, int>();
     public readonly Dictionary<int, Dictionary<int, int>> ShopBought = new Dictionary<int, Dictionary<int, int>>();
     public readonly Dictionary<int, long> ShopRefreshed = new Dictionary<int, long>();
-    public int Draws;
-    public long FreeDrawTime;
+    public int FreeDraws, Drawn;
+    public long FreeDrawTime, FreeGoldTime;
 }
 
 public partial class Session
@@ -23,8 +23,13 @@ public partial class Session
     private static readonly ConditionalWeakTable<Player, Purchases> s_Purchases = new ConditionalWeakTable<Player, Purchases>();
     private Purchases Purchases { get { return s_Purchases.GetOrCreateValue(Player); } }
 
-    // the steps of the gold-spending event: gold to spend, then the Gift.Sheet1 pack it gives
-    private static readonly int[][] SpendSteps = { new[] { 1, 50, 1 }, new[] { 2, 200, 2 } };
+    // the events' steps: id, the event (EActivityRecType), the gold spent or heroes drawn it needs, its Gift.Sheet1 pack
+    private static readonly int[][] Steps =
+    {
+        new[] { 1, EActivityRecType.eActivityRecType_GoldSpend, 50, 1 }, new[] { 2, EActivityRecType.eActivityRecType_GoldSpend, 200, 2 },
+        new[] { 3, EActivityRecType.eActivityRecType_Draw, 1, 1 }, new[] { 4, EActivityRecType.eActivityRecType_Draw, 10, 2 },
+    };
+    private int Progress(int type) { return type == EActivityRecType.eActivityRecType_Draw ? Purchases.Drawn : Purchases.GoldSpent; }
     private long EventEnd { get { return DayStart + 7 * 86400; } }
 
     // Takes a price in the shops' currency (EmShopSpecial: 0 coin, 1 gold); false when there is not enough.
@@ -71,6 +76,12 @@ public partial class Session
             type = spend, uiType = 0, uiIcon = "ActivityGoldSpend", title = "Spend gold",
             content = "Spend gold this week for the packs.", endTime = EventEnd, link = 8,   // Go: the VIP shop
         };
+        EActivityRecType draw = new EActivityRecType(EActivityRecType.eActivityRecType_Draw);
+        control[draw] = new SActivityControlData
+        {
+            type = draw, uiType = 0, uiIcon = "ActivityDraw", title = "Summon heroes",
+            content = "Summon heroes this week for the packs.", endTime = EventEnd, link = 2,   // Go: the luck draw
+        };
         EActivityRecType shop = new EActivityRecType(EActivityRecType.eActivityRecType_Min);
         control[shop] = new SActivityControlData
         {
@@ -78,12 +89,15 @@ public partial class Session
             content = "Offers of the week.", endTime = EventEnd, link = 0,
         };
         MapActivityRewardData rewards = new MapActivityRewardData();
-        foreach (int[] step in SpendSteps)
-            rewards[step[0]] = new SActivityRewardData { activityID = step[0], type = spend, num = step[1], reward = GiftItems(step[2]) };
-        SActivityRecData rec = new SActivityRecData { activityID = spend.Get(), num = Purchases.GoldSpent, rewardMap = new ActivityRewardRecMap() };
-        foreach (int id in Purchases.Claimed) rec.rewardMap[id] = new SActivityRewardRec { id = id };
         ActivityRecMap recs = new ActivityRecMap();
-        recs[spend.Get()] = rec;
+        foreach (int[] step in Steps)
+        {
+            rewards[step[0]] = new SActivityRewardData { activityID = step[0], type = new EActivityRecType(step[1]), num = step[2], reward = GiftItems(step[3]) };
+            SActivityRecData rec;
+            if (!recs.TryGetValue(step[1], out rec))
+                recs[step[1]] = rec = new SActivityRecData { activityID = step[1], num = Progress(step[1]), rewardMap = new ActivityRewardRecMap() };
+            if (Purchases.Claimed.Contains(step[0])) rec.rewardMap[step[0]] = new SActivityRewardRec { id = step[0] };
+        }
         Send(ProtocolGame_METHOD.uMethodID_GetActivityDataResult, o =>
         {
             MapActivityControlData.Write(o, control);
@@ -98,13 +112,13 @@ public partial class Session
     {
         int id = p.ReadInt();
         if (Player == null) return;
-        int[] step = SpendSteps.FirstOrDefault(s => s[0] == id);
+        int[] step = Steps.FirstOrDefault(s => s[0] == id);
         int err = step == null ? EServerErrorType.GameObjectNotExist
-            : Purchases.Claimed.Contains(id) || Purchases.GoldSpent < step[1] ? EServerErrorType.ESET_Game_TouchTimesNotEnough : 0;
+            : Purchases.Claimed.Contains(id) || Progress(step[1]) < step[2] ? EServerErrorType.ESET_Game_TouchTimesNotEnough : 0;
         if (err == 0)
         {
             Purchases.Claimed.Add(id);
-            foreach (itemInfoSimple item in GiftItems(step[2])) Player.Grant(item.itemID, item.Count);
+            foreach (itemInfoSimple item in GiftItems(step[3])) Player.Grant(item.itemID, item.Count);
             SendMoney();
             SendBag();
         }
