@@ -34,6 +34,13 @@ public class Panel_SummonEffect : MonoBehaviour
             UISoundManager.instance.Play("UI_Summon_SoulCoin");
             m_Gold.SetActive(true);
         }
+        StartCoroutine(EffectEnd());   // the effect's end, which its animation's art gave
+    }
+
+    System.Collections.IEnumerator EffectEnd()
+    {
+        yield return new WaitForSeconds(2f);
+        PanelManagerCtrl.DestroyDialog(gameObject.name);
     }
 
     private void OnDestroy()
