@@ -54,6 +54,40 @@ public class JobsShopTests
         Assert.Equal(tickets + 10, SweepTickets("Shopper8"));
     }
 
+    // Job 10: the luck draw opens from the summoning event's Go with its bags and free draws; the free coin draw plays
+    // the summon effect, then shows what the server drew (a hero or shards) and adds it; the free count goes down and its
+    // timer starts; a ten-draw for gold is refused without the gold.
+    [Fact]
+    public void LuckDrawDrawsForFreeShowsTheDrawnCardAndRefusesWithoutGold()
+    {
+        Player player = TestGame.AtHome("Summoner10");
+        string draw = TestGame.Do(player, "click m_EventBtn", "wait 2", "click m_Grid/ActivityBtnItem#2", "wait 1", "click m_GoBtn", "wait 3");
+        Assert.Contains("== LuckDraw_Panel", draw);
+        Assert.Contains("Free count: 5/5", draw);
+        Assert.Contains("[gold]270", draw);
+        int owned = Owned("Summoner10");
+        Assert.Contains("== SummonEffect_Dlg", TestGame.Do(player, "click m_FCoinBuy1Btn", "wait 1"));
+        string drawn = TestGame.Do(player, "wait 4");
+        Assert.DoesNotContain("== SummonEffect_Dlg", drawn);
+        Assert.True(drawn.Contains("== NewShard_Dlg") || drawn.Contains("== NewCard_Dlg"), drawn);
+        Assert.True(Owned("Summoner10") > owned);
+        string front = TestGame.Do(player, "click m_CloseBtn", "click m_ACloseBtn", "wait 1");
+        Assert.DoesNotContain("Free count: 5/5", front);
+        Assert.True(front.Contains("After free: 00:0"), front);
+        Assert.Contains("[coin]200", front);
+        Assert.Contains("Not enough gold.", TestGame.Do(player, "click m_FGoldBuy10Btn", "wait 2"));
+    }
+
+    // the heroes and the shards a character has
+    static int Owned(string nickname)
+    {
+        lock (server::World.Lock)
+        {
+            server::Player p = server::World.ByNickname(nickname);
+            return p.Cards.Count + p.Items.Where(i => i.ID >= 3000000 && i.ID < 4000000).Sum(i => i.count);
+        }
+    }
+
     // Job 35: the events hub lists the events the server runs; the event shop refuses without enough gold, then sells
     // (gold taken, the count bought up), and the gold-spending event's step is claimed (its coins added).
     [Fact]

@@ -143,6 +143,11 @@ public partial class ResourceManager
         Transform model = LoadModel(ModelBundle(modelID), holder, null);
         if (model != null)
         {
+            // the model's animation group, as its art carries it (the blank model has none)
+            if (DataManager.Instance.ModelData.ContainsKey(modelID) && model.FindChild(DataManager.Instance.ModelData[modelID].PublicGroup) == null)
+            {
+                new GameObject(DataManager.Instance.ModelData[modelID].PublicGroup).transform.parent = model;
+            }
             holder.InitModel(model);
         }
     }
