@@ -88,7 +88,8 @@ public class JobsShopTests
         }
     }
 
-    // Job 35: the events hub lists the events the server runs; the event shop refuses without enough gold, then sells
+    // Job 35: the events hub lists the events the server runs; the month card shows its daily moneys; the event shop
+    // refuses without enough gold, then sells
     // (gold taken, the count bought up), and the gold-spending event's step is claimed (its coins added).
     [Fact]
     public void EventsHubListsTheEventsSellsInTheEventShopAndGivesTheSpendingReward()
@@ -99,7 +100,10 @@ public class JobsShopTests
         Assert.Contains("Spend 50 gold", hub);
         Assert.Contains("0/50", hub);
         Assert.Contains("[ActRewardItem/m_ReceiveBtn] (disabled)", hub);
-        string shop = TestGame.Do(player, "click m_Grid/ActivityBtnItem#3", "wait 2");
+        string card = TestGame.Do(player, "click m_Grid/ActivityBtnItem#3", "wait 2");
+        Assert.Contains("Month card", card);
+        Assert.Contains("×1000", card);   // its daily coins at VIP 0; claimed only with a card, which a recharge buys
+        string shop = TestGame.Do(player, "click m_Grid/ActivityBtnItem#4", "wait 2");
         Assert.Contains("[gold]60", shop);
         Assert.Contains("0/3", shop);
         Assert.Contains("Not enough gold.", TestGame.Do(player, "click ActShopItem/m_BuyBtn", "wait 2"));

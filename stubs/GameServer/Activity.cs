@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the events hub (Panel_Activity). The events running are the operator's choice; the
-// stand-in runs three all the time: a gold-spending event and a summoning event whose steps give the packs of
-// Gift.Sheet1, and the event shop of shop.Event. What each account has spent, claimed and bought is kept beside its Player.
+// stand-in runs four all the time: a gold-spending event and a summoning event whose steps give the packs of
+// Gift.Sheet1, the function month card (bought by recharge; a card holder claims each of its daily moneys once a day),
+// and the event shop of shop.Event. What each account has spent, claimed and bought is kept beside its Player.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +17,8 @@ public class Purchases
     public readonly Dictionary<int, long> ShopRefreshed = new Dictionary<int, long>();
     public int FreeDraws, Drawn;
     public long FreeDrawTime, FreeGoldTime;
+    public long MonthCardEnd, MonthCardDay;
+    public readonly mapIntInt MonthCardTaken = new mapIntInt();
 }
 
 public partial class Session
@@ -81,6 +84,12 @@ public partial class Session
         {
             type = draw, uiType = 0, uiIcon = "ActivityDraw", title = "Summon heroes",
             content = "Summon heroes this week for the packs.", endTime = EventEnd, link = 2,   // Go: the luck draw
+        };
+        EActivityRecType card = new EActivityRecType(EActivityRecType.eActivityRecType_FunctionalMonthCard);
+        control[card] = new SActivityControlData
+        {
+            type = card, uiType = 1, uiIcon = "ActivityMonthCard", title = "Month card",
+            content = "Each day of a month: coins and the shop moneys.", endTime = EventEnd, link = 0,
         };
         EActivityRecType shop = new EActivityRecType(EActivityRecType.eActivityRecType_Min);
         control[shop] = new SActivityControlData
@@ -165,5 +174,56 @@ public partial class Session
         SendMoney();
         SendBag();
         Send(ProtocolGame_METHOD.uMethodID_EventShop_buy_succeed, o => { o.WriteInt(position); o.WriteInt(id); o.WriteInt(bought); o.WriteInt(bought); });
+    }
+
+    // the month card's daily moneys at each VIP level (Props ids: coin, honor, arena coin, raid stone)
+    private static readonly int[] MonthCardMoneys = { 99999, 100003, 100004, 100005 };
+    private static int MonthCardDaily(int vipLevel, int money)
+    {
+        return (money == 99999 ? 1000 : 50) * (vipLevel + 1);
+    }
+
+    private mapIntInt MonthCardTakenToday()
+    {
+        if (Purchases.MonthCardDay != DayStart) { Purchases.MonthCardTaken.Clear(); Purchases.MonthCardDay = DayStart; }
+        return Purchases.MonthCardTaken;
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GetFunctionMonthCardDataReq)]
+    private void GetFunctionMonthCardDataReq(Packet p)
+    {
+        if (Player == null) return;
+        MapVipFunctionMonthCard cards = new MapVipFunctionMonthCard();
+        Table vip = Tables.Get("VIP.Level");
+        foreach (string[] row in vip.Rows)
+        {
+            int level = vip.Int(row, "VipLevel");
+            cards[level] = new SVipFunctionMonthCard
+            {
+                coin = MonthCardDaily(level, 99999), lostIsland = MonthCardDaily(level, 100003),
+                pvp = MonthCardDaily(level, 100004), raidBoss = MonthCardDaily(level, 100005),
+            };
+        }
+        mapIntInt taken = MonthCardTakenToday();
+        Send(ProtocolGame_METHOD.uMethodID_GetFunctionMonthCardDataResult, o => { MapVipFunctionMonthCard.Write(o, cards); mapIntInt.Write(o, taken); });
+    }
+
+    // one of the card's moneys, once a day, while the card lasts
+    [Handles(ProtocolGame_METHOD.uMethodID_GetFunctionMonthCardRewardReq)]
+    private void GetFunctionMonthCardRewardReq(Packet p)
+    {
+        int id = p.ReadInt();
+        if (Player == null) return;
+        mapIntInt taken = MonthCardTakenToday();
+        int err = Array.IndexOf(MonthCardMoneys, id) < 0 ? EServerErrorType.GameObjectNotExist
+            : Purchases.MonthCardEnd < Now || taken.ContainsKey(id) ? EServerErrorType.ESET_Game_TouchTimesNotEnough : 0;
+        if (err == 0)
+        {
+            taken[id] = 1;
+            Player.Grant(id, MonthCardDaily(Player.VipLevel, id));
+            SendMoney();
+            SendBag();
+        }
+        Send(ProtocolGame_METHOD.uMethodID_GetFunctionMonthCardRewardResult, o => { o.WriteInt(id); o.WriteInt(err); });
     }
 }
