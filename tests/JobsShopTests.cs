@@ -89,8 +89,8 @@ public class JobsShopTests
     }
 
     // Job 35: the events hub lists the events the server runs; the month card shows its daily moneys; the event shop
-    // refuses without enough gold, then sells
-    // (gold taken, the count bought up), and the gold-spending event's step is claimed (its coins added).
+    // refuses without enough gold, then sells (gold taken, the count bought up), and the gold-spending event's step is
+    // claimed (its coins added).
     [Fact]
     public void EventsHubListsTheEventsSellsInTheEventShopAndGivesTheSpendingReward()
     {
