@@ -18,7 +18,7 @@ public class DataTests
         Assert.NotEqual(0, data.GameDataHash);
         Assert.NotEmpty(data.LoadingTips[0]);
         Assert.Equal("Not enough gold.", data.Localization["ESET_Game_GoldNotEnough"]);
-        Assert.Equal(10, GameEnum.BuyCardExpMoney[1]);
+        Assert.Equal(10, GameEnum.BuyCardExpMoney[21001]);
 
         // the ids one table names exist in the table it points to
         Assert.All(data.MonsterData.Values, m => Assert.True(data.CardData.ContainsKey(m.CardID)));
