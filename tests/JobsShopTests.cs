@@ -84,7 +84,7 @@ public class JobsShopTests
         lock (server::World.Lock)
         {
             server::Player p = server::World.ByNickname(nickname);
-            return p.Cards.Count + p.Items.Where(i => i.ID >= 3000000 && i.ID < 4000000).Sum(i => i.count);
+            return p.Cards.Sum(c => c.count);
         }
     }
 
