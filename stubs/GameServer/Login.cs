@@ -37,6 +37,7 @@ public partial class Session
             return;
         }
         Account = a;
+        a.Session = this;
         m_UserType = usertype;
         if (a.Player == null)
         {

@@ -12,6 +12,7 @@ public class Account
     public bool Guest;
     public string Token = string.Empty;
     public Player Player;
+    public Session Session;   // the connection logged in as this account, if any
 }
 
 public class Player
@@ -62,7 +63,7 @@ public class Player
         return card;
     }
 
-    // coin and gold by their item ids; hero cards (Props ItemType 1) into the card bag, the rest stacked in the bank
+    // coin and gold by their item ids; hero cards (Props ItemType 1) into the card bag, their shards (16) stacked there, the rest stacked in the bank
     public void Grant(int id, int count)
     {
         if (id <= 0 || count <= 0) return;
@@ -75,14 +76,15 @@ public class Player
             for (int i = 0; i < count; ++i) AddCard(id);
             return;
         }
-        SItemInfo item = Items.FirstOrDefault(x => x.ID == id);
+        vectorItemInfos bag = row != null && props.Int(row, "ItemType") == 16 ? Cards : Items;   // card shards stack in the card bag
+        SItemInfo item = bag.FirstOrDefault(x => x.ID == id);
         if (item == null)
         {
             item = Wire.New<SItemInfo>();
             item.ID = id;
             item.slot = m_NextSlot++;
             item.guid.serialID = item.slot;
-            Items.Add(item);
+            bag.Add(item);
         }
         item.count += count;
     }
