@@ -158,6 +158,8 @@ namespace UnityEngine
                     }
                     else if (list && f.GetValue(c) == null)
                         f.SetValue(c, Activator.CreateInstance(ft));   // a serialized list is never null
+                    else if (ft.IsArray && !Wirable(et) && typeof(Object).IsAssignableFrom(et) && f.GetValue(c) == null)
+                        f.SetValue(c, Array.CreateInstance(et, 0));   // nor an array of assets (clips, textures ...)
                     else if (Wirable(et) && f.GetValue(c) == null)
                         f.SetValue(c, ft.IsArray ? Array.CreateInstance(et, 0) : Child(c, f.Name, ft, path, Inner(spec, f.Name)));
                 }
