@@ -86,6 +86,7 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_SendmapCriteriaProgress, o => mapCriteriaProgress.Write(o, new mapCriteriaProgress()));
         Send(ProtocolGame_METHOD.uMethodID_SendmapCompletedAchievement, o => mapCompletedAchievement.Write(o, new mapCompletedAchievement()));
         Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(0));   // in no guild
+        SendSkillPoint();
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
         d.ID = Account.Uid;
@@ -103,6 +104,8 @@ public partial class Session
         d.createTime = (ulong)pl.Created;
         d.pvpLeftNum = pl.PvpLeft;
         d.bossLeftNum = pl.BossLeft;
+        d.skillPoint = pl.SkillPoint;
+        d.lastUpdateSkillPoint = (ulong)pl.SkillPointTime;
         Send(ProtocolGame_METHOD.uMethodID_UpdateAccountDetailsInfo, o => SAccountDetailInfo.Write(o, d));
         Console.WriteLine("tcp: uid {0} ({1}) logged in", Account.Uid, pl.Nickname);
     }

@@ -36,6 +36,8 @@ public class Player
     public readonly vectorMailInfos Mail = new vectorMailInfos();
     public readonly vectorSAcceptMissionRelate Missions = new vectorSAcceptMissionRelate();
     public readonly HashSet<int> LevelRewardsTaken = new HashSet<int>(), OnlineRewardsTaken = new HashSet<int>();
+    public int SkillPoint = Session.SkillPointMax;
+    public long SkillPointTime;
     public int SignedDays;
     public long LastSignDay;
     private int m_NextSlot;
@@ -54,6 +56,7 @@ public class Player
         card.guid.serialID = card.slot;
         card.level = 1;
         card.count = 1;
+        card.property.Add(new SItemAttributeInfo { attrID = 16, attrVal = 1 });   // a new card has one star (CardStar.cardstar)
         for (int i = 1; i <= 7; ++i)
         {
             int skill = cards.Int(row, "Skill" + i);
@@ -82,6 +85,7 @@ public class Player
         {
             item = Wire.New<SItemInfo>();
             item.ID = id;
+            item.count = 0;   // SItemInfo starts at one
             item.slot = m_NextSlot++;
             item.guid.serialID = item.slot;
             bag.Add(item);
@@ -163,6 +167,19 @@ public static class World
     public static string NewToken(Account a)
     {
         lock (Lock) return a.Token = Guid.NewGuid().ToString("N");
+    }
+
+    // A test's own arrangement of a character's state (items, level ...), then shown to its connection if logged in.
+    public static bool Change(string nickname, Action<Player> change)
+    {
+        lock (Lock)
+        {
+            Account a = s_Accounts.FirstOrDefault(x => x.Player != null && x.Player.Nickname == nickname);
+            if (a == null) return false;
+            change(a.Player);
+            if (a.Session != null && a.Session.Account == a) a.Session.SendState();
+            return true;
+        }
     }
 
     public static bool NicknameTaken(string nickname)
