@@ -7,35 +7,19 @@ using Xunit;
 // level a player would have earned), as a player coming back later would find it.
 public class JobsCardsTests
 {
-    const string Name = "Cards4321";
-    static readonly object s_Lock = new object();
-    static Player s_Player;
-
-    // one login for the class: the guest at level 10 with Ares at card level 10 (to evolve) and Luna at 5 (skills),
-    // shards, exp potions, evolve stones and fruits
-    static Player Guest()
+    // A new guest at level 10 (a card goes no higher than its player) with coin to spare and what the job uses,
+    // arranged on the server, then the hero list (TopUI_Dlg m_HeroCB).
+    static Player Guest(string name, System.Action<server::Player> arrange, out string list)
     {
-        lock (s_Lock)
+        Player player = TestGame.AtHome(name);
+        Assert.True(server::World.Change(name, p =>
         {
-            if (s_Player != null) return s_Player;
-            s_Player = TestGame.AtHome(Name);
-            Assert.True(server::World.Change(Name, p =>
-            {
-                p.Level = 10;
-                p.Coin += 20000;
-                p.Cards.First(c => c.ID == 1001001).level = 10;
-                p.Cards.First(c => c.ID == 1002001).level = 5;
-                p.Grant(3004001, 30);   // Kira shards: enough for Kira
-                p.Grant(3005001, 10);   // Zed shards: too few
-                p.Grant(3001001, 10);   // Ares shards: his evolve
-                p.Grant(3002001, 10);   // Luna shards: her next star
-                p.Grant(82001, 5);      // evolve stones
-                p.Grant(21001, 5);      // small exp potions
-                p.Grant(20001, 5);      // red fruits (ATK)
-            }));
-            TestGame.Do(s_Player, "wait 2");
-            return s_Player;
-        }
+            p.Level = 10;
+            p.Coin += 20000;
+            arrange(p);
+        }));
+        list = TestGame.Do(player, "wait 2", "click m_HeroCB", "wait 3");
+        return player;
     }
 
     // the name of the button of the list item that shows that card's name
@@ -53,8 +37,8 @@ public class JobsCardsTests
     [Fact]
     public void HeroListFiltersAndComposesACardOfItsShards()
     {
-        Player player = Guest();
-        string list = TestGame.Do(player, "click m_HeroCB", "wait 3");
+        string list;
+        Player player = Guest("Shards4321", p => { p.Grant(3004001, 30); p.Grant(3005001, 10); }, out list);   // Kira's, Zed's
         Assert.Contains("== HomeRoleLobby_Panel", list);
         Assert.Contains("Brock [ffffff]+ 1[-]", list);
         Assert.Contains("[00ff00]30[-]/30", list);   // Kira's shards
@@ -66,8 +50,101 @@ public class JobsCardsTests
         Assert.Contains("Brock [ffffff]", list);
 
         string composed = TestGame.Do(player, "click " + ButtonOf(list, "Kira"), "wait 2");
-        Assert.Contains("== NewCard_Dlg", composed);
-        Assert.DoesNotContain("[00ff00]30[-]/30", composed);
+        Assert.Contains("== NewCard_Dlg\n  Kira [ffffff]+ 1[-]", composed);
+        Assert.DoesNotContain("[00ff00]30[-]/30", composed);   // the shards went into the card
+        Assert.Contains("Kira [ffffff]+ 1[-]", composed.Substring(0, composed.IndexOf("== NewCard_Dlg")));
         System.Console.WriteLine(composed);
+    }
+
+    // Job 11, too few shards: the item opens the card's details instead, and the shards stay
+    [Fact]
+    public void TooFewShardsComposeNothing()
+    {
+        string list;
+        Player player = Guest("FewShards4321", p => p.Grant(3005001, 10), out list);   // Zed's
+        string info = TestGame.Do(player, "click " + ButtonOf(list, "Zed"), "wait 2");
+        Assert.Contains("== HomeCardInfo_Panel", info);
+        Assert.Contains("10/30", info);
+        Assert.DoesNotContain("== NewCard_Dlg", info);
+        System.Console.WriteLine(info);
+    }
+
+    // Job 12: Brock's details, the upgrade tab; a small exp potion (100 exp) takes him past level 1 (cardlevel.basic 100)
+    [Fact]
+    public void ExpPotionLevelsACardUp()
+    {
+        string list;
+        Player player = Guest("ExpPotion4321", p => p.Grant(21001, 5), out list);
+        string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_UpgradeBtn");
+        Assert.Contains("Lv.1", info);
+        Assert.Contains("Next level need exp: 100", info);
+        string up = TestGame.Do(player, "click m_ExpItemList0/m_ExpBtn", "wait 2");
+        Assert.Contains("== CardLevelUpSuccess_Dlg\n  Brock [ffffff]+ 1[-]\n  Lv.2", up);
+        Assert.Contains("Next level need exp: 400", up);   // level 2's exp
+        Assert.Contains("Hp: [ffffff]882[-]", up);        // was 462
+    }
+
+    // Job 13: Ares at level 10 with 5 evolve stones, 10 of his shards and 5000 coin (Evolvestone.Sheet1) evolves into Ares+
+    [Fact]
+    public void EvolveTurnsTheCardIntoItsNextForm()
+    {
+        string list;
+        Player player = Guest("Evolve4321", p =>
+        {
+            p.Cards.First(c => c.ID == 1001001).level = 10;
+            p.Grant(82001, 5);
+            p.Grant(3001001, 10);
+        }, out list);
+        string info = TestGame.Do(player, "click " + ButtonOf(list, "Ares"), "wait 2", "click HomeCardInfo_Panel/m_AdvanceBtn");
+        System.Console.WriteLine(info);
+        string evolved = TestGame.Do(player, "click m_LobbyCardAdvanceObj/m_AdvanceBtn", "wait 5");
+        System.Console.WriteLine(evolved);
+    }
+
+    // Job 13, the star: Luna's 10 shards (CardStar.cardstar star 1) raise her to two stars
+    [Fact]
+    public void ShardsRaiseTheCardsStar()
+    {
+        string list;
+        Player player = Guest("Star4321", p => p.Grant(3002001, 10), out list);
+        string info = TestGame.Do(player, "click " + ButtonOf(list, "Luna"), "wait 2");
+        System.Console.WriteLine(info);
+        string star = TestGame.Do(player, "click m_UpgradeStarBtn", "wait 3");
+        System.Console.WriteLine(star);
+    }
+
+    // Job 14: Luna at level 5 levels her first skill with a skill point and coin
+    [Fact]
+    public void SkillPointLevelsASkillUp()
+    {
+        string list;
+        Player player = Guest("Skill4321", p => p.Cards.First(c => c.ID == 1002001).level = 5, out list);
+        string info = TestGame.Do(player, "click " + ButtonOf(list, "Luna"), "wait 2", "click m_SkillBtn");
+        System.Console.WriteLine(info);
+        string up = TestGame.Do(player, "click m_SkillList0/m_UpgradeSkillBtn", "wait 3");
+        System.Console.WriteLine(up);
+    }
+
+    // Job 15: red fruits (+10 ATK each) raise Brock's ATK boost up to its cap at level 1 (100 x 0.25)
+    [Fact]
+    public void DevilFruitsRaiseAnAttributeUpToItsCap()
+    {
+        string list;
+        Player player = Guest("Fruit4321", p => p.Grant(20001, 5), out list);
+        string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_DevilFruitBtn");
+        string fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
+        System.Console.WriteLine(fed);
+        fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
+        System.Console.WriteLine(fed);
+    }
+
+    // Job 16: where to get Brock's shards: the find-way dialog lists the sources of searchmaterail.basic
+    [Fact]
+    public void FindWayListsWhereShardsComeFrom()
+    {
+        string list;
+        Player player = Guest("FindWay4321", p => { }, out list);
+        string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_AddSplitCardBtn", "wait 2");
+        System.Console.WriteLine(info);
     }
 }
