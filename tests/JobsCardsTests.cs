@@ -79,7 +79,7 @@ public class JobsCardsTests
         Assert.Contains("Lv.1", info);
         Assert.Contains("Next level need exp: 100", info);
         string up = TestGame.Do(player, "click m_ExpItemList0/m_ExpBtn", "wait 2");
-        Assert.Contains("== CardLevelUpSuccess_Dlg\n  Brock [ffffff]+ 1[-]\n  Lv.2", up);
+        Assert.Contains("Brock [ffffff]+ 1[-]\n  Lv.2", up.Substring(up.IndexOf("== CardLevelUpSuccess_Dlg")));
         Assert.Contains("Next level need exp: 400", up);   // level 2's exp
         Assert.Contains("Hp: [ffffff]882[-]", up);        // was 462
     }
@@ -106,7 +106,11 @@ public class JobsCardsTests
     public void ShardsRaiseTheCardsStar()
     {
         string list;
-        Player player = Guest("Star4321", p => p.Grant(3002001, 10), out list);
+        Player player = Guest("Star4321", p =>
+        {
+            p.Cards.First(c => c.ID == 1002001).level = 2;   // not the same power as Ares: a button of her own
+            p.Grant(3002001, 10);
+        }, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Luna"), "wait 2");
         System.Console.WriteLine(info);
         string star = TestGame.Do(player, "click m_UpgradeStarBtn", "wait 3");
