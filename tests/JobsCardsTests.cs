@@ -53,7 +53,6 @@ public class JobsCardsTests
         Assert.Contains("== NewCard_Dlg\n  Kira [ffffff]+ 1[-]", composed);
         Assert.DoesNotContain("[00ff00]30[-]/30", composed);   // the shards went into the card
         Assert.Contains("Kira [ffffff]+ 1[-]", composed.Substring(0, composed.IndexOf("== NewCard_Dlg")));
-        System.Console.WriteLine(composed);
     }
 
     // Job 11, too few shards: the item opens the card's details instead, and the shards stay
@@ -64,9 +63,10 @@ public class JobsCardsTests
         Player player = Guest("FewShards4321", p => p.Grant(3005001, 10), out list);   // Zed's
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Zed"), "wait 2");
         Assert.Contains("== HomeCardInfo_Panel", info);
-        Assert.Contains("10/30", info);
+        Assert.Contains("\n  Zed\n", info.Substring(info.IndexOf("== HomeCardInfo_Panel")));
         Assert.DoesNotContain("== NewCard_Dlg", info);
-        System.Console.WriteLine(info);
+        list = TestGame.Do(player, "click m_BackBtn", "wait 3");
+        Assert.Contains("[ffD000]10[-]/30", list);   // Zed's shards, all still there
     }
 
     // Job 12: Brock's details, the upgrade tab; a small exp potion (100 exp) takes him past level 1 (cardlevel.basic 100)
@@ -96,9 +96,12 @@ public class JobsCardsTests
             p.Grant(3001001, 10);
         }, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Ares"), "wait 2", "click HomeCardInfo_Panel/m_AdvanceBtn");
-        System.Console.WriteLine(info);
+        Assert.Contains("20500", info);
         string evolved = TestGame.Do(player, "click m_LobbyCardAdvanceObj/m_AdvanceBtn", "wait 5");
-        System.Console.WriteLine(evolved);
+        Assert.Contains("Ares+ [ffffff]+ 2[-]", evolved.Substring(evolved.IndexOf("== HomeCardInfo_Panel")));
+        string dialog = evolved.Substring(evolved.IndexOf("== CardEvolveSuccess_Dlg"));
+        Assert.True(dialog.IndexOf("Ares [ffffff]+ 1[-]") < dialog.IndexOf("Ares+ [ffffff]+ 2[-]"), dialog);   // from Ares to Ares+
+        Assert.Contains("15500", evolved);   // 5000 coin
     }
 
     // Job 13, the star: Luna's 10 shards (CardStar.cardstar star 1) raise her to two stars
@@ -112,9 +115,10 @@ public class JobsCardsTests
             p.Grant(3002001, 10);
         }, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Luna"), "wait 2");
-        System.Console.WriteLine(info);
+        Assert.Contains("10/10", info);   // her shards, of the 10 star 1 takes
         string star = TestGame.Do(player, "click m_UpgradeStarBtn", "wait 3");
-        System.Console.WriteLine(star);
+        Assert.Contains("== CardEvolveSuccess_Dlg", star);
+        Assert.Contains("0/20", star);    // star 2 takes 20 more
     }
 
     // Job 14: Luna at level 5 levels her first skill with a skill point and coin
@@ -124,9 +128,31 @@ public class JobsCardsTests
         string list;
         Player player = Guest("Skill4321", p => p.Cards.First(c => c.ID == 1002001).level = 5, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Luna"), "wait 2", "click m_SkillBtn");
-        System.Console.WriteLine(info);
+        Assert.Contains("Skill left point: 10 10", info);
+        Assert.Contains("Heal\n  Lv.1", info);
         string up = TestGame.Do(player, "click m_SkillList0/m_UpgradeSkillBtn", "wait 3");
-        System.Console.WriteLine(up);
+        Assert.Contains("Skill left point: 9 10", up);
+        Assert.Contains("Heal\n  Lv.2", up);
+        Assert.Contains("20400", up);   // skill.Basic UpgradeCost of her first skill: 100 coin
+    }
+
+    // Job 14, without skill points: the server refuses and the skill stays
+    [Fact]
+    public void NoSkillPointsNoSkillLevel()
+    {
+        string list;
+        Player player = Guest("NoPoints4321", p =>
+        {
+            p.Cards.First(c => c.ID == 1002001).level = 5;
+            p.SkillPoint = 0;
+            p.SkillPointTime = server::Session.Now;
+        }, out list);
+        string info = TestGame.Do(player, "click " + ButtonOf(list, "Luna"), "wait 2", "click m_SkillBtn");
+        Assert.Contains("Skill left point: 0 10", info);
+        string refused = TestGame.Do(player, "click m_SkillList0/m_UpgradeSkillBtn", "wait 3");
+        Assert.Contains("== PopupS_Dlg\n  Error (40)", refused);
+        Assert.Contains("Heal\n  Lv.1", refused);
+        Assert.Contains("20500", refused);
     }
 
     // Job 15: red fruits (+10 ATK each) raise Brock's ATK boost up to its cap at level 1 (100 x 0.25)
@@ -136,19 +162,33 @@ public class JobsCardsTests
         string list;
         Player player = Guest("Fruit4321", p => p.Grant(20001, 5), out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_DevilFruitBtn");
+        Assert.Contains("0.00[00ff00](25.00)[-]", info);
+        Assert.Contains("Atk d: [ffffff]46[-]", info);
         string fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
-        System.Console.WriteLine(fed);
+        Assert.Contains("10.00[00ff00](25.00)[-]", fed);
+        Assert.Contains("Atk d: [ffffff]56[-]", fed);
         fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
-        System.Console.WriteLine(fed);
+        Assert.Contains("25.00[00ff00](25.00)[-]", fed);   // no further than the cap
+        Assert.Contains("Atk d: [ffffff]71[-]", fed);
     }
 
-    // Job 16: where to get Brock's shards: the find-way dialog lists the sources of searchmaterail.basic
+    // Job 16: where to get Brock's shards: the find-way dialog lists the sources of searchmaterail.basic and opens one;
+    // a fruit the guest has none of shows its tooltip
     [Fact]
-    public void FindWayListsWhereShardsComeFrom()
+    public void FindWayListsWhereShardsComeFromAndOpensThem()
     {
         string list;
         Player player = Guest("FindWay4321", p => { }, out list);
-        string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_AddSplitCardBtn", "wait 2");
-        System.Console.WriteLine(info);
+        string tip = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_DevilFruitBtn", "click m_DevilFruitItem0/m_ExpBtn", "wait 1");
+        Assert.Contains("== Tooltips_Dlg", tip);
+        Assert.Contains("Raises ATK.", tip);
+        string way = TestGame.Do(player, "click Tooltips_Dlg/m_BackBtn", "click m_AddSplitCardBtn", "wait 2");
+        way = way.Substring(way.IndexOf("== FindWay_Dlg"));
+        Assert.Contains("Search in daily", way);
+        Assert.Contains("Hill Path (Nightmare)", way);   // map 30101
+        Assert.Contains("Search in vip shop", way);
+        string daily = TestGame.Do(player, "click m_GoBtn", "wait 2");   // the first: daily
+        Assert.Contains("== DailyReward_Dlg", daily);
+        Assert.DoesNotContain("== FindWay_Dlg", daily);
     }
 }
