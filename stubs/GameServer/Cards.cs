@@ -12,6 +12,7 @@ public partial class Session
     private const int ErrCardLevel = 123;              // the client then tells the card's level is too low to evolve
     private const int ErrNoSkillPoint = 40, ErrMaxLevel = 41, ErrNoShards = 42;   // shown as "Error (n)"
     private const byte AttrExp = 6, AttrStar = 16;     // CardInfo: SItemInfo.property ids; 1-5 the devil-fruit boosts (HP ATK DEF MATK MDEF)
+    private const int CardMaxLevel = 60;               // GameEnum.CardMaxLevel
 
     private SItemInfo Card(uint slot)
     {
@@ -149,7 +150,7 @@ public partial class Session
             used.Add(new KeyValuePair<SItemInfo, int>(item, s.count));
             exp += props.Int(row, "IntParam") * s.count;
         }
-        int maxLevel = Math.Min(Player.Level, GameEnumCardMaxLevel);
+        int maxLevel = Math.Min(Player.Level, CardMaxLevel);
         if (card == null) result = EServerErrorType.GameObjectNotExist;
         else if (result == EServerErrorType.EST_NO_ERROR && card.level >= maxLevel && Attr(card, AttrExp) >= levels.Int(levels.Find(card.level), "Exp") - 1) result = ErrMaxLevel;
         int total = 0;
@@ -170,8 +171,6 @@ public partial class Session
         }
         Send(ProtocolGame_METHOD.uMethodID_LevelUpCardResult, o => { EServerErrorType.Write(o, result); o.WriteInt(total); });
     }
-
-    private const int GameEnumCardMaxLevel = 60;       // GameEnum.CardMaxLevel
 
     // Evolvestone.Sheet1: the card's level, its coin and materials; the card becomes its NextEvolveID
     [Handles(ProtocolGame_METHOD.uMethodID_EvolveCard)]
@@ -262,9 +261,8 @@ public partial class Session
                 if (skills.Find(skill + 1) == null || skills.Int(row, "Level") >= card.level) result = ErrMaxLevel;
                 else cost += place < costs.Length ? uint.Parse(costs[place]) : 0;
             }
-            if (result != EServerErrorType.EST_NO_ERROR) { }
-            else if (SkillPoints < num) result = ErrNoSkillPoint;
-            else if (Player.Coin < cost) result = EServerErrorType.EST_NOT_ENOUGH_COIN;
+            if (result == EServerErrorType.EST_NO_ERROR && SkillPoints < num) result = ErrNoSkillPoint;
+            else if (result == EServerErrorType.EST_NO_ERROR && Player.Coin < cost) result = EServerErrorType.EST_NOT_ENOUGH_COIN;
         }
         if (result == EServerErrorType.EST_NO_ERROR)
         {
