@@ -37,6 +37,7 @@ public partial class Session
             return;
         }
         Account = a;
+        a.Session = this;
         m_UserType = usertype;
         if (a.Player == null)
         {
@@ -89,6 +90,7 @@ public partial class Session
         Guild guild = MyGuild;
         Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(guild == null ? 0 : (ulong)guild.Id));
         SendFight5Time();
+        SendSkillPoint();
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
         d.ID = Account.Uid;
@@ -108,6 +110,8 @@ public partial class Session
         d.friendcode = Account.Uid.ToString();   // the invite code: the character id
         d.friendreferrer = pl.Referrer;
         d.bossLeftNum = pl.BossLeft;
+        d.skillPoint = pl.SkillPoint;
+        d.lastUpdateSkillPoint = (ulong)pl.SkillPointTime;
         Send(ProtocolGame_METHOD.uMethodID_UpdateAccountDetailsInfo, o => SAccountDetailInfo.Write(o, d));
         Console.WriteLine("tcp: uid {0} ({1}) logged in", Account.Uid, pl.Nickname);
     }

@@ -37,7 +37,7 @@ public partial class Session
         return item == null ? 0 : item.count;
     }
 
-    private void Take(int id, int count)
+    private void TakeCost(int id, int count)
     {
         if (id == 99999) Player.Coin -= (uint)count;
         else if (id == 100000) Player.Gold -= (uint)count;
@@ -139,7 +139,7 @@ public partial class Session
             Send(ProtocolShop_METHOD.uMethodID_ShopBuy_failed, o => { EShopType.Write(o, type); o.WriteInt(id); o.WriteInt(err); });
             return;
         }
-        Take(costId, cost);
+        TakeCost(costId, cost);
         if (costId == 100000) Purchases.GoldSpent += cost;
         bought[atDiscount ? -id : id] = (atDiscount ? discounted : full) + 1;
         Player.Grant(t.Int(row, "GoodsId"), t.Int(row, "GoodsCount"));

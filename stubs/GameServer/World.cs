@@ -37,6 +37,8 @@ public class Player
     public readonly vectorSAcceptMissionRelate Missions = new vectorSAcceptMissionRelate();
     public readonly HashSet<int> LevelRewardsTaken = new HashSet<int>(), OnlineRewardsTaken = new HashSet<int>();
     public readonly Dictionary<int, int> Bought = new Dictionary<int, int>();   // gold purchases today, by EKeyType
+    public int SkillPoint = Session.SkillPointMax;
+    public long SkillPointTime;
     public int SignedDays;
     public long LastSignDay;
     public readonly HashSet<int> AchievementsTaken = new HashSet<int>();
@@ -62,6 +64,7 @@ public class Player
         card.guid.serialID = card.slot;
         card.level = 1;
         card.count = 1;
+        card.property.Add(new SItemAttributeInfo { attrID = 16, attrVal = 1 });   // a new card has one star (CardStar.cardstar)
         for (int i = 1; i <= 7; ++i)
         {
             int skill = cards.Int(row, "Skill" + i);
@@ -178,6 +181,19 @@ public static class World
     public static string NewToken(Account a)
     {
         lock (Lock) return a.Token = Guid.NewGuid().ToString("N");
+    }
+
+    // A test's own arrangement of a character's state (items, level ...), then shown to its connection if logged in.
+    public static bool Change(string nickname, Action<Player> change)
+    {
+        lock (Lock)
+        {
+            Account a = s_Accounts.FirstOrDefault(x => x.Player != null && x.Player.Nickname == nickname);
+            if (a == null) return false;
+            change(a.Player);
+            if (a.Session != null && a.Session.Account == a) a.Session.SendState();
+            return true;
+        }
     }
 
     public static bool NicknameTaken(string nickname)
