@@ -9,6 +9,7 @@ public partial class Session
     public void SendBag()
     {
         Player pl = Player;
+        lock (s_Online) s_Online[pl] = this;
         SBagGroup bags = new SBagGroup
         {
             cardbag = new SBagInfo { bagID = 2, capacity = Player.CardBagCapacity, iteminfos = pl.Cards },

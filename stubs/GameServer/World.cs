@@ -14,7 +14,7 @@ public class Account
     public Player Player;
 }
 
-public class Player
+public partial class Player
 {
     public const int CardBagCapacity = 100, BankCapacity = 200, EquipBagCapacity = 100;
 
@@ -123,7 +123,7 @@ public class Player
     }
 }
 
-public static class World
+public static partial class World
 {
     public static readonly object Lock = new object();
     private static readonly List<Account> s_Accounts = new List<Account>();

@@ -1,0 +1,59 @@
+// Stand-in for the game's servers: the backpack (job 18). Selling takes the whole stack of each slot named for
+// its Props.General price times the count, paid in coin.
+using System.Collections.Generic;
+using System.Linq;
+
+public partial class Session
+{
+    // the session each character last got its bag on: where a grant from outside the game (a test) is pushed
+    private static readonly Dictionary<Player, Session> s_Online = new Dictionary<Player, Session>();
+
+    public static void Grant(Player player, int id, int count)
+    {
+        Session s;
+        lock (World.Lock)
+        {
+            player.Grant(id, count);
+            lock (s_Online) s_Online.TryGetValue(player, out s);
+            if (s != null) s.SendBag();
+        }
+    }
+
+    private const int ErrSaleNothing = EServerErrorType.GameObjectNotExist;
+
+    // SaleItem(bagID, slots): the bank (3) or the card bag (2, hero cards and shards)
+    [Handles(ProtocolGame_METHOD.uMethodID_SaleItem)]
+    private void SaleItem(Packet p)
+    {
+        byte bagID = p.ReadByte();
+        vectorInt slots;
+        vectorInt.Read(p, out slots);
+        if (Player == null) return;
+        vectorItemInfos bag = bagID == 2 ? Player.Cards : bagID == 3 ? Player.Items : null;
+        Table props = Tables.Get("Props.General");
+        SItemInfo[] sold = bag == null ? new SItemInfo[0] : bag.Where(x => slots.Contains(x.slot)).ToArray();
+        if (sold.Length == 0 || sold.Length != slots.Count)
+        {
+            Send(ProtocolGame_METHOD.uMethodID_SaleItemFailed, o => { EServerErrorType.Write(o, ErrSaleNothing); vectorInt.Write(o, slots); });
+            return;
+        }
+        foreach (SItemInfo item in sold)
+        {
+            string[] row = props.Find(item.ID);
+            Player.Coin += (uint)(props.Int(row, "Price") * item.count);
+            bag.Remove(item);
+        }
+        SendBag();
+        SendMoney();
+        Send(ProtocolGame_METHOD.uMethodID_SaleItemSucceed, null);
+    }
+}
+
+public static partial class World
+{
+    // the character of that nickname
+    public static Player ByNickname(string nickname)
+    {
+        lock (Lock) return s_Accounts.Where(a => a.Player != null && a.Player.Nickname == nickname).Select(a => a.Player).FirstOrDefault();
+    }
+}
