@@ -25,4 +25,25 @@ public class JobsEquipmentTests
         Assert.Contains((coin + count * 20).ToString(), screen);
         Assert.DoesNotContain("Small Exp Potion", screen);
     }
+
+    // Job 17: a card's equipment levels up for coin (100 from level 1, 200 from level 2, 300 from 3) up to the
+    // player's level; auto level-up goes as far as the coin allows, and is refused with its message when none is left.
+    [Fact]
+    public void EquipmentLevelsUpForCoinUntilTheCoinRunsShort()
+    {
+        Player player = TestGame.AtHome("Nequip12");
+        server::Player account = server::World.ByNickname("Nequip12");
+        server::Session.Push(account, s => { account.Level = 5; s.SendExp(); });
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2");
+        Assert.Contains("== HomeEquipment_Panel", screen);
+        Assert.Contains("Iron Sword", screen);
+        screen = TestGame.Do(player, "click m_UpgradeBtn", "wait 2");
+        Assert.Contains("Lv.2", screen);
+        Assert.Contains("400", screen);
+        screen = TestGame.Do(player, "click m_Upgrade5Btn", "wait 2");
+        Assert.Contains("Lv.3", screen);
+        Assert.Contains("200", screen);
+        screen = TestGame.Do(player, "click m_Upgrade5Btn", "wait 2");
+        Assert.Contains("Not enough coins.", screen);
+    }
 }

@@ -29,7 +29,7 @@ public static class TestGame
     public static Player AtHome(string name)
     {
         Player player = Start();
-        Do(player, "click m_StartUpBtn", "click m_GuestLoginBtn", "wait 2", "click 1", "wait 2", "type m_Input " + name, "click m_SendBtn", "wait 5");
+        Do(player, "click m_StartUpBtn", "wait 1", "click m_GuestLoginBtn", "wait 2", "click 1", "wait 2", "type m_Input " + name, "click m_SendBtn", "wait 5");
         Do(player, "click m_PlayerItems0/m_Btn", "click m_AutoBtn", "wait 30", "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5");
         return player;
     }

@@ -10,12 +10,17 @@ public partial class Session
 
     public static void Grant(Player player, int id, int count)
     {
+        Push(player, s => { player.Grant(id, count); s.SendBag(); });
+    }
+
+    // a change to the character made outside the game (a test), then what tells its session
+    public static void Push(Player player, System.Action<Session> change)
+    {
         Session s;
         lock (World.Lock)
         {
-            player.Grant(id, count);
             lock (s_Online) s_Online.TryGetValue(player, out s);
-            if (s != null) s.SendBag();
+            if (s != null) change(s);
         }
     }
 

@@ -58,6 +58,7 @@ public partial class Player
             int skill = cards.Int(row, "Skill" + i);
             if (skill > 0) card.skillInfoMap[skill] = new SItemSkillInfo { skillID = skill };
         }
+        Equip(card);
         Cards.Add(card);
         return card;
     }
