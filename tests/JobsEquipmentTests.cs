@@ -46,4 +46,20 @@ public class JobsEquipmentTests
         screen = TestGame.Do(player, "click m_Upgrade5Btn", "wait 2");
         Assert.Contains("Not enough coins.", screen);
     }
+
+    // Job 17: at its limit level (10) with five Iron Sword Shards and 2000 coin, the Iron Sword evolves into the
+    // Steel Sword, shown in EquipmentEvolveSuccess_Dlg.
+    [Fact]
+    public void EquipmentEvolvesWithItsMaterials()
+    {
+        Player player = TestGame.AtHome("Nevolve1");
+        server::Player account = server::World.ByNickname("Nevolve1");
+        server::Session.Push(account, s => { account.Level = 10; account.Grant(99999, 10000); account.Grant(611000, 5); s.SendExp(); s.SendMoney(); s.SendBag(); });
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
+            "click m_Upgrade5Btn", "wait 2");
+        Assert.Contains("Lv.10", screen);
+        screen = TestGame.Do(player, "click HomeEquipment_Panel/m_EvolveBtn", "click m_HomeEquipmentEvolveItem/m_EvolveBtn", "wait 4");
+        Assert.Contains("== EquipmentEvolveSuccess_Dlg", screen);
+        Assert.Contains("Steel Sword", screen);
+    }
 }
