@@ -62,4 +62,28 @@ public class JobsEquipmentTests
         Assert.Contains("== EquipmentEvolveSuccess_Dlg", screen);
         Assert.Contains("Steel Sword", screen);
     }
+
+    // Job 19: the arena's defence deck (PVPTeamItem, TeamCardSet_Dlg): taking a card out and confirming saves the
+    // deck on the server, and the team power drops; the best-power button (m_Auto) puts the strongest cards back.
+    // The arena is a lobby building: the player has no command to touch one, so the test raises the touch's event.
+    [Fact]
+    public void DefenceDeckIsSavedOnTheServer()
+    {
+        Player player = TestGame.AtHome("Nteam123");
+        server::Player account = server::World.ByNickname("Nteam123");
+        server::Session.Push(account, s => { account.Level = GameEnum.OPEN_PVP_LEVEL; s.SendExp(); });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        string screen = TestGame.Do(player, "wait 2");
+        Assert.Contains("Pvpteam power: 14656", screen);
+        screen = TestGame.Do(player, "click m_ReplaceBtn", "wait 2");
+        Assert.Contains("== TeamCardSet_Dlg", screen);
+        screen = TestGame.Do(player, "click m_CardList0", "wait 1", "click m_DefOKBtn", "wait 2");
+        Assert.Contains("Pvpteam power: 9946", screen);
+        Assert.DoesNotContain("Brock", screen);
+        Assert.Equal(2, account.Deck(5).Count);   // what the next login's SendCardArrayInfo shows
+        screen = TestGame.Do(player, "click m_Auto", "wait 2");
+        Assert.Contains("Pvpteam power: 14656", screen);
+        Assert.Equal(3, account.Deck(5).Count);
+    }
 }
