@@ -63,6 +63,25 @@ public class JobsEquipmentTests
         Assert.Contains("Steel Sword", screen);
     }
 
+    // Job 17: a star takes the next entry of StarMaterial (two Iron Sword Shards for the first, four for the second);
+    // without enough the server refuses it.
+    [Fact]
+    public void EquipmentStarTakesItsMaterials()
+    {
+        Player player = TestGame.AtHome("Nstar123");
+        server::Player account = server::World.ByNickname("Nstar123");
+        server::Session.Grant(account, 611000, 2);
+        int shards = account.Count(611000);
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
+            "click HomeEquipment_Panel/m_UpgradeStarBtn");
+        Assert.Contains("Need num t: " + shards + " 2", screen);
+        screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 4");
+        Assert.Contains("Need num f: " + (shards - 2) + " 4", screen);
+        Assert.Equal(1, account.Cards.First(c => c.ID == 1003001).equipmentMap[5].equipStar);
+        screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 2");
+        Assert.Contains("That no longer exists.", screen);
+    }
+
     // Job 19: the arena's defence deck (PVPTeamItem, TeamCardSet_Dlg): taking a card out and confirming saves the
     // deck on the server, and the team power drops; the best-power button (m_Auto) puts the strongest cards back.
     // The arena is a lobby building: the player has no command to touch one, so the test raises the touch's event.

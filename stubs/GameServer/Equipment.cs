@@ -1,7 +1,7 @@
 // Stand-in for the game's servers: a card's equipment (job 17). Each card wears the five pieces Equipmentcard.Sheet1
 // gives its series, on parts 5-9. Levelling costs coin (Equipmentevolve LevelupMoney times the level's
 // Equipmentevolve.levelup Money) and stops at the player's level; evolving and stars take the materials and coin
-// of Equipmentevolve.Sheet1 from the bank.
+// of Equipmentevolve.Sheet1 from the bags.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -20,14 +20,21 @@ public partial class Player
         }
     }
 
-    // takes count of an item from the bank, all or nothing
+    // how many of an item the bank and the equipment bag hold
+    public int Count(int id)
+    {
+        return Items.Concat(Equipment).Where(x => x.ID == id).Sum(x => x.count);
+    }
+
+    // takes count of an item from the bag that holds it, all or nothing
     public bool Take(int id, int count)
     {
-        SItemInfo item = Items.FirstOrDefault(x => x.ID == id);
+        vectorItemInfos bag = Equipment.Any(x => x.ID == id) ? Equipment : Items;
+        SItemInfo item = bag.FirstOrDefault(x => x.ID == id);
         if (count <= 0) return true;
         if (item == null || item.count < count) return false;
         item.count -= count;
-        if (item.count == 0) Items.Remove(item);
+        if (item.count == 0) bag.Remove(item);
         return true;
     }
 }
@@ -155,7 +162,7 @@ public partial class Session
         List<KeyValuePair<int, int>> need = row == null ? null : Table.Pairs(evolve.Get(row, "EvolveMaterial"));
         if (row == null || evolve.Int(row, "Nextevolve") == 0 || equip.equipLevel < evolve.Int(row, "EvolveLimitLevel"))
             result = EServerErrorType.GameObjectNotExist;
-        else if (need.Any(kv => Player.Items.Where(x => x.ID == kv.Key).Sum(x => x.count) < kv.Value))
+        else if (need.Any(kv => Player.Count(kv.Key) < kv.Value))
             result = EServerErrorType.GameObjectNotExist;
         else if (evolve.Int(row, "EvolveMoney") > Player.Coin)
             result = EServerErrorType.EST_NOT_ENOUGH_COIN;
@@ -186,7 +193,7 @@ public partial class Session
         else
         {
             need = Table.Pairs(stars[equip.equipStar].Replace(',', '|'));
-            if (need.Any(kv => Player.Items.Where(x => x.ID == kv.Key).Sum(x => x.count) < kv.Value)) result = EServerErrorType.GameObjectNotExist;
+            if (need.Any(kv => Player.Count(kv.Key) < kv.Value)) result = EServerErrorType.GameObjectNotExist;
         }
         if (result == EServerErrorType.EST_NO_ERROR)
         {

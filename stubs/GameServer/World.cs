@@ -63,7 +63,8 @@ public partial class Player
         return card;
     }
 
-    // coin and gold by their item ids; hero cards (Props ItemType 1) into the card bag, the rest stacked in the bank
+    // coin and gold by their item ids; hero cards (Props ItemType 1) into the card bag, equipment and its shards
+    // (12, 13) stacked in the equipment bag, the rest stacked in the bank
     public void Grant(int id, int count)
     {
         if (id <= 0 || count <= 0) return;
@@ -76,14 +77,15 @@ public partial class Player
             for (int i = 0; i < count; ++i) AddCard(id);
             return;
         }
-        SItemInfo item = Items.FirstOrDefault(x => x.ID == id);
+        vectorItemInfos bag = row != null && (props.Int(row, "ItemType") == 12 || props.Int(row, "ItemType") == 13) ? Equipment : Items;
+        SItemInfo item = bag.FirstOrDefault(x => x.ID == id);
         if (item == null)
         {
             item = Wire.New<SItemInfo>();
             item.ID = id;
             item.slot = m_NextSlot++;
             item.guid.serialID = item.slot;
-            Items.Add(item);
+            bag.Add(item);
         }
         item.count += count;
     }
