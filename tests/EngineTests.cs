@@ -20,7 +20,7 @@ public class EngineTests
         GameObject managers = PrefabManager.Instance.gameObject;                        // Awake ran when the scene was built
         Assert.Equal("PrefabManager", managers.name);
         Assert.NotNull(managers.GetComponent<DontDestroy>());
-        Assert.Equal("CardPrefab", PrefabManager.Instance.CardPrefab.name);            // serialized fields wired with children
+        Assert.NotNull(PrefabManager.Instance.CardPrefab.GetComponent<CardItem>());    // serialized fields wired as the scene table says
         GameObject plain = new GameObject("plain");
         GameObject kept = new GameObject("kept");
         kept.AddComponent<DontDestroy>();

@@ -82,8 +82,22 @@ public class JobsEquipmentTests
         Assert.Contains("That no longer exists.", screen);
     }
 
+    // Job 17: level up all from the card's screen: each piece a level at a time while the coin lasts
+    // (five pieces at 100 each from level 1 take the 500 coin).
+    [Fact]
+    public void AllEquipmentOfACardLevelsUp()
+    {
+        Player player = TestGame.AtHome("Nall1234");
+        server::Player account = server::World.ByNickname("Nall1234");
+        server::Session.Push(account, s => { account.Level = 5; s.SendExp(); });
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_UpgradeAllBtn", "wait 2");
+        Assert.Equal(0u, account.Coin);
+        Assert.Equal(5, System.Text.RegularExpressions.Regex.Matches(screen, "Lv.2").Count);
+    }
+
     // Job 19: the arena's defence deck (PVPTeamItem, TeamCardSet_Dlg): taking a card out and confirming saves the
-    // deck on the server, and the team power drops; the best-power button (m_Auto) puts the strongest cards back.
+    // deck on the server, and the team power drops, also after a new start; the best-power button (m_Auto) puts the
+    // strongest cards back.
     // The arena is a lobby building: the player has no command to touch one, so the test raises the touch's event.
     [Fact]
     public void DefenceDeckIsSavedOnTheServer()
@@ -100,7 +114,15 @@ public class JobsEquipmentTests
         screen = TestGame.Do(player, "click m_CardList0", "wait 1", "click m_DefOKBtn", "wait 2");
         Assert.Contains("Pvpteam power: 9946", screen);
         Assert.DoesNotContain("Brock", screen);
-        Assert.Equal(2, account.Deck(5).Count);   // what the next login's SendCardArrayInfo shows
+        Assert.Equal(2, account.Deck(5).Count);
+
+        // a new start continues as the same guest: the saved deck is shown again
+        player = new Player();
+        player.Start();
+        TestGame.Do(player, "click m_StartUpBtn", "wait 1", "click m_ContinueBtn", "wait 2", "click 1", "wait 5");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        screen = TestGame.Do(player, "wait 2");
+        Assert.Contains("Pvpteam power: 9946", screen);
         screen = TestGame.Do(player, "click m_Auto", "wait 2");
         Assert.Contains("Pvpteam power: 14656", screen);
         Assert.Equal(3, account.Deck(5).Count);
