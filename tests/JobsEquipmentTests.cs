@@ -21,7 +21,7 @@ public class JobsEquipmentTests
         Assert.Contains("Small Exp Potion", screen);
         Assert.Contains("Bag num: " + count, screen);
         Assert.Contains("Sell pirce: " + count * 20, screen);
-        screen = TestGame.Do(player, "click m_SellBtn", "wait 1", "click m_OkBtn", "wait 2");
+        screen = TestGame.Do(player, "click m_SellBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains((coin + count * 20).ToString(), screen);
         Assert.DoesNotContain("Small Exp Potion", screen);
     }
