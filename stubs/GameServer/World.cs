@@ -15,7 +15,7 @@ public class Account
     public Session Session;   // its connection while logged in
 }
 
-public class Player
+public partial class Player
 {
     public const int CardBagCapacity = 100, BankCapacity = 200, EquipBagCapacity = 100;
 
@@ -70,12 +70,13 @@ public class Player
             int skill = cards.Int(row, "Skill" + i);
             if (skill > 0) card.skillInfoMap[skill] = new SItemSkillInfo { skillID = skill };
         }
+        Equip(card);
         Cards.Add(card);
         return card;
     }
 
     // coin and gold by their item ids; hero cards (Props ItemType 1) into the card bag, their shards (16) stacked there,
-    // the rest stacked in the bank
+    // equipment and its shards (12, 13) stacked in the equipment bag, the rest stacked in the bank
     public void Grant(int id, int count)
     {
         if (id <= 0 || count <= 0) return;
@@ -88,7 +89,8 @@ public class Player
             for (int i = 0; i < count; ++i) AddCard(id);
             return;
         }
-        vectorItemInfos bag = row != null && props.Int(row, "ItemType") == 16 ? Cards : Items;   // shards stack in the card bag
+        int type = row == null ? 0 : props.Int(row, "ItemType");
+        vectorItemInfos bag = type == 16 ? Cards : type == 12 || type == 13 ? Equipment : Items;
         SItemInfo item = bag.FirstOrDefault(x => x.ID == id);
         if (item == null)
         {
@@ -138,7 +140,7 @@ public class Player
     }
 }
 
-public static class World
+public static partial class World
 {
     public static readonly object Lock = new object();
     private static readonly List<Account> s_Accounts = new List<Account>();

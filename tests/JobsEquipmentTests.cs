@@ -1,0 +1,130 @@
+extern alias server;
+using System.Linq;
+using Xunit;
+
+// Issue N: equipment (job 17), the backpack (job 18), teams (job 19) and hired cards (job 41), each through the
+// player and the server stand-in from a new guest on the home screen.
+public class JobsEquipmentTests
+{
+    // Job 18: the backpack lists what the account holds; selling a stack pays its price (20 a small exp potion)
+    // times the count in coin.
+    [Fact]
+    public void BackpackSellsAnItemForCoin()
+    {
+        Player player = TestGame.AtHome("Nbag1234");
+        server::Player account = server::World.ByNickname("Nbag1234");
+        server::Session.Grant(account, 21001, 3);
+        int count = account.Items.First(x => x.ID == 21001).count;
+        uint coin = account.Coin;
+        string screen = TestGame.Do(player, "click m_BackpackCB", "wait 2");
+        Assert.Contains("== HomeBag_Panel", screen);
+        Assert.Contains("Small Exp Potion", screen);
+        Assert.Contains("Bag num: " + count, screen);
+        Assert.Contains("Sell pirce: " + count * 20, screen);
+        screen = TestGame.Do(player, "click m_SellBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains((coin + count * 20).ToString(), screen);
+        Assert.DoesNotContain("Small Exp Potion", screen);
+    }
+
+    // Job 17: a card's equipment levels up for coin (100 from level 1, 200 from level 2, 300 from 3) up to the
+    // player's level; auto level-up goes as far as the coin allows, and is refused with its message when none is left.
+    [Fact]
+    public void EquipmentLevelsUpForCoinUntilTheCoinRunsShort()
+    {
+        Player player = TestGame.AtHome("Nequip12");
+        server::Player account = server::World.ByNickname("Nequip12");
+        server::Session.Push(account, s => { account.Level = 5; s.SendExp(); });
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2");
+        Assert.Contains("== HomeEquipment_Panel", screen);
+        Assert.Contains("Iron Sword", screen);
+        screen = TestGame.Do(player, "click m_UpgradeBtn", "wait 2");
+        Assert.Contains("Lv.2", screen);
+        Assert.Contains("400", screen);
+        screen = TestGame.Do(player, "click m_Upgrade5Btn", "wait 2");
+        Assert.Contains("Lv.3", screen);
+        Assert.Contains("200", screen);
+        screen = TestGame.Do(player, "click m_Upgrade5Btn", "wait 2");
+        Assert.Contains("Not enough coins.", screen);
+    }
+
+    // Job 17: at its limit level (10) with five Iron Sword Shards and 2000 coin, the Iron Sword evolves into the
+    // Steel Sword, shown in EquipmentEvolveSuccess_Dlg.
+    [Fact]
+    public void EquipmentEvolvesWithItsMaterials()
+    {
+        Player player = TestGame.AtHome("Nevolve1");
+        server::Player account = server::World.ByNickname("Nevolve1");
+        server::Session.Push(account, s => { account.Level = 10; account.Grant(99999, 10000); account.Grant(611000, 5); s.SendExp(); s.SendMoney(); s.SendBag(); });
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
+            "click m_Upgrade5Btn", "wait 2");
+        Assert.Contains("Lv.10", screen);
+        screen = TestGame.Do(player, "click HomeEquipment_Panel/m_EvolveBtn", "click m_HomeEquipmentEvolveItem/m_EvolveBtn", "wait 4");
+        Assert.Contains("== EquipmentEvolveSuccess_Dlg", screen);
+        Assert.Contains("Steel Sword", screen);
+    }
+
+    // Job 17: a star takes the next entry of StarMaterial (two Iron Sword Shards for the first, four for the second);
+    // without enough the server refuses it.
+    [Fact]
+    public void EquipmentStarTakesItsMaterials()
+    {
+        Player player = TestGame.AtHome("Nstar123");
+        server::Player account = server::World.ByNickname("Nstar123");
+        server::Session.Grant(account, 611000, 2);
+        int shards = account.Count(611000);
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
+            "click HomeEquipment_Panel/m_UpgradeStarBtn");
+        Assert.Contains("Need num t: " + shards + " 2", screen);
+        screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 4");
+        Assert.Contains("Need num f: " + (shards - 2) + " 4", screen);
+        Assert.Equal(1, account.Cards.First(c => c.ID == 1003001).equipmentMap[5].equipStar);
+        screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 2");
+        Assert.Contains("That no longer exists.", screen);
+    }
+
+    // Job 17: level up all from the card's screen: each piece a level at a time while the coin lasts
+    // (five pieces at 100 each from level 1 take the 500 coin).
+    [Fact]
+    public void AllEquipmentOfACardLevelsUp()
+    {
+        Player player = TestGame.AtHome("Nall1234");
+        server::Player account = server::World.ByNickname("Nall1234");
+        server::Session.Push(account, s => { account.Level = 5; s.SendExp(); });
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_UpgradeAllBtn", "wait 2");
+        Assert.Equal(0u, account.Coin);
+        Assert.Equal(5, System.Text.RegularExpressions.Regex.Matches(screen, "Lv.2").Count);
+    }
+
+    // Job 19: the arena's defence deck (PVPTeamItem, TeamCardSet_Dlg): taking a card out and confirming saves the
+    // deck on the server, and the team power drops, also after a new start; the best-power button (m_Auto) puts the
+    // strongest cards back.
+    // The arena is a lobby building: the player has no command to touch one, so the test raises the touch's event.
+    [Fact]
+    public void DefenceDeckIsSavedOnTheServer()
+    {
+        Player player = TestGame.AtHome("Nteam123");
+        server::Player account = server::World.ByNickname("Nteam123");
+        server::Session.Push(account, s => { account.Level = GameEnum.OPEN_PVP_LEVEL; s.SendExp(); });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        string screen = TestGame.Do(player, "wait 2");
+        Assert.Contains("Pvpteam power: 14656", screen);
+        screen = TestGame.Do(player, "click m_ReplaceBtn", "wait 2");
+        Assert.Contains("== TeamCardSet_Dlg", screen);
+        screen = TestGame.Do(player, "click m_CardList0", "wait 1", "click m_DefOKBtn", "wait 2");
+        Assert.Contains("Pvpteam power: 9946", screen);
+        Assert.DoesNotContain("Brock", screen);
+        Assert.Equal(2, account.Deck(5).Count);
+
+        // a new start continues as the same guest: the saved deck is shown again
+        player = new Player();
+        player.Start();
+        TestGame.Do(player, "click m_StartUpBtn", "wait 1", "click m_ContinueBtn", "wait 2", "click 1", "wait 5");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        screen = TestGame.Do(player, "wait 2");
+        Assert.Contains("Pvpteam power: 9946", screen);
+        screen = TestGame.Do(player, "click m_Auto", "wait 2");
+        Assert.Contains("Pvpteam power: 14656", screen);
+        Assert.Equal(3, account.Deck(5).Count);
+    }
+}
