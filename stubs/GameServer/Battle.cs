@@ -10,6 +10,8 @@ public partial class Session
     // the PvE map the next ImReady starts (set by the request that opens a battle) and the drops it promised
     public int BattleMap;
     private vectorRewardItems m_Drops;
+    // the cards the request that opened the battle chose (else the first deck)
+    public List<SItemInfo> BattleCards;
 
     [Handles(ProtocolBattle_METHOD.uMethodID_ImReady)]
     private void ImReady(Packet p)
@@ -27,7 +29,7 @@ public partial class Session
             foreach (KeyValuePair<int, int> kv in Table.Pairs(maps.Get(row, "FirstReward"))) m_Drops.Add(new SRewardItem { itemID = kv.Key, count = kv.Value });
         }
         vectorAgentInfos self = new vectorAgentInfos();
-        foreach (SItemInfo card in Player.Deck(1)) self.Add(Player.Agent(card));
+        foreach (SItemInfo card in BattleCards ?? Player.Deck(1)) self.Add(Player.Agent(card));
         SAgentInfo friend = Wire.New<SAgentInfo>();   // no friend's card: card id 0
         SAllBattleData data = BattleData(map);
         vectorRewardItems drops = m_Drops;
@@ -52,14 +54,21 @@ public partial class Session
         bool win = result == 0;
         vectorRewardItems drops = win ? m_Drops : new vectorRewardItems();
         foreach (SRewardItem item in drops) Player.Grant(item.itemID, item.count);
+        int exp = 0, stars = 0;
+        if (win && BattleMap != TutorialMap)
+        {
+            exp = StageWon(BattleMap);
+            stars = 3;
+        }
         if (win) Player.Cleared.Add(BattleMap);
         BattleMap = 0;
+        BattleCards = null;
         Send(ProtocolBattle_METHOD.uMethodID_GameFinish, o =>
         {
             o.WriteByte((byte)result);
             o.WriteInt8(1);
-            o.WriteInt(0);
-            o.WriteInt(0);
+            o.WriteInt(exp);
+            o.WriteInt(stars);
             vectorRewardItems.Write(o, drops);
         });
         if (drops.Count > 0)

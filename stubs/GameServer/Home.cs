@@ -72,11 +72,12 @@ public partial class Session
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_GetPveMapCountInfo)]
-    private void GetPveMapCountInfo(Packet p)
+    public void GetPveMapCountInfo(Packet p)
     {
         if (Player == null) return;
         SPveMapCount counts = Wire.New<SPveMapCount>();
         counts.resetTime = (int)(DayStart + 86400);
+        foreach (var kv in Player.PveCounts) counts.dayPveMap[kv.Key] = new SDayPveData { attackCount = kv.Value, attackMap = new mapIntInt() };
         Send(ProtocolGame_METHOD.uMethodID_GetPveMapCountInfoResult, o => SPveMapCount.Write(o, counts));
     }
 

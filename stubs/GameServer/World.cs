@@ -32,6 +32,7 @@ public class Player
     public readonly CardArrayMap Decks = new CardArrayMap();
     public readonly mapIntInt MapStars = new mapIntInt();
     public readonly HashSet<int> Cleared = new HashSet<int>();
+    public readonly mapIntInt PveCounts = new mapIntInt();   // today's attempts per map
     public readonly vectorMailInfos Mail = new vectorMailInfos();
     public readonly vectorSAcceptMissionRelate Missions = new vectorSAcceptMissionRelate();
     public readonly HashSet<int> LevelRewardsTaken = new HashSet<int>(), OnlineRewardsTaken = new HashSet<int>();

@@ -1,0 +1,111 @@
+// Stand-in for the game's servers: the PvE campaign (maplist.basic): a stage opens when the stage before it
+// (the one whose NextMapId it is) is cleared, costs its Hope in energy and, where AttackNum is set, one of its
+// attempts of the day; a win gives three stars and the Hope as exp. Sweeping a three-star stage costs a sweep
+// ticket and pays the stage's coin drop.
+using System.Linq;
+
+public partial class Session
+{
+    public const int SweepTicket = 9999;
+    public const int ErrNoEnergy = 2, ErrNoAttempts = 3, ErrNotCleared = 7;
+
+    private int StageError(int map)
+    {
+        Table maps = Tables.Get("maplist.basic");
+        string[] row = maps.Find(map);
+        if (row == null || maps.Int(row, "BaseMapID") == 0) return ErrNotCleared;
+        string[] before = maps.Rows.FirstOrDefault(r => maps.Int(r, "NextMapId") == map);
+        if (before != null && !Player.Cleared.Contains(maps.Int(before, "Id"))) return ErrNotCleared;
+        int attempts = maps.Int(row, "AttackNum");
+        int used;
+        Player.PveCounts.TryGetValue(map, out used);
+        if (attempts > 0 && used >= attempts) return ErrNoAttempts;
+        return 0;
+    }
+
+    private void UseAttempt(int map)
+    {
+        int used;
+        Player.PveCounts.TryGetValue(map, out used);
+        Player.PveCounts[map] = used + 1;
+        GetPveMapCountInfo(null);
+    }
+
+    // CreateMissionGame(mapID, friend card, attack cards): the battle of that stage with those cards
+    [Handles(ProtocolGame_METHOD.uMethodID_CreateMissionGame)]
+    private void CreateMissionGame(Packet p)
+    {
+        int map = p.ReadInt();
+        SMemberCard member;
+        SMemberCard.Read(p, out member);
+        vectorPvPAttackCard cards;
+        vectorPvPAttackCard.Read(p, out cards);
+        if (Player == null) return;
+        Table maps = Tables.Get("maplist.basic");
+        int error = StageError(map);
+        int hope = error == 0 ? maps.Int(maps.Find(map), "Hope") : 0;
+        if (error == 0 && Player.Energy < hope) error = ErrNoEnergy;
+        if (error != 0)
+        {
+            Send(ProtocolGame_METHOD.uMethodID_CreateMissionGameFailed, o => EServerErrorType.Write(o, error));
+            return;
+        }
+        Player.Energy -= hope;
+        Player pl = Player;
+        Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
+        UseAttempt(map);
+        BattleMap = map;
+        BattleCards = cards.Cast<SPvPAttackCard>().Select(c => Player.Cards.FirstOrDefault(x => x.slot == (int)c.slot)).Where(c => c != null).ToList();
+        Send(ProtocolGame_METHOD.uMethodID_CreateMissionGameOK, o => o.WriteInt(map));
+    }
+
+    // a stage won: three stars kept, the Hope it cost as exp
+    private int StageWon(int map)
+    {
+        int stars;
+        Player.MapStars.TryGetValue(map, out stars);
+        if (stars < 3)
+        {
+            Player.MapStars[map] = 3;
+            Send(ProtocolGame_METHOD.uMethodID_UpdateMapStar, o => { o.WriteInt(map); o.WriteInt(3); });
+        }
+        Table maps = Tables.Get("maplist.basic");
+        int exp = maps.Int(maps.Find(map), "Hope");
+        Player.Exp += exp;
+        return exp;
+    }
+
+    // SweepMapReq(mapID): a three-star stage cleared at once for a sweep ticket, paying its coin drop
+    [Handles(ProtocolGame_METHOD.uMethodID_SweepMapReq)]
+    private void SweepMapReq(Packet p)
+    {
+        int map = p.ReadInt();
+        if (Player == null) return;
+        int stars;
+        Player.MapStars.TryGetValue(map, out stars);
+        int error = stars < 3 ? ErrNotCleared : StageError(map);
+        SItemInfo ticket = Player.Items.FirstOrDefault(x => x.ID == SweepTicket);
+        if (error == 0 && (ticket == null || ticket.count <= 0)) error = EServerErrorType.EST_NOT_ENOUGH_COIN;
+        vectorRewardItems drops = new vectorRewardItems();
+        if (error == 0)
+        {
+            ticket.count--;
+            if (ticket.count == 0) Player.Items.Remove(ticket);
+            UseAttempt(map);
+            Table maps = Tables.Get("maplist.basic");
+            int coin = maps.Int(maps.Find(map), "DropRewardCoin");
+            if (coin > 0) drops.Add(new SRewardItem { itemID = 99999, count = coin });
+            foreach (SRewardItem item in drops) Player.Grant(item.itemID, item.count);
+            Player.Exp += maps.Int(maps.Find(map), "Hope");
+            SendMoney();
+            SendBag();
+        }
+        Send(ProtocolGame_METHOD.uMethodID_SweepMapResult, o =>
+        {
+            o.WriteInt(map);
+            EServerErrorType.Write(o, error);
+            vectorRewardItems.Write(o, drops);
+            vectorRewardItems.Write(o, new vectorRewardItems());
+        });
+    }
+}
