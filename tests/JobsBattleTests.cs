@@ -1,22 +1,41 @@
-using System.IO;
 using Xunit;
 
+// Jobs 48, 20, 21 (battle, PvE campaign, sweep): a new guest taps the campaign building of the town, picks a stage of
+// the first chapter, sets the team and plays the battle with the AI to the match end screen.
 public class JobsBattleTests
 {
+    // The town's buildings are 3D colliders the lobby camera ray-casts (LobbyMainCamera.OnGUITouchClick); the player
+    // has no such touch, so the test does what a tap on the building does.
     static string Tap(Player player, int building)
     {
         MenuObject.Instance.On_LobbyMainCameraClick(building);
         return TestGame.Do(player, "wait 1");
     }
 
-    [Fact]
-    public void Explore()
+    static string OpenFirstStage(Player player)
     {
-        StreamWriter log = new StreamWriter("/tmp/O/log.txt") { AutoFlush = true };
-        System.Console.SetOut(log); System.Console.SetError(log);
+        Tap(player, Panel_Top.SceneMain_ItemType_PVE);
+        return TestGame.Do(player, "click m_SmallPveItemList0", "wait 1");
+    }
+
+    [Fact]
+    public void Battle_AStageBattleWithTheAIRunsToTheMatchEndAndBackHome()
+    {
         Player player = TestGame.AtHome("Ob" + System.Environment.ProcessId);
-        string s = Tap(player, Panel_Top.SceneMain_ItemType_PVE);
-        foreach (string c in File.ReadAllLines("/tmp/O/cmds.txt")) { log.WriteLine("> " + c); s = TestGame.Do(player, c); log.WriteLine(s); }
-        File.WriteAllText("/tmp/O/t.txt", s);
+        string stage = OpenFirstStage(player);
+        Assert.Contains("== PveSmallMapDetailInfo_Dlg", stage);
+        Assert.Contains("Hill Path", stage);
+        Assert.Contains("Hope cost: [hope] 5", stage);
+        TestGame.Do(player, "click m_StartBtn", "wait 1", "click m_SkipBtn", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn");
+        string battle = TestGame.Do(player, "click m_CancelBtn", "wait 5");
+        Assert.Contains("== Ingame_Panel", battle);
+        Assert.Contains("[m_ChestBtn]", TestGame.Do(player, "click m_AutoBtn", "wait 40"));   // won: the chest
+        string end = TestGame.Do(player, "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5");
+        Assert.Contains("== MatchEnd_Dlg", end);
+        Assert.Contains("+5 XP", end);
+        Assert.Contains("Ares", end);
+        string home = TestGame.Do(player, "click m_HomeButton", "wait 5");
+        Assert.Contains("== Home_Panel", home);
+        Assert.Contains("27/32", home);   // the stage's 5 energy
     }
 }
