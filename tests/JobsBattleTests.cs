@@ -39,3 +39,38 @@ public class JobsBattleTests
         Assert.Contains("27/32", home);   // the stage's 5 energy
     }
 }
+
+// Jobs 20 and 21, their refusals: a stage whose stage before is not cleared stays locked, and the server stand-in
+// refuses to sweep a stage not cleared with three stars.
+public class JobsCampaignTests
+{
+    static Player s_Player;
+
+    static Player Guest()
+    {
+        if (s_Player == null) s_Player = TestGame.AtHome("Oc" + System.Environment.ProcessId);
+        return s_Player;
+    }
+
+    [Fact]
+    public void Campaign_AStageIsLockedUntilTheOneBeforeIsCleared()
+    {
+        Player player = Guest();
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        string screen = TestGame.Do(player, "wait 1", "click m_SmallPveItemList1", "wait 1");
+        Assert.Contains("Tip lock normal map: Hill Path", screen);
+        Assert.DoesNotContain("PveSmallMapDetailInfo_Dlg", screen);
+        TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 1");
+    }
+
+    [Fact]
+    public void Sweep_IsRefusedOnAStageNotCleared()
+    {
+        Player player = Guest();
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        string screen = TestGame.Do(player, "wait 1", "click m_SmallPveItemList0", "wait 1", "click m_SweepBtn", "wait 2");
+        Assert.Contains("That no longer exists.", screen);
+        Assert.DoesNotContain("SweepMatchEnd_Dlg", screen);
+        TestGame.Do(player, "click m_OkBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
+    }
+}
