@@ -74,3 +74,37 @@ public class JobsCampaignTests
         TestGame.Do(player, "click m_OkBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
     }
 }
+
+// Jobs 22, 23, 24, their refusal so far: dungeons, Lost Island and the raid boss open at a level a new guest has not
+// reached (unlock.Basic), and the town's building says so.
+public class JobsLockedModesTests
+{
+    static Player s_Player;
+
+    static string Tap(int building)
+    {
+        if (s_Player == null) s_Player = TestGame.AtHome("Ol" + System.Environment.ProcessId);
+        MenuObject.Instance.On_LobbyMainCameraClick(building);
+        string screen = TestGame.Do(s_Player, "wait 2");
+        TestGame.Do(s_Player, "click m_OkBtn", "wait 1");
+        return screen;
+    }
+
+    [Fact]
+    public void Dungeons_AreLockedBelowLevel8()
+    {
+        Assert.Contains("Tip lock event map for level: 8", Tap(Panel_Top.SceneMain_ItemType_Dungeon));
+    }
+
+    [Fact]
+    public void LostIsland_IsLockedBelowLevel15()
+    {
+        Assert.Contains("Tip lock lost island for level: 15", Tap(Panel_Top.SceneMain_ItemType_Lostisland));
+    }
+
+    [Fact]
+    public void RaidBoss_IsLockedBelowLevel17()
+    {
+        Assert.Contains("Tip lock boss map for level: 17", Tap(Panel_Top.SceneMain_ItemType_RaidBoss));
+    }
+}
