@@ -18,25 +18,50 @@ public class JobsBattleTests
         return TestGame.Do(player, "click m_SmallPveItemList0", "wait 1");
     }
 
+    static Player s_Player;
+    static string s_Stage, s_Battle, s_Won, s_End, s_Home;
+
+    // a new guest who has played the first stage with the AI, and the screens on the way
+    static Player Cleared()
+    {
+        if (s_Player != null) return s_Player;
+        Player player = TestGame.AtHome("Ob" + System.Environment.ProcessId);
+        s_Stage = OpenFirstStage(player);
+        TestGame.Do(player, "click m_StartBtn", "wait 1", "click m_SkipBtn", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn");
+        s_Battle = TestGame.Do(player, "click m_CancelBtn", "wait 5");
+        s_Won = TestGame.Do(player, "click m_AutoBtn", "wait 40");
+        s_End = TestGame.Do(player, "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5");
+        s_Home = TestGame.Do(player, "click m_HomeButton", "wait 5");
+        return s_Player = player;
+    }
+
     [Fact]
     public void Battle_AStageBattleWithTheAIRunsToTheMatchEndAndBackHome()
     {
-        Player player = TestGame.AtHome("Ob" + System.Environment.ProcessId);
-        string stage = OpenFirstStage(player);
-        Assert.Contains("== PveSmallMapDetailInfo_Dlg", stage);
-        Assert.Contains("Hill Path", stage);
-        Assert.Contains("Hope cost: [hope] 5", stage);
-        TestGame.Do(player, "click m_StartBtn", "wait 1", "click m_SkipBtn", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn");
-        string battle = TestGame.Do(player, "click m_CancelBtn", "wait 5");
-        Assert.Contains("== Ingame_Panel", battle);
-        Assert.Contains("[m_ChestBtn]", TestGame.Do(player, "click m_AutoBtn", "wait 40"));   // won: the chest
-        string end = TestGame.Do(player, "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5");
-        Assert.Contains("== MatchEnd_Dlg", end);
-        Assert.Contains("+5 XP", end);
-        Assert.Contains("Ares", end);
-        string home = TestGame.Do(player, "click m_HomeButton", "wait 5");
-        Assert.Contains("== Home_Panel", home);
-        Assert.Contains("27/32", home);   // the stage's 5 energy
+        Cleared();
+        Assert.Contains("== PveSmallMapDetailInfo_Dlg", s_Stage);
+        Assert.Contains("Hill Path", s_Stage);
+        Assert.Contains("Hope cost: [hope] 5", s_Stage);
+        Assert.Contains("== Ingame_Panel", s_Battle);
+        Assert.Contains("[m_ChestBtn]", s_Won);   // won: the chest
+        Assert.Contains("== MatchEnd_Dlg", s_End);
+        Assert.Contains("+5 XP", s_End);
+        Assert.Contains("Ares", s_End);   // the first-clear reward
+        Assert.Contains("== Home_Panel", s_Home);
+        Assert.Contains("27/32", s_Home);   // the stage's 5 energy
+        Assert.Contains("30", s_Home);   // 10 gold and the first clear's 20
+    }
+
+    [Fact]
+    public void Sweep_AClearedStageIsSweptForTheTicketsPriceInGold()
+    {
+        Player player = Cleared();
+        string swept = OpenFirstStage(player) + TestGame.Do(player, "click m_SweepBtn", "wait 3");
+        Assert.Contains("== SweepMatchEnd_Dlg", swept);
+        Assert.Contains("Sweep titie: 1", swept);
+        string home = TestGame.Do(player, "click SweepMatchEnd_Dlg/m_CloseBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
+        Assert.Contains("\n  20\n", home);   // 30 gold less the ticket's 10
+        Assert.Contains("\n  700\n", home);   // 600 coin and the stage's 100
     }
 }
 

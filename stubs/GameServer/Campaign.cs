@@ -1,7 +1,7 @@
 // Stand-in for the game's servers: the PvE campaign (maplist.basic): a stage opens when the stage before it
 // (the one whose NextMapId it is) is cleared, costs its Hope in energy and, where AttackNum is set, one of its
 // attempts of the day; a win gives three stars and the Hope as exp. Sweeping a three-star stage costs a sweep
-// ticket and pays the stage's coin drop.
+// ticket, or without one the ticket's price (Props.General) in gold, and pays the stage's coin drop and exp.
 using System.Linq;
 
 public partial class Session
@@ -85,12 +85,14 @@ public partial class Session
         Player.MapStars.TryGetValue(map, out stars);
         int error = stars < 3 ? ErrNotCleared : StageError(map);
         SItemInfo ticket = Player.Items.FirstOrDefault(x => x.ID == SweepTicket);
-        if (error == 0 && (ticket == null || ticket.count <= 0)) error = EServerErrorType.EST_NOT_ENOUGH_COIN;
+        Table props = Tables.Get("Props.General");
+        int price = ticket == null ? props.Int(props.Find(SweepTicket), "Price") : 0;
+        if (error == 0 && Player.Gold < price) error = EServerErrorType.EST_NOT_ENOUGH_GOLD;
         vectorRewardItems drops = new vectorRewardItems();
         if (error == 0)
         {
-            ticket.count--;
-            if (ticket.count == 0) Player.Items.Remove(ticket);
+            Player.Gold -= (uint)price;
+            if (ticket != null && --ticket.count == 0) Player.Items.Remove(ticket);
             UseAttempt(map);
             Table maps = Tables.Get("maplist.basic");
             int coin = maps.Int(maps.Find(map), "DropRewardCoin");
