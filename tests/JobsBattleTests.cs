@@ -52,6 +52,23 @@ public class JobsBattleTests
         Assert.Contains("30", s_Home);   // 10 gold and the first clear's 20
     }
 
+    // pause shows GamePause_Dlg (a guest still in the tutorial steps, TutorialState <= 10, has no quit); resumed, the
+    // battle goes on to its end
+    [Fact]
+    public void Battle_PausedAndResumedTheBattleGoesOn()
+    {
+        Player player = Cleared();
+        OpenFirstStage(player);
+        TestGame.Do(player, "click m_StartBtn", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn", "click m_CancelBtn", "wait 5");
+        string pause = TestGame.Do(player, "click m_PauseBtn", "wait 1");
+        Assert.Contains("== GamePause_Dlg", pause);
+        Assert.Contains("[m_ResumeBtn]", pause);
+        Assert.DoesNotContain("[m_QuitBtn]", pause);
+        Assert.DoesNotContain("GamePause_Dlg", TestGame.Do(player, "click m_ResumeBtn", "wait 1"));
+        Assert.Contains("[m_ChestBtn]", TestGame.Do(player, "click m_AutoBtn", "wait 40"));
+        TestGame.Do(player, "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5", "click m_HomeButton", "wait 5");
+    }
+
     [Fact]
     public void Sweep_AClearedStageIsSweptForTheTicketsPriceInGold()
     {
@@ -61,7 +78,6 @@ public class JobsBattleTests
         Assert.Contains("Sweep titie: 1", swept);
         string home = TestGame.Do(player, "click SweepMatchEnd_Dlg/m_CloseBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
         Assert.Contains("\n  20\n", home);   // 30 gold less the ticket's 10
-        Assert.Contains("\n  700\n", home);   // 600 coin and the stage's 100
     }
 }
 

@@ -78,6 +78,17 @@ public partial class Session
         }
     }
 
+    // LeaveGame: the battle is given up, its energy spent and nothing paid
+    [Handles(ProtocolGame_METHOD.uMethodID_LeaveGame)]
+    private void LeaveGame(Packet p)
+    {
+        if (Player == null) return;
+        int error = BattleMap == 0 ? EServerErrorType.GameObjectNotExist : 0;
+        BattleMap = 0;
+        BattleCards = null;
+        Send(ProtocolGame_METHOD.uMethodID_LeaveGameResult, o => EServerErrorType.Write(o, error));
+    }
+
     // the map's waves (battles.Basic) and their monsters (monster.Basic), as the client's tables hold them
     private static SAllBattleData BattleData(int map)
     {
