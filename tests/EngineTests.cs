@@ -20,7 +20,7 @@ public class EngineTests
         GameObject managers = PrefabManager.Instance.gameObject;                        // Awake ran when the scene was built
         Assert.Equal("PrefabManager", managers.name);
         Assert.NotNull(managers.GetComponent<DontDestroy>());
-        Assert.Equal("CardPrefab", PrefabManager.Instance.CardPrefab.name);            // serialized fields wired with children
+        Assert.Equal("CardItem", PrefabManager.Instance.CardPrefab.name);              // serialized fields wired from the scene table
         GameObject plain = new GameObject("plain");
         GameObject kept = new GameObject("kept");
         kept.AddComponent<DontDestroy>();
