@@ -74,6 +74,7 @@ public class JobsBattleTests
     {
         Player player = Cleared();
         string swept = OpenFirstStage(player) + TestGame.Do(player, "click m_SweepBtn", "wait 3");
+        Assert.Contains("\n  1/9\n", swept);   // the chapter's stars: one for each stage and difficulty won
         Assert.Contains("== SweepMatchEnd_Dlg", swept);
         Assert.Contains("Sweep titie: 1", swept);
         string home = TestGame.Do(player, "click SweepMatchEnd_Dlg/m_CloseBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
