@@ -22,13 +22,13 @@ public class Player
         Wait(1f);
     }
 
-    // Runs frames for the given game time, at about three times real time, so that the network keeps up.
+    // Runs frames for the given game time, in real time as Unity would, so that the network keeps its pace.
     public void Wait(float seconds)
     {
         for (float t = 0; t < seconds && !Engine.QuitRequested; t += FrameSeconds)
         {
             Engine.Step(FrameSeconds);
-            Thread.Sleep(10);
+            Thread.Sleep((int)(FrameSeconds * 1000));
         }
     }
 

@@ -9,8 +9,8 @@ public static class TestGame
 {
     static bool s_ServerStarted;
 
-    // The player on the start screen, with the server stand-in running.
-    public static Player Start()
+    // The player on the start screen, with the server stand-in running; a new guest's, or that of the PlayerPrefs file given.
+    public static Player Start(string prefs = null)
     {
         if (!s_ServerStarted)
         {
@@ -19,7 +19,10 @@ public static class TestGame
             Environment.SetEnvironmentVariable("UNITY_HOST_MAP", "*=127.0.0.1:" + server::Program.HttpPort);
             s_ServerStarted = true;
         }
-        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".json"));
+        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".json"));
+        // one game per process: the last player's objects kept across scenes (CS_Main and its connection among them) go first
+        foreach (UnityEngine.GameObject root in UnityEngine.Engine.Roots) UnityEngine.Object.Destroy(root);
+        UnityEngine.Engine.Step(0f);
         Player player = new Player();
         player.Start();
         return player;
@@ -29,8 +32,12 @@ public static class TestGame
     public static Player AtHome(string name)
     {
         Player player = Start();
-        Do(player, "click m_StartUpBtn", "click m_GuestLoginBtn", "wait 2", "click 1", "wait 2", "type m_Input " + name, "click m_SendBtn", "wait 5");
-        Do(player, "click m_PlayerItems0/m_Btn", "click m_AutoBtn", "wait 30", "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5");
+        Until(player, "== ServerList_Dlg", "click m_StartUpBtn", "click m_GuestLoginBtn");
+        Until(player, "== FirstLogin_Panel", "click 1");
+        Until(player, "== Ingame_Panel", "type m_Input " + name, "click m_SendBtn");
+        Until(player, "[m_ChestBtn]", "click m_PlayerItems0/m_Btn", "click m_AutoBtn");
+        Until(player, "== Plot_Dlg", "click m_ChestBtn");
+        Until(player, "== Home_Panel", "click m_SkipBtn");
         return player;
     }
 
@@ -38,6 +45,18 @@ public static class TestGame
     {
         foreach (string command in commands) player.Run(command);
         return player.Show();
+    }
+
+    // Carries out the commands, then runs the game until the screen shows the text (a minute of game time at most).
+    public static string Until(Player player, string text, params string[] commands)
+    {
+        string screen = Do(player, commands);
+        for (float t = 0; t < 60 && !screen.Contains(text); t += 0.5f)
+        {
+            player.Wait(0.5f);
+            screen = player.Show();
+        }
+        return screen;
     }
 
     static int FreePortBelow32768()

@@ -61,6 +61,7 @@ public partial class Session
             stars = 3;
         }
         if (win) Player.Cleared.Add(BattleMap);
+        if (win && Tables.Get("maplist.basic").Int(Tables.Get("maplist.basic").Find(BattleMap), "MapTypeSub") == EMapType.eMapType_simplePvE) TrackMission(TrackCampaign);
         BattleMap = 0;
         BattleCards = null;
         Send(ProtocolBattle_METHOD.uMethodID_GameFinish, o =>
