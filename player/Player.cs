@@ -39,6 +39,8 @@ public class Player
     {
         string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return "";
+        // Unity reads a touch in a frame, after the Start of what the screen shows: one frame first, taking no time
+        if (words[0] == "click" || words[0] == "type") Engine.Step(0f);
         switch (words[0])
         {
             case "show":

@@ -100,13 +100,16 @@ public class JobsProgressTests
         string prefs = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
 
         Player friend = TestGame.Start();
-        TestGame.Do(friend, "click m_StartUpBtn", "click m_GuestLoginBtn", "wait 2", "click 1", "wait 2");
-        Assert.Contains("That no longer exists.", TestGame.Do(friend, "type m_Input QInvitee1", "type m_InputInviteFriend 999999", "click m_SendBtn", "wait 3"));
-        Assert.Contains("== Ingame_Panel", TestGame.Do(friend, "click m_OkBtn", "type m_InputInviteFriend " + code, "click m_SendBtn", "wait 5"));
+        TestGame.Until(friend, "== ServerList_Dlg", "click m_StartUpBtn", "click m_GuestLoginBtn");
+        TestGame.Until(friend, "== FirstLogin_Panel", "click 1");
+        Assert.Contains("That no longer exists.", TestGame.Until(friend, "That no longer exists.", "type m_Input QInvitee1", "type m_InputInviteFriend 999999", "click m_SendBtn"));
+        Assert.Contains("== Ingame_Panel", TestGame.Until(friend, "== Ingame_Panel", "click m_OkBtn", "type m_InputInviteFriend " + code, "click m_SendBtn"));
 
         Player back = TestGame.Start(prefs);
-        TestGame.Do(back, "click m_StartUpBtn", "click m_ContinueBtn", "wait 2", "click 1", "wait 5");
-        string invites = Screen(TestGame.Do(back, "click m_InviteBtn", "wait 1"), "Invite_Dlg");
+        TestGame.Until(back, "[m_ContinueBtn]", "click m_StartUpBtn");
+        TestGame.Until(back, "== ServerList_Dlg", "click m_ContinueBtn");
+        TestGame.Until(back, "[m_InviteBtn]", "click 1");
+        string invites = Screen(TestGame.Until(back, "1/1", "click m_InviteBtn"), "Invite_Dlg");
         Assert.Contains("1/1", invites);
         Assert.Contains("1/5", invites);
         Assert.Contains("  60\n", TestGame.Do(back, "click m_GetBtn", "wait 2"));   // gold 10 + 50

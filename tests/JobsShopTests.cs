@@ -69,7 +69,8 @@ public class JobsShopTests
         Assert.Contains("== SummonEffect_Dlg", TestGame.Do(player, "click m_FCoinBuy1Btn", "wait 1"));
         string drawn = TestGame.Do(player, "wait 4");
         Assert.DoesNotContain("== SummonEffect_Dlg", drawn);
-        Assert.True(drawn.Contains("== NewShard_Dlg") || drawn.Contains("== NewCard_Dlg"), drawn);
+        // a card, a new shard, or shards of one already had (shown in the list only)
+        Assert.True(drawn.Contains("== NewShard_Dlg") || drawn.Contains("== NewCard_Dlg") || drawn.Contains("[m_bagItem]"), drawn);
         Assert.True(Owned("Summoner10") > owned);
         string front = TestGame.Do(player, "click m_CloseBtn", "click m_ACloseBtn", "wait 1");
         Assert.DoesNotContain("Free count: 5/5", front);
