@@ -92,7 +92,14 @@ public class JobsGuildTests
         screen = TestGame.Do(p, "type m_IntroField We hunt dragons", "click GuildIntro_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("We hunt dragons", screen);
         Assert.DoesNotContain("Clan default intro", screen);
-        screen = TestGame.Do(p, "click m_DismissBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        lock (server::World.Lock) server::Session.GuildOf(Me).Exp = 999;   // short of level 1's 1000
+        Assert.Contains("That no longer exists.", TestGame.Do(p, "click m_LevelUpBtn", "wait 1"));
+        lock (server::World.Lock) server::Session.GuildOf(Me).Exp = 1200;
+        screen = TestGame.Do(p, "click m_OkBtn", "click m_LevelUpBtn", "wait 1");
+        Assert.Contains("Success!", screen);
+        Assert.Contains("Guild name text: 2 Home37", screen);
+        Assert.Contains("200[-]/2000", screen);
+        screen = TestGame.Do(p, "click m_OkBtn", "click m_DismissBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Null(PlayerInfomation.Instance.Clan);
     }
@@ -137,7 +144,7 @@ public class JobsGuildTests
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
     }
 
-    [Fact(Skip = "fails since the job branches were merged (the merged prefab wiring and server state); to mend in the next session")]
+    [Fact]
     public void Job39_DonateLevelsTheGuildAndLivenessBox()
     {
         Player p = GuildLeader("Guild39a", "Home39");

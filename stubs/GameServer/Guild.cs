@@ -218,7 +218,11 @@ public partial class Session
         g.Level++;
         g.Log(12, Player.Nickname, "level", g.Level);
         Send(ProtocolGame_METHOD.uMethodID_GuildLevelUpSucceed, null);
-        foreach (Account a in g.Jobs.Keys) SendTo(a, ProtocolGame_METHOD.uMethodID_GuildLevelUpNotify, o => { o.WriteInt(g.Level); o.WriteInt(need); });
+        foreach (Account a in g.Jobs.Keys)
+        {
+            SendTo(a, ProtocolGame_METHOD.uMethodID_GuildLevelUpNotify, o => { o.WriteInt(g.Level); o.WriteInt(need); });
+            SendTo(a, ProtocolGame_METHOD.uMethodID_GuildExpUpdate, o => o.WriteInt(g.Exp));
+        }
     }
 
     // a member leaves; the leader disbands instead

@@ -33,6 +33,7 @@ public partial class Session
     {
         if (id == 99999) return (int)Player.Coin;
         if (id == 100000) return (int)Player.Gold;
+        if (id == 100010) { uint dedicate; s_Dedicate.TryGetValue(Account, out dedicate); return (int)dedicate; }   // the guild contribution
         SItemInfo item = Player.Items.FirstOrDefault(x => x.ID == id);
         return item == null ? 0 : item.count;
     }
@@ -41,6 +42,7 @@ public partial class Session
     {
         if (id == 99999) Player.Coin -= (uint)count;
         else if (id == 100000) Player.Gold -= (uint)count;
+        else if (id == 100010) s_Dedicate[Account] -= (uint)count;
         else Player.Items.First(x => x.ID == id).count -= count;
     }
 
@@ -124,6 +126,7 @@ public partial class Session
         bool atDiscount = false;
         if (row == null || t.Int(row, "ShopId") != type.Get()) err = EServerErrorType.GameObjectNotExist;
         else if (t.Int(row, "UnlockType") == 1 && Player.VipLevel < t.Int(row, "UnlockPara")) err = EServerErrorType.GameObjectNotExist;
+        else if (t.Int(row, "UnlockType") == 2 && (MyGuild == null || MyGuild.Level < t.Int(row, "UnlockPara"))) err = EServerErrorType.GameObjectNotExist;
         else
         {
             int discount = t.Int(row, "DiscountTpye");
@@ -145,6 +148,7 @@ public partial class Session
         Player.Grant(t.Int(row, "GoodsId"), t.Int(row, "GoodsCount"));
         SendMoney();
         SendBag();
+        if (costId == 100010) Send(ProtocolGame_METHOD.uMethodID_Guild_DedicateUpdate, o => o.WriteLong(s_Dedicate[Account]));
         Send(ProtocolShop_METHOD.uMethodID_ShopBuy_succeed, o => { EShopType.Write(o, type); o.WriteInt(id); });
     }
 }

@@ -17,6 +17,7 @@ public class Panel_GuildHome : MonoBehaviour
     [SerializeField] private XUIButton m_IntroModifyBtn;
     [SerializeField] private XUIButton m_ExitBtn;
     [SerializeField] private XUIButton m_DismissBtn;
+    [SerializeField] private XUIButton m_LevelUpBtn;
     [SerializeField] private NGUILabel m_Exp;
     [SerializeField] private NGUISlider m_ExpSlider;
 
@@ -39,6 +40,7 @@ public class Panel_GuildHome : MonoBehaviour
         m_ShopBtn.AddPreResponder(PreShopDelegate);
         m_ExitBtn.AddClickDelegate(ExitDelegate);
         m_BossBtn.AddClickDelegate(BossDelegate);
+        m_LevelUpBtn.AddClickDelegate(levelUpDelegate);
 
         MenuObject.Instance.onClanUpdate += On_ClanInfoUpdate;
         MenuObject.Instance.onClanLevelUp += On_ClanLevelUp;
