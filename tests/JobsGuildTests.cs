@@ -172,6 +172,29 @@ public class JobsGuildTests
         Assert.Equal(100u, PlayerInfomation.Instance.Clan.Liveness);
     }
 
+    // The guild shop is Shop_Panel's guild tab (EST_DMons), opened from the lobby's shop building; it sells for the
+    // member's contribution, which a donation gives.
+    [Fact]
+    public void Job39_GuildShopSellsForContribution()
+    {
+        Player p = GuildLeader("Guild39s", "Shop39");
+        lock (server::World.Lock) Me.Player.Gold += 100;
+        TestGame.Do(p, "click m_DonateBtn", "wait 1", "click m_ItemList2/m_DonateBtn", "wait 1", "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Shop);
+        string screen = TestGame.Do(p, "wait 2", "click m_GuildBtn", "wait 2");
+        Assert.Contains("== Shop_Panel", screen);
+        Assert.Contains("Iron Sword Shard", screen);
+        Assert.Contains("  150\n", screen);
+        Assert.Contains("Needs guild level 2.", TestGame.Do(p, "click 02", "wait 1"));
+        screen = TestGame.Do(p, "click m_OkBtn", "click 01", "wait 1", "click m_BuyBtn", "wait 2");
+        Assert.Contains("Success!", screen);
+        Assert.Contains("Left: 2/3", screen);
+        Assert.Contains("  50\n", screen);
+        screen = TestGame.Do(p, "click m_OkBtn", "click 01", "wait 1", "click m_BuyBtn", "wait 2");
+        Assert.Contains("== PopupS_Dlg", screen);   // refused: 50 left of the 100 it costs
+        Assert.Contains("Left: 2/3", screen);
+    }
+
     // No first-commit screen sends the guild 'myst' war's requests: the test sends its GetInfo as a screen would,
     // and the answer comes back through the wired receiver to its MenuObject event (or the error popup).
     [Fact]
