@@ -20,10 +20,14 @@ public class JobsGuildTests
         return player;
     }
 
-    static string TapGuildBuilding(Player player)
+    // (frames before and after: the lobby's Panel_Top takes the tap once it has started, which AtHome does not wait
+    // for, and the screen it opens takes clicks once its Start has run)
+    static string TapGuildBuilding(Player player, string until = "== GuildHomeEmpty_Panel")
     {
+        TestGame.Do(player, "wait 0.1");
         MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
-        return TestGame.Do(player, "wait 2");
+        TestGame.Until(player, until);
+        return TestGame.Do(player, "wait 0.1");
     }
 
     // another account's guild, as its leader made it
@@ -38,12 +42,12 @@ public class JobsGuildTests
     public void Job36_EntryJoinAndCreate()
     {
         Player p = TestGame.AtHome("Guild36a");
-        Assert.Contains("Tips guild is lock: 16", TapGuildBuilding(p));
+        Assert.Contains("Tips guild is lock: 16", TapGuildBuilding(p, "Tips guild is lock: 16"));
         TestGame.Do(p, "click m_OkBtn");
         lock (server::World.Lock) Me.Player.Level = GameEnum.OPEN_Guild_LEVEL;
         PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
         server::Guild brave = OtherGuild("Guild36b", "Brave36");
-        string screen = TapGuildBuilding(p);
+        string screen = TapGuildBuilding(p, "Brave36");
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Contains("Brave36", screen);
         screen = TestGame.Do(p, "type m_SearchField Brave36", "click m_SearchBtn", "wait 1", "click Item000/m_JoinBtn", "wait 1");
@@ -74,7 +78,7 @@ public class JobsGuildTests
         Player p = GuildLevelGuest(name);
         lock (server::World.Lock) Me.Player.Gold += (uint)GameEnum.GuildCreateCost;
         TapGuildBuilding(p);
-        TestGame.Do(p, "type m_NameField " + guild, "click m_CreateBtn", "wait 3");
+        TestGame.Until(p, "1/20", "type m_NameField " + guild, "click m_CreateBtn");
         return p;
     }
 
@@ -210,7 +214,7 @@ public class JobsGuildTests
         lock (server::World.Lock) Me.Player.Gold += (uint)GameEnum.GuildCreateCost;
         TestGame.Do(p, "click m_OkBtn");
         TapGuildBuilding(p);
-        TestGame.Do(p, "type m_NameField Home40", "click m_CreateBtn", "wait 3");
+        TestGame.Until(p, "1/20", "type m_NameField Home40", "click m_CreateBtn");
         CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGuildMyst_Game_Client_SendRequest.GuildMyst_GetInfo());
         TestGame.Do(p, "wait 1");
         Assert.NotNull(got);
