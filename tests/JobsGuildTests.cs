@@ -20,10 +20,14 @@ public class JobsGuildTests
         return player;
     }
 
-    static string TapGuildBuilding(Player player)
+    // (frames before and after: the lobby's Panel_Top takes the tap once it has started, which AtHome does not wait
+    // for, and the screen it opens takes clicks once its Start has run)
+    static string TapGuildBuilding(Player player, string until = "== GuildHomeEmpty_Panel")
     {
+        TestGame.Do(player, "wait 0.1");
         MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
-        return TestGame.Do(player, "wait 2");
+        TestGame.Until(player, until);
+        return TestGame.Do(player, "wait 0.1");
     }
 
     // another account's guild, as its leader made it
@@ -38,12 +42,12 @@ public class JobsGuildTests
     public void Job36_EntryJoinAndCreate()
     {
         Player p = TestGame.AtHome("Guild36a");
-        Assert.Contains("Tips guild is lock: 16", TapGuildBuilding(p));
+        Assert.Contains("Tips guild is lock: 16", TapGuildBuilding(p, "Tips guild is lock: 16"));
         TestGame.Do(p, "click m_OkBtn");
         lock (server::World.Lock) Me.Player.Level = GameEnum.OPEN_Guild_LEVEL;
         PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
         server::Guild brave = OtherGuild("Guild36b", "Brave36");
-        string screen = TapGuildBuilding(p);
+        string screen = TapGuildBuilding(p, "Brave36");
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Contains("Brave36", screen);
         screen = TestGame.Do(p, "type m_SearchField Brave36", "click m_SearchBtn", "wait 1", "click Item000/m_JoinBtn", "wait 1");
@@ -74,7 +78,7 @@ public class JobsGuildTests
         Player p = GuildLevelGuest(name);
         lock (server::World.Lock) Me.Player.Gold += (uint)GameEnum.GuildCreateCost;
         TapGuildBuilding(p);
-        TestGame.Do(p, "type m_NameField " + guild, "click m_CreateBtn", "wait 3");
+        TestGame.Until(p, "1/20", "type m_NameField " + guild, "click m_CreateBtn");
         return p;
     }
 
@@ -92,7 +96,14 @@ public class JobsGuildTests
         screen = TestGame.Do(p, "type m_IntroField We hunt dragons", "click GuildIntro_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("We hunt dragons", screen);
         Assert.DoesNotContain("Clan default intro", screen);
-        screen = TestGame.Do(p, "click m_DismissBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        lock (server::World.Lock) server::Session.GuildOf(Me).Exp = 999;   // short of level 1's 1000
+        Assert.Contains("That no longer exists.", TestGame.Do(p, "click m_LevelUpBtn", "wait 1"));
+        lock (server::World.Lock) server::Session.GuildOf(Me).Exp = 1200;
+        screen = TestGame.Do(p, "click m_OkBtn", "click m_LevelUpBtn", "wait 1");
+        Assert.Contains("Success!", screen);
+        Assert.Contains("Guild name text: 2 Home37", screen);
+        Assert.Contains("200[-]/2000", screen);
+        screen = TestGame.Do(p, "click m_OkBtn", "click m_DismissBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Null(PlayerInfomation.Instance.Clan);
     }
@@ -137,7 +148,7 @@ public class JobsGuildTests
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
     }
 
-    [Fact(Skip = "fails since the job branches were merged (the merged prefab wiring and server state); to mend in the next session")]
+    [Fact]
     public void Job39_DonateLevelsTheGuildAndLivenessBox()
     {
         Player p = GuildLeader("Guild39a", "Home39");
@@ -165,6 +176,29 @@ public class JobsGuildTests
         Assert.Equal(100u, PlayerInfomation.Instance.Clan.Liveness);
     }
 
+    // The guild shop is Shop_Panel's guild tab (EST_DMons), opened from the lobby's shop building; it sells for the
+    // member's contribution, which a donation gives.
+    [Fact]
+    public void Job39_GuildShopSellsForContribution()
+    {
+        Player p = GuildLeader("Guild39s", "Shop39");
+        lock (server::World.Lock) Me.Player.Gold += 100;
+        TestGame.Do(p, "click m_DonateBtn", "wait 1", "click m_ItemList2/m_DonateBtn", "wait 1", "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Shop);
+        string screen = TestGame.Do(p, "wait 2", "click m_GuildBtn", "wait 2");
+        Assert.Contains("== Shop_Panel", screen);
+        Assert.Contains("Iron Sword Shard", screen);
+        Assert.Contains("  150\n", screen);
+        Assert.Contains("Needs guild level 2.", TestGame.Do(p, "click 02", "wait 1"));
+        screen = TestGame.Do(p, "click m_OkBtn", "click 01", "wait 1", "click m_BuyBtn", "wait 2");
+        Assert.Contains("Success!", screen);
+        Assert.Contains("Left: 2/3", screen);
+        Assert.Contains("  50\n", screen);
+        screen = TestGame.Do(p, "click m_OkBtn", "click 01", "wait 1", "click m_BuyBtn", "wait 2");
+        Assert.Contains("== PopupS_Dlg", screen);   // refused: 50 left of the 100 it costs
+        Assert.Contains("Left: 2/3", screen);
+    }
+
     // No first-commit screen sends the guild 'myst' war's requests: the test sends its GetInfo as a screen would,
     // and the answer comes back through the wired receiver to its MenuObject event (or the error popup).
     [Fact]
@@ -180,7 +214,7 @@ public class JobsGuildTests
         lock (server::World.Lock) Me.Player.Gold += (uint)GameEnum.GuildCreateCost;
         TestGame.Do(p, "click m_OkBtn");
         TapGuildBuilding(p);
-        TestGame.Do(p, "type m_NameField Home40", "click m_CreateBtn", "wait 3");
+        TestGame.Until(p, "1/20", "type m_NameField Home40", "click m_CreateBtn");
         CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGuildMyst_Game_Client_SendRequest.GuildMyst_GetInfo());
         TestGame.Do(p, "wait 1");
         Assert.NotNull(got);
