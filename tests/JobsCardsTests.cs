@@ -70,7 +70,7 @@ public class JobsCardsTests
     }
 
     // Job 12: Brock's details, the upgrade tab; a small exp potion (100 exp) takes him past level 1 (cardlevel.basic 100)
-    [Fact(Skip = "fails since the job branches were merged (the merged prefab wiring and server state); to mend in the next session")]
+    [Fact]
     public void ExpPotionLevelsACardUp()
     {
         string list;
@@ -81,7 +81,7 @@ public class JobsCardsTests
         string up = TestGame.Do(player, "click m_ExpItemList0/m_ExpBtn", "wait 2");
         Assert.Contains("Brock [ffffff]+ 1[-]\n  Lv.2", up.Substring(up.IndexOf("== CardLevelUpSuccess_Dlg")));
         Assert.Contains("Next level need exp: 400", up);   // level 2's exp
-        Assert.Contains("Hp: [ffffff]882[-]", up);        // was 462
+        Assert.Contains("Hp: [ffffff]1102[-]", up);       // was 682 (462 and his five pieces of equipment 220)
     }
 
     // Job 13: Ares at level 10 with 5 evolve stones, 10 of his shards and 5000 coin (Evolvestone.Sheet1) evolves into Ares+
@@ -156,20 +156,20 @@ public class JobsCardsTests
     }
 
     // Job 15: red fruits (+10 ATK each) raise Brock's ATK boost up to its cap at level 1 (100 x 0.25)
-    [Fact(Skip = "fails since the job branches were merged (the merged prefab wiring and server state); to mend in the next session")]
+    [Fact]
     public void DevilFruitsRaiseAnAttributeUpToItsCap()
     {
         string list;
         Player player = Guest("Fruit4321", p => p.Grant(20001, 5), out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_DevilFruitBtn");
         Assert.Contains("0.00[00ff00](25.00)[-]", info);
-        Assert.Contains("Atk d: [ffffff]46[-]", info);
+        Assert.Contains("Atk d: [ffffff]106[-]", info);   // 46 and his five pieces of equipment 60
         string fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
         Assert.Contains("10.00[00ff00](25.00)[-]", fed);
-        Assert.Contains("Atk d: [ffffff]56[-]", fed);
+        Assert.Contains("Atk d: [ffffff]116[-]", fed);
         fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
         Assert.Contains("25.00[00ff00](25.00)[-]", fed);   // no further than the cap
-        Assert.Contains("Atk d: [ffffff]71[-]", fed);
+        Assert.Contains("Atk d: [ffffff]131[-]", fed);
     }
 
     // Job 16: where to get Brock's shards: the find-way dialog lists the sources of searchmaterail.basic and opens one;
