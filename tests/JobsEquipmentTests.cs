@@ -127,4 +127,38 @@ public class JobsEquipmentTests
         Assert.Contains("Pvpteam power: 14656", screen);
         Assert.Equal(3, account.Deck(5).Count);
     }
+
+    // Job 41: a new guest at the guild's level makes a guild and lends a card on its hire tab (the card set dialog
+    // lists the cards of elements 0 and 1: Ares). Recalled at once, it is refused with its message and nothing is paid;
+    // recalled an hour later it brings two half hours' time money (its level x 10 coin each on the server stand-in),
+    // shown in EmployAccumMoney_Dlg and paid in coin.
+    [Fact]
+    public void LentCardEarnsCoinWhenRecalledNotBeforeHalfAnHour()
+    {
+        Player player = TestGame.AtHome("Nhire123");
+        server::Player account = server::World.ByNickname("Nhire123");
+        server::Session.Push(account, s => { account.Level = GameEnum.OPEN_Guild_LEVEL; account.Gold += (uint)GameEnum.GuildCreateCost; s.SendExp(); s.SendMoney(); });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
+        string screen = TestGame.Do(player, "wait 2", "type m_NameField Hire41", "click m_CreateBtn", "wait 3", "click m_Tabs2", "wait 1");
+        Assert.Contains("Employ cal num: 0 1", screen);   // VIP.NewVip EmployeMaxNum at VIP 0
+        Assert.Contains("== EmployCardSet_Dlg", TestGame.Do(player, "click 1_00/m_ReceiveBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1"));
+        screen = TestGame.Do(player, "click R99_E100_L99_I00", "wait 2");
+        Assert.Contains("Employ cal num: 1 1", screen);
+        Assert.Contains("Ares [ffffff]+ 1[-]\n  [0_00/m_ReceiveBtn]", screen);
+        uint coin = account.Coin;
+        screen = TestGame.Do(player, "click 0_00/m_ReceiveBtn", "wait 1");
+        Assert.Contains("== PopupS_Dlg\n  Emoloy min set time", screen);
+        Assert.Single(account.Lent);
+
+        server::Session.Push(account, s => { account.Lent.Values.First().setTime -= 2 * server::Session.HireMinTime; s.SendLent(); });
+        TestGame.Do(player, "click m_OkBtn", "click GuildHome_Panel/m_BackBtn", "wait 2");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
+        Assert.Contains("Emplpy accum money: 20", TestGame.Do(player, "wait 2", "click m_Tabs2", "wait 1"));
+        screen = TestGame.Do(player, "click 0_00/m_ReceiveBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("== EmployAccumMoney_Dlg\n  Employ guyong money: 0\n  Employ time money: 20", screen);
+        Assert.Contains("Employ cal num: 0 1", screen);
+        Assert.Contains("\n  " + (coin + 20) + "\n", screen);
+        Assert.Empty(account.Lent);
+    }
 }
