@@ -71,7 +71,7 @@ public class JobsProgressTests
 
     // Job 30: Achievement_Dlg shows the server's progress; when the coin reaches 10000 "Own 10000 coins" completes and its
     // gold is taken.
-    [Fact(Skip = "fails since the job branches were merged (the merged prefab wiring and server state); to mend in the next session")]
+    [Fact]
     public void AchievementCompletesAndItsRewardIsTaken()
     {
         Player player = TestGame.AtHome("QAchiev1");
@@ -113,7 +113,7 @@ public class JobsProgressTests
     }
 
     // Job 32: DayMission_Dlg lists the day's missions with progress; after three campaign wins (as the battle server
-    // counts them) the first is finished and its coin is taken.
+    // counts them) the first is finished and its coin and exp are taken.
     [Fact]
     public void DailyMissionIsFinishedAndClaimed()
     {
@@ -128,7 +128,8 @@ public class JobsProgressTests
         Assert.Contains("[m_Receive]", list);
         string after = TestGame.Do(player, "click m_Receive", "wait 2");
         Assert.DoesNotContain("[m_Receive]", Screen(after, "DayMission_Dlg"));
-        Assert.Contains("  1500\n", after);   // coin 500 + 1000
+        Assert.Contains("  2500\n", after);   // coin 500 + 1000, and level 2's 1000 (playerlevel.level)
+        Assert.Equal(2, PlayerInfomation.Instance.Level);   // its 50 exp: all level 1 needs
     }
 
     // Job 33: DailyReward_Dlg lists the month's rewards; day 1 is signed for in DailyRewardReceive_Dlg; day 2 cannot be

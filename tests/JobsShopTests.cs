@@ -54,6 +54,31 @@ public class JobsShopTests
         Assert.Equal(tickets + 10, SweepTickets("Shopper8"));
     }
 
+    // Job 9: in the card level-up screen a small exp potion the bag lacks opens BuyItem_Dlg; its count buttons set how
+    // many (no more than the gold pays for at 10 each); the confirmed purchase takes the gold and brings that many.
+    [Fact]
+    public void QuickBuyBuysANumberOfExpPotionsWithTheCountButtons()
+    {
+        Player player = TestGame.AtHome("QuickBuy9");
+        lock (server::World.Lock)
+        {
+            server::Account a = server::World.Characters().First(c => c.Player.Nickname == "QuickBuy9");
+            a.Player.Grant(100000, 40);   // 50 gold
+            a.Session.SendMoney();
+        }
+        string[] list = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 3").Split('\n');
+        string brock = list.Take(System.Array.FindIndex(list, l => l.Trim().StartsWith("Brock "))).Last(l => l.Trim().StartsWith("[")).Trim().Trim('[', ']');
+        string buy = TestGame.Do(player, "click " + brock, "wait 2", "click m_UpgradeBtn", "click m_ExpItemList0/m_ExpBtn", "wait 1");
+        Assert.Contains("== BuyItem_Dlg\n  Small Exp Potion", buy.Replace("\r", ""));
+        Assert.Contains("10[gold]", buy);
+        Assert.Contains("30[gold]", TestGame.Do(player, "click m_AddBtn", "click m_AddBtn"));
+        Assert.Contains("50[gold]", TestGame.Do(player, "click m_MaxBtn", "click m_AddBtn"));
+        TestGame.Do(player, "click m_MinuBtn", "click m_BuyBtn");
+        string bought = TestGame.Do(player, "click m_OkBtn", "wait 2");
+        Assert.Contains("  10\n", bought.Replace("\r", ""));   // 50 - 4 x 10 gold on the top bar
+        Assert.Equal(4, PlayerInfomation.Instance.ItemBagData.Values.Where(i => i.ID == 21001).Sum(i => i.Count));
+    }
+
     // Job 10: the luck draw opens from the summoning event's Go with its bags and free draws; the free coin draw plays
     // the summon effect, then shows what the server drew (a hero or shards) and adds it; the free count goes down and its
     // timer starts; a ten-draw for gold is refused without the gold.

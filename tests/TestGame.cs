@@ -38,6 +38,7 @@ public static class TestGame
         Until(player, "[m_ChestBtn]", "click m_PlayerItems0/m_Btn", "click m_AutoBtn");
         Until(player, "== Plot_Dlg", "click m_ChestBtn");
         Until(player, "== Home_Panel", "click m_SkipBtn");
+        player.Wait(0.5f);   // the screens shown in the last frame get their Start (their buttons' delegates) in the next
         return player;
     }
 

@@ -63,6 +63,7 @@ public partial class Session
         if (win) Player.Cleared.Add(BattleMap);
         Table maps = Tables.Get("maplist.basic");
         if (win && maps.Int(maps.Find(BattleMap), "MapTypeSub") == EMapType.eMapType_simplePvE) TrackMission(TrackCampaign);
+        if (win && maps.Int(maps.Find(BattleMap), "MapTypeSub") == EMapType.eMapType_Event) TrackMission(TrackDungeon);
         BattleMap = 0;
         BattleCards = null;
         Send(ProtocolBattle_METHOD.uMethodID_GameFinish, o =>

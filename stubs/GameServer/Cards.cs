@@ -168,6 +168,7 @@ public partial class Session
             total += have;
             SendItem(BagCard, card);
             foreach (KeyValuePair<SItemInfo, int> u in used) Take(BagBank, u.Key, u.Value);
+            TrackMission(TrackCardLevelUp);
         }
         Send(ProtocolGame_METHOD.uMethodID_LevelUpCardResult, o => { EServerErrorType.Write(o, result); o.WriteInt(total); });
     }

@@ -64,6 +64,7 @@ public partial class Session
     private VecItemInfoSimple Draw(int type)
     {
         int[] bag = s_Bags[type];
+        TrackMission(TrackDraw);
         VecItemInfoSimple items = new VecItemInfoSimple();
         for (int i = 0; i < bag[2]; ++i)
         {

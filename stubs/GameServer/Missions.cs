@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the daily missions of missions.Sheet1 for the character's level (MinLevel..MaxLevel).
 // The server's columns TrackType (GameEnum.MissionTrackType_*) and Count say what a mission counts and how many;
 // the counts start again each day; a finished mission's reward (coin, gold, exp, prop) can be taken once that day.
+// (No arena battle is settled here yet, so TrackType 9, a fight in the arena, is not counted.)
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +9,7 @@ using System.Linq;
 public partial class Session
 {
     public const int TrackCampaign = 1;   // GameEnum.MissionTrackType_PVE_Normal: campaign battles won
+    public const int TrackDraw = 3, TrackDungeon = 6, TrackCardLevelUp = 17;   // _lottery, _PVE_EXP, _Random_CardLevelup
     private const int MissionGoing = 3, MissionFinished = 4, MissionTaken = 5;
 
     private void NewMissionDay()
@@ -82,7 +84,6 @@ public partial class Session
             Player.MissionsTaken.Add(id);
             Player.Grant(99999, m.coin);
             Player.Grant(100000, m.gold);
-            Player.Exp += m.exp;
             foreach (KeyValuePair<int, int> kv in m.itemMap) Player.Grant(kv.Key, kv.Value);
             m = Mission(row);
         }
@@ -91,5 +92,6 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_UpdateDailyMissionInfo, o => SDailyMissionTrackInfo.Write(o, m));
         SendMoney();
         SendBag();
+        GainExp(m.exp);
     }
 }
