@@ -59,16 +59,8 @@ public class JobsShopTests
     [Fact]
     public void QuickBuyBuysANumberOfExpPotionsWithTheCountButtons()
     {
-        Player player = TestGame.AtHome("QuickBuy9");
-        lock (server::World.Lock)
-        {
-            server::Account a = server::World.Characters().First(c => c.Player.Nickname == "QuickBuy9");
-            a.Player.Grant(100000, 40);   // 50 gold
-            a.Session.SendMoney();
-        }
-        string[] list = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 3").Split('\n');
-        string brock = list.Take(System.Array.FindIndex(list, l => l.Trim().StartsWith("Brock "))).Last(l => l.Trim().StartsWith("[")).Trim().Trim('[', ']');
-        string buy = TestGame.Do(player, "click " + brock, "wait 2", "click m_UpgradeBtn", "click m_ExpItemList0/m_ExpBtn", "wait 1");
+        string buy;
+        Player player = QuickBuy("QuickBuy9", 50, out buy);
         Assert.Contains("== BuyItem_Dlg\n  Small Exp Potion", buy.Replace("\r", ""));
         Assert.Contains("10[gold]", buy);
         Assert.Contains("30[gold]", TestGame.Do(player, "click m_AddBtn", "click m_AddBtn"));
@@ -77,6 +69,32 @@ public class JobsShopTests
         string bought = TestGame.Do(player, "click m_OkBtn", "wait 2");
         Assert.Contains("  10\n", bought.Replace("\r", ""));   // 50 - 4 x 10 gold on the top bar
         Assert.Equal(4, PlayerInfomation.Instance.ItemBagData.Values.Where(i => i.ID == 21001).Sum(i => i.Count));
+    }
+
+    // Job 9, refused: with no gold the dialog still offers one, and the server refuses it
+    [Fact]
+    public void QuickBuyIsRefusedWithoutEnoughGold()
+    {
+        string buy;
+        Player player = QuickBuy("QuickBuy0", 0, out buy);
+        Assert.Contains("Not enough gold.", TestGame.Do(player, "click m_BuyBtn", "click m_OkBtn", "wait 2"));
+        Assert.DoesNotContain(PlayerInfomation.Instance.ItemBagData.Values, i => i.ID == 21001);
+    }
+
+    // A new guest with that gold (pushed to the game) on Brock's level-up tab, having tapped the small exp potion
+    static Player QuickBuy(string name, uint gold, out string screen)
+    {
+        Player player = TestGame.AtHome(name);
+        lock (server::World.Lock)
+        {
+            server::Account a = server::World.Characters().First(c => c.Player.Nickname == name);
+            a.Player.Gold = gold;
+            a.Session.SendMoney();
+        }
+        string[] list = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 3").Split('\n');
+        string brock = list.Take(System.Array.FindIndex(list, l => l.Trim().StartsWith("Brock "))).Last(l => l.Trim().StartsWith("[")).Trim().Trim('[', ']');
+        screen = TestGame.Do(player, "click " + brock, "wait 2", "click m_UpgradeBtn", "click m_ExpItemList0/m_ExpBtn", "wait 1");
+        return player;
     }
 
     // Job 10: the luck draw opens from the summoning event's Go with its bags and free draws; the free coin draw plays
