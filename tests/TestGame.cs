@@ -23,6 +23,8 @@ public static class TestGame
         // one game per process: the last player's objects kept across scenes (CS_Main and its connection among them) go first
         foreach (UnityEngine.GameObject root in UnityEngine.Engine.Roots) UnityEngine.Object.Destroy(root);
         UnityEngine.Engine.Step(0f);
+        // and the player model a new process starts without (the last guest's cards, lent cards ...)
+        typeof(PlayerInfomation).GetField("s_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         Player player = new Player();
         player.Start();
         return player;
