@@ -1,3 +1,4 @@
+extern alias server;
 using Xunit;
 
 // Jobs 48, 20, 21 (battle, PvE campaign, sweep): a new guest taps the campaign building of the town, picks a stage of
@@ -148,5 +149,36 @@ public class JobsLockedModesTests
     public void RaidBoss_IsLockedBelowLevel17()
     {
         Assert.Contains("Tip lock boss map for level: 17", Tap(Panel_Top.SceneMain_ItemType_RaidBoss));
+    }
+}
+
+// Job 20, the star chests: a chapter's stars (its stages won, as the server holds them) open its chests, each
+// claimed once; a chest needing more stars cannot be claimed.
+public class JobsStarRewardTests
+{
+    [Fact]
+    public void StarReward_IsClaimedWhenTheChapterHasTheStars()
+    {
+        string name = "Os" + System.Environment.ProcessId;
+        Player player = TestGame.AtHome(name);
+        server::Player account = server::World.ByNickname(name);
+        server::Session.Push(account, s =>
+        {
+            foreach (int map in new[] { 10101, 10102, 10103 }) account.MapStars[map] = 3;
+            s.Send(server::ProtocolGame_METHOD.uMethodID_SendMapStarInfo, o => server::mapIntInt.Write(o, account.MapStars));
+        });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        string chest = TestGame.Do(player, "wait 1", "click m_BtnList0", "wait 1");
+        Assert.Contains("== MapStarReward_Dlg\n  Reward\n  [m_RightBtn]\n", chest);
+        Assert.Contains("×100", chest);
+        string claimed = TestGame.Do(player, "click m_RightBtn", "wait 2");
+        Assert.Contains("\n  600\n", claimed);   // 500 coin and the chest's 100
+        Assert.Contains("3/9", claimed);
+        Assert.Contains("already get reward", TestGame.Do(player, "click m_BtnList0", "wait 1"));
+        string locked = TestGame.Do(player, "click m_BGBackBtn", "click m_BtnList1", "wait 1");
+        Assert.Contains("you need get start: 6", locked);
+        Assert.Contains("[m_RightBtn] (disabled)", locked);
+        TestGame.Do(player, "click m_BGBackBtn", "click m_BackBtn", "wait 1");
     }
 }

@@ -42,6 +42,7 @@ public partial class Session
     {
         if (Player == null) return;
         Send(ProtocolGame_METHOD.uMethodID_SendMapStarInfo, o => mapIntInt.Write(o, Player.MapStars));
+        SendStarRewards();
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_RequestDayOnlineRewardInfo)]

@@ -27,6 +27,21 @@ public class Panel_HomePve : MonoBehaviour
             tObj.GetComponent<PveLevelDetailInfo>().Set(mapID);
         }
         m_Grid.Reposition();
+        MenuObject.Instance.onGetMapStarRewardResult += OnGetMapStarRewardResult;
+    }
+
+    void OnDestroy()
+    {
+        MenuObject.Instance.onGetMapStarRewardResult -= OnGetMapStarRewardResult;
+    }
+
+    // a star chest claimed: its chapter shows it taken
+    void OnGetMapStarRewardResult(int mapID, int rewardID)
+    {
+        foreach (PveLevelDetailInfo chapter in m_Grid.GetComponentsInChildren<PveLevelDetailInfo>())
+        {
+            if (chapter.IsEquipMap(mapID)) chapter.OnGetMapStarRewardResult(rewardID);
+        }
     }
 
     void BackDelegate(GameObject tObj)
