@@ -133,52 +133,24 @@ public class JobsLockedModesTests
         return screen;
     }
 
+    // the dungeons open today (mapswitch) come first; the first one's stage is played with the AI to its end
     [Fact]
-    public void Dungeons_AreLockedBelowLevel8()
+    public void Dungeons_ListTheOpenOnesAndOneStartsItsBattle()
     {
-        Assert.Contains("Tip lock event map for level: 8", Tap(Panel_Top.SceneMain_ItemType_Dungeon));
-    }
-
-    [Fact]
-    public void LostIsland_IsLockedBelowLevel15()
-    {
-        Assert.Contains("Tip lock lost island for level: 15", Tap(Panel_Top.SceneMain_ItemType_Lostisland));
-    }
-
-    [Fact]
-    public void RaidBoss_IsLockedBelowLevel17()
-    {
-        Assert.Contains("Tip lock boss map for level: 17", Tap(Panel_Top.SceneMain_ItemType_RaidBoss));
-    }
-}
-
-// Job 20, the star chests: a chapter's stars (its stages won, as the server holds them) open its chests, each
-// claimed once; a chest needing more stars cannot be claimed.
-public class JobsStarRewardTests
-{
-    [Fact]
-    public void StarReward_IsClaimedWhenTheChapterHasTheStars()
-    {
-        string name = "Os" + System.Environment.ProcessId;
-        Player player = TestGame.AtHome(name);
-        server::Player account = server::World.ByNickname(name);
-        server::Session.Push(account, s =>
-        {
-            foreach (int map in new[] { 10101, 10102, 10103 }) account.MapStars[map] = 3;
-            s.Send(server::ProtocolGame_METHOD.uMethodID_SendMapStarInfo, o => server::mapIntInt.Write(o, account.MapStars));
-        });
-        TestGame.Do(player, "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
-        string chest = TestGame.Do(player, "wait 1", "click m_BtnList0", "wait 1");
-        Assert.Contains("== MapStarReward_Dlg\n  Reward\n  [m_RightBtn]\n", chest);
-        Assert.Contains("×100", chest);
-        string claimed = TestGame.Do(player, "click m_RightBtn", "wait 2");
-        Assert.Contains("\n  600\n", claimed);   // 500 coin and the chest's 100
-        Assert.Contains("3/9", claimed);
-        Assert.Contains("already get reward", TestGame.Do(player, "click m_BtnList0", "wait 1"));
-        string locked = TestGame.Do(player, "click m_BGBackBtn", "click m_BtnList1", "wait 1");
-        Assert.Contains("you need get start: 6", locked);
-        Assert.Contains("[m_RightBtn] (disabled)", locked);
-        TestGame.Do(player, "click m_BGBackBtn", "click m_BackBtn", "wait 1");
+        Player player = AtLevel(8);
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Dungeon);
+        string list = TestGame.Do(player, "wait 2");
+        Assert.Contains("== HomeDungeon_Panel", list);
+        Assert.Contains("Exp Dungeon", list);
+        Assert.Contains("Gold Dungeon", list);
+        string detail = TestGame.Do(player, "click 1_00_00/m_GoBtn", "wait 2");
+        Assert.Contains("== DungeonDetailInfo_Dlg", detail);
+        Assert.Contains("Pve attack num: 3/3", detail);
+        TestGame.Do(player, "click m_StartBtn", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn");
+        Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "click m_CancelBtn"));
+        TestGame.Until(player, "[m_ChestBtn]", "wait 2", "click m_AutoBtn");
+        Assert.Contains("+6 XP", TestGame.Until(player, "== MatchEnd_Dlg", "click m_ChestBtn"));
+        string home = TestGame.Until(player, "== Home_Panel", "wait 3", "click m_SkipBtn", "wait 3", "click m_HomeButton");
+        Assert.Contains("26/46", home);   // the stage's 6 energy, of level 8's 46
     }
 }

@@ -16,6 +16,7 @@ public partial class Session
         if (row == null || maps.Int(row, "BaseMapID") == 0) return ErrNotCleared;
         string[] before = maps.Rows.FirstOrDefault(r => maps.Int(r, "NextMapId") == map);
         if (before != null && !Player.Cleared.Contains(maps.Int(before, "Id"))) return ErrNotCleared;
+        if (!DungeonOpen(map)) return ErrNotCleared;
         int attempts = maps.Int(row, "AttackNum");
         int used;
         Player.PveCounts.TryGetValue(map, out used);
