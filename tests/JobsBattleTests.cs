@@ -133,6 +133,71 @@ public class JobsLockedModesTests
         return screen;
     }
 
+    [Fact]
+    public void Dungeons_AreLockedBelowLevel8()
+    {
+        Assert.Contains("Tip lock event map for level: 8", Tap(Panel_Top.SceneMain_ItemType_Dungeon));
+    }
+
+    [Fact]
+    public void LostIsland_IsLockedBelowLevel15()
+    {
+        Assert.Contains("Tip lock lost island for level: 15", Tap(Panel_Top.SceneMain_ItemType_Lostisland));
+    }
+
+    [Fact]
+    public void RaidBoss_IsLockedBelowLevel17()
+    {
+        Assert.Contains("Tip lock boss map for level: 17", Tap(Panel_Top.SceneMain_ItemType_RaidBoss));
+    }
+}
+
+// Job 20, the star chests: a chapter's stars (its stages won, as the server holds them) open its chests, each
+// claimed once; a chest needing more stars cannot be claimed.
+public class JobsStarRewardTests
+{
+    [Fact]
+    public void StarReward_IsClaimedWhenTheChapterHasTheStars()
+    {
+        string name = "Os" + System.Environment.ProcessId;
+        Player player = TestGame.AtHome(name);
+        server::Player account = server::World.ByNickname(name);
+        server::Session.Push(account, s =>
+        {
+            foreach (int map in new[] { 10101, 10102, 10103 }) account.MapStars[map] = 3;
+            s.Send(server::ProtocolGame_METHOD.uMethodID_SendMapStarInfo, o => server::mapIntInt.Write(o, account.MapStars));
+        });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        string chest = TestGame.Do(player, "wait 1", "click m_BtnList0", "wait 1");
+        Assert.Contains("== MapStarReward_Dlg\n  Reward\n  [m_RightBtn]\n", chest);
+        Assert.Contains("×100", chest);
+        string claimed = TestGame.Do(player, "click m_RightBtn", "wait 2");
+        Assert.Contains("\n  600\n", claimed);   // 500 coin and the chest's 100
+        Assert.Contains("3/9", claimed);
+        Assert.Contains("already get reward", TestGame.Do(player, "click m_BtnList0", "wait 1"));
+        string locked = TestGame.Do(player, "click m_BGBackBtn", "click m_BtnList1", "wait 1");
+        Assert.Contains("you need get start: 6", locked);
+        Assert.Contains("[m_RightBtn] (disabled)", locked);
+        TestGame.Do(player, "click m_BGBackBtn", "click m_BackBtn", "wait 1");
+    }
+}
+
+// Jobs 22, 23, 24 once the character has the level (raised on the server): dungeons, Lost Island, the raid boss.
+public class JobsModesTests
+{
+    static Player s_Player;
+    static string s_Name = "Om" + System.Environment.ProcessId;
+
+    static Player AtLevel(int level)
+    {
+        if (s_Player == null) s_Player = TestGame.AtHome(s_Name);
+        server::Player account = server::World.ByNickname(s_Name);
+        server::Session.Push(account, s => { if (account.Level < level) account.Level = level; s.SendExp(); });
+        TestGame.Do(s_Player, "wait 1");
+        return s_Player;
+    }
+
     // the dungeons open today (mapswitch) come first; the first one's stage is played with the AI to its end
     [Fact]
     public void Dungeons_ListTheOpenOnesAndOneStartsItsBattle()
@@ -152,5 +217,32 @@ public class JobsLockedModesTests
         Assert.Contains("+6 XP", TestGame.Until(player, "== MatchEnd_Dlg", "click m_ChestBtn"));
         string home = TestGame.Until(player, "== Home_Panel", "wait 3", "click m_SkipBtn", "wait 3", "click m_HomeButton");
         Assert.Contains("26/46", home);   // the stage's 6 energy, of level 8's 46
+    }
+
+    // the boss of now with its health; the battle with the AI kills it, BossEnd_Dlg shows the health taken off, and
+    // the boss list has the next boss and the character first on the damage leaderboard; no attack is left after
+    [Fact]
+    public void RaidBoss_IsAttackedInBattleAndItsHealthTakenOff()
+    {
+        Player player = AtLevel(17);
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        string info = TestGame.Until(player, "Damage: 0", "wait 1");
+        Assert.Contains("== BossInfo_Panel", info);
+        Assert.Contains("[ffcc33]700[-]/700", info);   // the boss card's HP (card.General)
+        Assert.Contains("Myrank: 0", info);
+        string boss = info.Contains("Dragon") ? "Dragon" : "Titan";
+        TestGame.Do(player, "click m_EngageBtn1", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn");
+        Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
+        string end = TestGame.Until(player, "== BossEnd_Dlg", "wait 2", "click m_AutoBtn");
+        Assert.Contains("\n  700\n", end);
+        TestGame.Until(player, "== Home_Panel", "click m_OkButton");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        info = TestGame.Until(player, "Damage: 700", "wait 1");
+        Assert.DoesNotContain(boss, info);   // the next boss
+        Assert.Contains("Myrank: 1", info);
+        string refused = TestGame.Do(player, "click m_EngageBtn1", "wait 1");
+        Assert.Contains("Buy boss num tips", refused);   // the day's attack used: buying more is offered instead
+        Assert.DoesNotContain("TeamCardSet_Dlg", refused);
+        TestGame.Do(player, "click m_CancelBtn", "click m_backBtn", "wait 1");
     }
 }

@@ -282,6 +282,7 @@ namespace ClientCSharp.Logic
             if (result.Get() == EServerErrorTypeDef.SE_OK)
             {
                 PlayerInfomation.Instance.GameType = (int)Logic.GameTypeDef.GAMETYPE_BOSS;
+                PlayerInfomation.Instance.MapID = 0;   // not a map: BossEnd_Dlg returns home for MapID 0
                 UIManager.LoadScene("Menu_Battle");
 
             }else if ( result.Get() ==  37)
