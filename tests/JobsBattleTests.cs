@@ -245,4 +245,40 @@ public class JobsModesTests
         Assert.DoesNotContain("TeamCardSet_Dlg", refused);
         TestGame.Do(player, "click m_CancelBtn", "click m_backBtn", "wait 1");
     }
+
+    // the island's stage reached and its enemies; the attack deck (its hero raised to level 40 on the server) wins the
+    // stage with the AI, the island moves on a stage and pays its honor; a reset (VIP 1) brings it back to the first
+    [Fact]
+    public void LostIsland_AStageIsWonWithTheAttackDeckAndTheIslandReset()
+    {
+        Player player = AtLevel(15);
+        server::Player account = server::World.ByNickname(s_Name);
+        server::Session.Push(account, s => { foreach (server::SItemInfo card in account.Cards) card.level = 40; s.SendBag(); });
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Lostisland);
+        Assert.Contains("Lost Island 1\n  0\n", TestGame.Until(player, "== HomeLostIsLand_Panel", "wait 1"));   // its stage and honor
+        string enemies = TestGame.Do(player, "click m_AttackBtn", "wait 1");
+        Assert.Contains("== LostIslandDetailInfo_Dlg", enemies);
+        Assert.Contains("Goblin", enemies);
+        Assert.Contains("Orc", enemies);
+        string team = TestGame.Do(player, "click LostIslandDetailInfo_Dlg/m_AttackBtn", "wait 1");
+        Assert.Contains("× 3", team);   // the hero's island battles left
+        TestGame.Do(player, "click R99_E100_L60_I00", "click TeamCardSet_Dlg/m_OkBtn");   // its level 40 hero
+        Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
+        Assert.Contains("Honor", TestGame.Until(player, "×300", "wait 2", "click m_AutoBtn"));
+        string home = TestGame.Do(player, "click m_OkButton", "wait 2", "click m_OkButton", "wait 5");
+        if (!home.Contains("== HomeLostIsLand_Panel"))   // back home first when the level raised has unlocked something
+        {
+            MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Lostisland);
+            home = TestGame.Until(player, "== HomeLostIsLand_Panel", "wait 1");
+        }
+        Assert.Contains("Lost Island 2\n  300\n", home);
+        server::Session.Push(account, s =>
+        {
+            account.VipLevel = 1;
+            s.Send(server::ProtocolGame_METHOD.uMethodID_UpdateVIPInfo, o => server::SVipInfo.Write(o, new server::SVipInfo { vipLevel = 1 }));
+        });
+        Assert.Contains("Buy lostisland tips", TestGame.Do(player, "wait 1", "click VipUpgrade_Dlg/m_CloseBtn", "click m_ResetBtn", "wait 1"));
+        Assert.Contains("Lost Island 1\n  300\n", TestGame.Do(player, "click m_OkBtn", "wait 2"));
+        TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 2");
+    }
 }

@@ -91,6 +91,7 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(guild == null ? 0 : (ulong)guild.Id));
         SendFight5Time();
         SendSkillPoint();
+        SendIsland();
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
         d.ID = Account.Uid;
