@@ -109,28 +109,19 @@ public partial class Session
         if (m_BossAttack == 0) return false;
         vectorAgentInfos self = new vectorAgentInfos();
         foreach (SItemInfo mine in BattleCards ?? Player.Deck(1)) self.Add(Player.Agent(mine));
-        Table raid = Tables.Get("Raid.RaidBoss"), monsters = Tables.Get("monster.Basic");
-        int index, card;
-        long dbID, total;
-        lock (World.Lock)
-        {
-            index = World.BossIndex;
-            dbID = World.BossDbID;
-        }
-        card = monsters.Int(monsters.Find(raid.Int(raid.Rows[index % raid.Rows.Count], "MonsterId")), "CardID");
-        total = BossHP(index);
-        int attack = m_BossAttack;
-        float part = m_BossStartHP / (float)total;
-        long end = DayStart + 86400;
+        SBossInfo boss;
+        lock (World.Lock) boss = BossInfo(World.BossIndex, World.BossDbID, m_BossStartHP, World.BossStart);
+        Table monsters = Tables.Get("monster.Basic");
+        int card = monsters.Int(monsters.Find(boss.bossID), "CardID"), attack = m_BossAttack;
         Send(ProtocolBattle_METHOD.uMethodID_StartBoss, o =>
         {
             vectorAgentInfos.Write(o, self);
             SAgentInfo.Write(o, Wire.New<SAgentInfo>());
-            o.WriteLong(dbID);
+            o.WriteLong(boss.dbID);
             o.WriteInt(card);
-            o.WriteLong(end);
+            o.WriteLong(boss.endTime);
             EBossAttackType.Write(o, new EBossAttackType(attack));
-            o.WriteFloat(part);
+            o.WriteFloat(boss.leftHP / (float)boss.totalHP);
             SAllBattleData.Write(o, Wire.New<SAllBattleData>());
         });
         return true;
