@@ -220,7 +220,7 @@ public class JobsModesTests
     }
 
     // the boss of now with its health; the battle with the AI kills it, BossEnd_Dlg shows the health taken off, and
-    // the boss list has the next boss and the character first on the damage leaderboard; no attack is left after
+    // the boss list has the next boss and the character first on the damage leaderboards; no attack is left after
     [Fact]
     public void RaidBoss_IsAttackedInBattleAndItsHealthTakenOff()
     {
@@ -240,6 +240,12 @@ public class JobsModesTests
         info = TestGame.Until(player, "Damage: 700", "wait 1");
         Assert.DoesNotContain(boss, info);   // the next boss
         Assert.Contains("Myrank: 1", info);
+        string board = TestGame.Do(player, "click m_RankButton", "wait 2");   // the boss damage board
+        Assert.Contains("== LeaderBoard_Panel", board);
+        Assert.Contains(s_Name, board);
+        TestGame.Do(player, "click m_CloseBtn", "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        TestGame.Until(player, "Damage: 700", "wait 1");
         string refused = TestGame.Do(player, "click m_EngageBtn1", "wait 1");
         Assert.Contains("Buy boss num tips", refused);   // the day's attack used: buying more is offered instead
         Assert.DoesNotContain("TeamCardSet_Dlg", refused);

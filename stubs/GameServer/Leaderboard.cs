@@ -1,7 +1,7 @@
 // Stand-in for the game's servers: the leaderboards (ProtocolLeaderboard), ranking the characters the server holds.
 // Level: level, then exp; Gold: VIP gold bought; Combat: the first team's strength from card.General's base stats
-// (HP/10 + the mean of DEF and MDEF + ATK + MATK for each card). The boards of guilds, the raid boss, PvP and the
-// mines rank what this stand-in does not keep yet, so they are empty.
+// (HP/10 + the mean of DEF and MDEF + ATK + MATK for each card); BossDamage: the raid boss health taken off (all bosses).
+// The boards of guilds, PvP and the mines rank what this stand-in does not keep yet, so they are empty.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +18,7 @@ public partial class Session
         {
             case ELeaderboardType.ELeaderboardType_Level: return (long)pl.Level << 32 | (uint)pl.Exp;
             case ELeaderboardType.ELeaderboardType_Gold: return pl.VipGold;
+            case ELeaderboardType.ELeaderboardType_BossDamage: return pl.BossDamage > 0 ? pl.BossDamage : -1;
             case ELeaderboardType.ELeaderboardType_Combat:
                 Table cards = Tables.Get("card.General");
                 return pl.Deck(1).Select(c => cards.Find(c.ID)).Where(r => r != null)
