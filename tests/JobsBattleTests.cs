@@ -198,6 +198,12 @@ public class JobsModesTests
         return s_Player;
     }
 
+    // on the team dialog, picks the first hero of the list (named after its level, which the tests here raise) and confirms
+    static void PickHero(Player player, string team)
+    {
+        TestGame.Do(player, "click " + System.Text.RegularExpressions.Regex.Match(team, @"\[(R\d+_E\d+_L\d+_I00)\]").Groups[1].Value, "click TeamCardSet_Dlg/m_OkBtn");
+    }
+
     // the dungeons open today (mapswitch) come first; the first one's stage is played with the AI to its end
     [Fact]
     public void Dungeons_ListTheOpenOnesAndOneStartsItsBattle()
@@ -211,7 +217,7 @@ public class JobsModesTests
         string detail = TestGame.Do(player, "click 1_00_00/m_GoBtn", "wait 2");
         Assert.Contains("== DungeonDetailInfo_Dlg", detail);
         Assert.Contains("Pve attack num: 3/3", detail);
-        TestGame.Do(player, "click m_StartBtn", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn");
+        PickHero(player, TestGame.Do(player, "click m_StartBtn", "wait 1"));
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "click m_CancelBtn"));
         TestGame.Until(player, "[m_ChestBtn]", "wait 2", "click m_AutoBtn");
         Assert.Contains("+6 XP", TestGame.Until(player, "== MatchEnd_Dlg", "click m_ChestBtn"));
@@ -231,7 +237,7 @@ public class JobsModesTests
         Assert.Contains("[ffcc33]700[-]/700", info);   // the boss card's HP (card.General)
         Assert.Contains("Myrank: 0", info);
         string boss = info.Contains("Dragon") ? "Dragon" : "Titan";
-        TestGame.Do(player, "click m_EngageBtn1", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn");
+        PickHero(player, TestGame.Do(player, "click m_EngageBtn1", "wait 1"));
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
         string end = TestGame.Until(player, "== BossEnd_Dlg", "wait 2", "click m_AutoBtn");
         Assert.Contains("\n  700\n", end);
@@ -268,7 +274,7 @@ public class JobsModesTests
         Assert.Contains("Orc", enemies);
         string team = TestGame.Do(player, "click LostIslandDetailInfo_Dlg/m_AttackBtn", "wait 1");
         Assert.Contains("× 3", team);   // the hero's island battles left
-        TestGame.Do(player, "click R99_E100_L60_I00", "click TeamCardSet_Dlg/m_OkBtn");   // its level 40 hero
+        PickHero(player, team);
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
         Assert.Contains("Honor", TestGame.Until(player, "×300", "wait 2", "click m_AutoBtn"));
         string home = TestGame.Do(player, "click m_OkButton", "wait 2", "click m_OkButton", "wait 5");
