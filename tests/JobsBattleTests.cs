@@ -225,6 +225,25 @@ public class JobsModesTests
         Assert.Contains("26/", home);   // the stage's 6 energy of the 32 a new character has
     }
 
+    // a dungeon not open today (listed after the open ones, "2_" items, from the server's next openings) stays shut
+    [Fact]
+    public void Dungeons_OneNotOpenTodayIsRefused()
+    {
+        Player player = AtLevel(8);
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Dungeon);
+        string list = TestGame.Do(player, "wait 2");
+        if (!list.Contains("[2_00/m_GoBtn]"))
+        {
+            Assert.Equal(System.DayOfWeek.Sunday, System.DateTime.UtcNow.DayOfWeek);   // mapswitch opens both on Sundays
+            TestGame.Do(player, "click m_BackBtn", "wait 1");
+            return;
+        }
+        string refused = TestGame.Do(player, "click 2_00/m_GoBtn", "wait 2");
+        Assert.Contains("Tip lock normal for level: 8", refused);   // the game's lock tip names the map's first condition
+        Assert.DoesNotContain("DungeonDetailInfo_Dlg", refused);
+        TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 1");
+    }
+
     // the boss of now with its health; the battle with the AI kills it, BossEnd_Dlg shows the health taken off, and
     // the boss list has the next boss and the character first on the damage leaderboards; no attack is left after
     [Fact]
