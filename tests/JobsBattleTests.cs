@@ -118,7 +118,7 @@ public class JobsCampaignTests
     }
 }
 
-// Jobs 22, 23, 24, their refusal so far: dungeons, Lost Island and the raid boss open at a level a new guest has not
+// Jobs 22, 23, 24, their refusal: dungeons, Lost Island and the raid boss open at a level a new guest has not
 // reached (unlock.Basic), and the town's building says so.
 public class JobsLockedModesTests
 {
