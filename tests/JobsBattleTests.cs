@@ -1,3 +1,4 @@
+extern alias server;
 using Xunit;
 
 // Jobs 48, 20, 21 (battle, PvE campaign, sweep): a new guest taps the campaign building of the town, picks a stage of
@@ -117,7 +118,7 @@ public class JobsCampaignTests
     }
 }
 
-// Jobs 22, 23, 24, their refusal so far: dungeons, Lost Island and the raid boss open at a level a new guest has not
+// Jobs 22, 23, 24, their refusal: dungeons, Lost Island and the raid boss open at a level a new guest has not
 // reached (unlock.Basic), and the town's building says so.
 public class JobsLockedModesTests
 {
@@ -148,5 +149,167 @@ public class JobsLockedModesTests
     public void RaidBoss_IsLockedBelowLevel17()
     {
         Assert.Contains("Tip lock boss map for level: 17", Tap(Panel_Top.SceneMain_ItemType_RaidBoss));
+    }
+}
+
+// Job 20, the star chests: a chapter's stars (its stages won, as the server holds them) open its chests, each
+// claimed once; a chest needing more stars cannot be claimed.
+public class JobsStarRewardTests
+{
+    [Fact]
+    public void StarReward_IsClaimedWhenTheChapterHasTheStars()
+    {
+        string name = "Os" + System.Environment.ProcessId;
+        Player player = TestGame.AtHome(name);
+        server::Player account = server::World.ByNickname(name);
+        server::Session.Push(account, s =>
+        {
+            foreach (int map in new[] { 10101, 10102, 10103 }) account.MapStars[map] = 3;
+            s.Send(server::ProtocolGame_METHOD.uMethodID_SendMapStarInfo, o => server::mapIntInt.Write(o, account.MapStars));
+        });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        string chest = TestGame.Do(player, "wait 1", "click m_BtnList0", "wait 1");
+        Assert.Contains("== MapStarReward_Dlg\n  Reward\n  [m_RightBtn]\n", chest);
+        Assert.Contains("×100", chest);
+        string claimed = TestGame.Do(player, "click m_RightBtn", "wait 2");
+        Assert.Contains("\n  600\n", claimed);   // 500 coin and the chest's 100
+        Assert.Contains("3/9", claimed);
+        Assert.Contains("already get reward", TestGame.Do(player, "click m_BtnList0", "wait 1"));
+        string locked = TestGame.Do(player, "click m_BGBackBtn", "click m_BtnList1", "wait 1");
+        Assert.Contains("you need get start: 6", locked);
+        Assert.Contains("[m_RightBtn] (disabled)", locked);
+        TestGame.Do(player, "click m_BGBackBtn", "click m_BackBtn", "wait 1");
+    }
+}
+
+// Jobs 22, 23, 24 once the character has the level (raised on the server): dungeons, Lost Island, the raid boss.
+public class JobsModesTests
+{
+    static Player s_Player;
+    static string s_Name = "Om" + System.Environment.ProcessId;
+
+    static Player AtLevel(int level)
+    {
+        if (s_Player == null) s_Player = TestGame.AtHome(s_Name);
+        server::Player account = server::World.ByNickname(s_Name);
+        server::Session.Push(account, s => { if (account.Level < level) account.Level = level; s.SendExp(); });
+        TestGame.Do(s_Player, "wait 1");
+        return s_Player;
+    }
+
+    // on the team dialog, picks the first hero of the list (named after its level, which the tests here raise) and confirms
+    static void PickHero(Player player, string team)
+    {
+        TestGame.Do(player, "click " + System.Text.RegularExpressions.Regex.Match(team, @"\[(R\d+_E\d+_L\d+_I00)\]").Groups[1].Value, "click TeamCardSet_Dlg/m_OkBtn");
+    }
+
+    // the dungeons open today (mapswitch) come first; the first one's stage is played with the AI to its end
+    [Fact]
+    public void Dungeons_ListTheOpenOnesAndOneStartsItsBattle()
+    {
+        Player player = AtLevel(8);
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Dungeon);
+        string list = TestGame.Do(player, "wait 2");
+        Assert.Contains("== HomeDungeon_Panel", list);
+        Assert.Contains("Exp Dungeon", list);
+        Assert.Contains("Gold Dungeon", list);
+        string detail = TestGame.Do(player, "click 1_00_00/m_GoBtn", "wait 2");
+        Assert.Contains("== DungeonDetailInfo_Dlg", detail);
+        Assert.Contains("Pve attack num: 3/3", detail);
+        PickHero(player, TestGame.Do(player, "click m_StartBtn", "wait 1"));
+        Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "click m_CancelBtn"));
+        TestGame.Until(player, "[m_ChestBtn]", "wait 2", "click m_AutoBtn");
+        Assert.Contains("+6 XP", TestGame.Until(player, "== MatchEnd_Dlg", "click m_ChestBtn"));
+        string home = TestGame.Until(player, "== Home_Panel", "wait 3", "click m_SkipBtn", "wait 3", "click m_HomeButton");
+        Assert.Contains("26/", home);   // the stage's 6 energy of the 32 a new character has
+    }
+
+    // a dungeon not open today (listed after the open ones, "2_" items, from the server's next openings) stays shut
+    [Fact]
+    public void Dungeons_OneNotOpenTodayIsRefused()
+    {
+        Player player = AtLevel(8);
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Dungeon);
+        string list = TestGame.Do(player, "wait 2");
+        if (!list.Contains("[2_00/m_GoBtn]"))
+        {
+            Assert.Equal(System.DayOfWeek.Sunday, System.DateTime.UtcNow.DayOfWeek);   // mapswitch opens both on Sundays
+            TestGame.Do(player, "click m_BackBtn", "wait 1");
+            return;
+        }
+        string refused = TestGame.Do(player, "click 2_00/m_GoBtn", "wait 2");
+        Assert.Contains("Tip lock normal for level: 8", refused);   // the game's lock tip names the map's first condition
+        Assert.DoesNotContain("DungeonDetailInfo_Dlg", refused);
+        TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 1");
+    }
+
+    // the boss of now with its health; the battle with the AI kills it, BossEnd_Dlg shows the health taken off, and
+    // the boss list has the next boss and the character first on the damage leaderboards; no attack is left after
+    [Fact]
+    public void RaidBoss_IsAttackedInBattleAndItsHealthTakenOff()
+    {
+        Player player = AtLevel(17);
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        string info = TestGame.Until(player, "Damage: 0", "wait 1");
+        Assert.Contains("== BossInfo_Panel", info);
+        Assert.Contains("[ffcc33]700[-]/700", info);   // the boss card's HP (card.General)
+        Assert.Contains("Myrank: 0", info);
+        string boss = info.Contains("Dragon") ? "Dragon" : "Titan";
+        PickHero(player, TestGame.Do(player, "click m_EngageBtn1", "wait 1"));
+        Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
+        string end = TestGame.Until(player, "== BossEnd_Dlg", "wait 2", "click m_AutoBtn");
+        Assert.Contains("\n  700\n", end);
+        TestGame.Until(player, "== Home_Panel", "click m_OkButton");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        info = TestGame.Until(player, "Damage: 700", "wait 1");
+        Assert.DoesNotContain(boss, info);   // the next boss
+        Assert.Contains("Myrank: 1", info);
+        string board = TestGame.Do(player, "click m_RankButton", "wait 2");   // the boss damage board
+        Assert.Contains("== LeaderBoard_Panel", board);
+        Assert.Contains(s_Name, board);
+        TestGame.Do(player, "click m_CloseBtn", "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        TestGame.Until(player, "Damage: 700", "wait 1");
+        string refused = TestGame.Do(player, "click m_EngageBtn1", "wait 1");
+        Assert.Contains("Buy boss num tips", refused);   // the day's attack used: buying more is offered instead
+        Assert.DoesNotContain("TeamCardSet_Dlg", refused);
+        TestGame.Do(player, "click m_CancelBtn", "click m_backBtn", "wait 1");
+    }
+
+    // the island's stage reached and its enemies; the attack deck (its hero raised to level 40 on the server) wins the
+    // stage with the AI, the island moves on a stage and pays its honor; a reset (VIP 1) brings it back to the first
+    [Fact]
+    public void LostIsland_AStageIsWonWithTheAttackDeckAndTheIslandReset()
+    {
+        Player player = AtLevel(15);
+        server::Player account = server::World.ByNickname(s_Name);
+        server::Session.Push(account, s => { foreach (server::SItemInfo card in account.Cards) card.level = 40; s.SendBag(); });
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Lostisland);
+        Assert.Contains("Lost Island 1\n  0\n", TestGame.Until(player, "== HomeLostIsLand_Panel", "wait 1"));   // its stage and honor
+        string enemies = TestGame.Do(player, "click m_AttackBtn", "wait 1");
+        Assert.Contains("== LostIslandDetailInfo_Dlg", enemies);
+        Assert.Contains("Goblin", enemies);
+        Assert.Contains("Orc", enemies);
+        string team = TestGame.Do(player, "click LostIslandDetailInfo_Dlg/m_AttackBtn", "wait 1");
+        Assert.Contains("× 3", team);   // the hero's island battles left
+        PickHero(player, team);
+        Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
+        Assert.Contains("Honor", TestGame.Until(player, "×300", "wait 2", "click m_AutoBtn"));
+        string home = TestGame.Do(player, "click m_OkButton", "wait 2", "click m_OkButton", "wait 5");
+        if (!home.Contains("== HomeLostIsLand_Panel"))   // back home first when the level raised has unlocked something
+        {
+            MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Lostisland);
+            home = TestGame.Until(player, "== HomeLostIsLand_Panel", "wait 1");
+        }
+        Assert.Contains("Lost Island 2\n  300\n", home);
+        server::Session.Push(account, s =>
+        {
+            account.VipLevel = 1;
+            s.Send(server::ProtocolGame_METHOD.uMethodID_UpdateVIPInfo, o => server::SVipInfo.Write(o, new server::SVipInfo { vipLevel = 1 }));
+        });
+        Assert.Contains("Buy lostisland tips", TestGame.Do(player, "wait 1", "click VipUpgrade_Dlg/m_CloseBtn", "click m_ResetBtn", "wait 1"));
+        Assert.Contains("Lost Island 1\n  300\n", TestGame.Do(player, "click m_OkBtn", "wait 2"));
+        TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 2");
     }
 }
