@@ -16,7 +16,7 @@ public partial class Session
         Session s;
         lock (World.Lock)
         {
-            s_PlayerSession.TryGetValue(player, out s);
+            s = World.SessionOf(player);
             if (s != null) change(s);
         }
     }

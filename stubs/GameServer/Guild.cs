@@ -33,7 +33,6 @@ public partial class Session
 {
     public const int ErrGuildNoGold = 234;   // the code On_GuildCreateFailed takes for too little gold
     private static readonly List<Guild> s_Guilds = new List<Guild>();
-    private static readonly Dictionary<Account, Session> s_Online = new Dictionary<Account, Session>();
     private static readonly Dictionary<Account, uint> s_Dedicate = new Dictionary<Account, uint>();
     private static readonly Dictionary<Account, int> s_DonateId = new Dictionary<Account, int>();
     private static readonly Dictionary<Account, long> s_DonateTime = new Dictionary<Account, long>();   // the last donation
@@ -46,12 +45,11 @@ public partial class Session
         return a == null ? null : s_Guilds.FirstOrDefault(g => g.Jobs.ContainsKey(a));
     }
 
-    private Guild MyGuild { get { if (Account != null) s_Online[Account] = this; return GuildOf(Account); } }
+    private Guild MyGuild { get { return GuildOf(Account); } }
 
     private static void SendTo(Account a, int id, Action<Packet> write)
     {
-        Session s;
-        if (s_Online.TryGetValue(a, out s) && s.Account == a) s.Send(id, write);
+        if (a.Session != null) a.Session.Send(id, write);
     }
 
     private GuildInfo Info(Guild g)

@@ -74,7 +74,6 @@ public partial class Session
         Player pl = Player;
         m_LoginTime = Now;
         Account.Session = this;
-        s_PlayerSession.AddOrUpdate(pl, this);
         SAccountInfo info = new SAccountInfo { account = Account.Name, ID = Account.Uid, type = Account.Guest ? 0 : 1, usertype = m_UserType, firstlogin = pl.Logins++ == 0 ? 1 : 0 };
         Send(ProtocolGame_METHOD.uMethodID_UserLoginOK, o => { o.WriteBool(reconnected); SAccountInfo.Write(o, info); });
         Send(ProtocolGame_METHOD.uMethodID_ServerSystemTimeNotify, o => o.WriteLong(Now));

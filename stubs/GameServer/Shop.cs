@@ -4,12 +4,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 public partial class Session
 {
-    private static readonly ConditionalWeakTable<Player, Session> s_PlayerSession = new ConditionalWeakTable<Player, Session>();
-
     // Stands in for a paid recharge (billing is unpaid, so only a test calls this): the gold and the VIP points it
     // gives, pushed to the character's game session like the charge server's notice would be.
     public static void Recharge(Player p, int gold)
@@ -21,7 +18,8 @@ public partial class Session
             p.VipGold += gold;
             Table vip = Tables.Get("VIP.Level");
             p.VipLevel = vip.Rows.Where(r => vip.Int(r, "SpendMoney") <= p.VipGold).Select(r => vip.Int(r, "VipLevel")).DefaultIfEmpty(0).Max();
-            if (!s_PlayerSession.TryGetValue(p, out s)) return;
+            s = World.SessionOf(p);
+            if (s == null) return;
         }
         s.SendMoney();
         SVipInfo info = new SVipInfo { vipLevel = p.VipLevel, vipGold = p.VipGold, vipMaxLevel = Tables.Get("VIP.Level").Rows.Count - 1 };

@@ -163,6 +163,12 @@ public static partial class World
         lock (Lock) return s_Accounts.FirstOrDefault(a => a.Name == name);
     }
 
+    // the game connection of the character, while it is logged in
+    public static Session SessionOf(Player p)
+    {
+        lock (Lock) return s_Accounts.Where(a => a.Player == p).Select(a => a.Session).FirstOrDefault();
+    }
+
     public static Account ByUid(string uid)
     {
         lock (Lock) return s_Accounts.FirstOrDefault(a => a.Uid.ToString() == uid);
