@@ -37,7 +37,8 @@ public class JobsHomeTests
     }
 
     // Job 6: the VIP screen shows the progress, the recharge list of charge.android and, paged, the privileges;
-    // a purchase goes to the billing stand-in, which leaves it unpaid: no gold, no success message.
+    // a purchase goes to the billing stand-in, which leaves it unpaid: no gold, no success message. A recharge paid
+    // elsewhere raises the VIP level: VipUpgrade_Dlg lists the new privileges.
     [Fact]
     public void VipScreenShowsProgressRechargeListAndPrivilegesAndAPurchaseStaysUnpaid()
     {
@@ -56,6 +57,9 @@ public class JobsHomeTests
         Assert.DoesNotContain("[m_LeftBtn]", privileges);
         Assert.Contains("[m_LeftBtn]", TestGame.Do(player, "click m_RightBtn"));
         Assert.Contains("== Home_Panel", TestGame.Until(player, "== Home_Panel", "click m_BackBtn"));
+        server::Session.Recharge(server::World.ByNickname("HomeJobs" + s_Logins), 100);   // paid elsewhere: only a test pays
+        Assert.Contains("Lost Island resets: 1", TestGame.Until(player, "Lost Island resets: 1"));   // VipUpgrade_Dlg, VIP 1's privileges
+        Assert.DoesNotContain("== VipUpgrade_Dlg", TestGame.Do(player, "click VipUpgrade_Dlg/m_CloseBtn", "wait 1"));
     }
 
     // Job 34 (its lists): the level-up and online reward lists the server sends after login reach the player model,
