@@ -16,7 +16,7 @@ public partial class Session
     [Handles(ProtocolBattle_METHOD.uMethodID_ImReady)]
     private void ImReady(Packet p)
     {
-        if (Player == null) return;
+        if (Player == null || StartArenaFight()) return;
         if (BattleMap == 0 && Player.Tutorial == 0) BattleMap = TutorialMap;
         if (BattleMap == 0) return;
         int map = BattleMap;
@@ -50,7 +50,9 @@ public partial class Session
     private void FinishBattle(Packet p)
     {
         int result = p.ReadInt();
-        if (Player == null || BattleMap == 0) return;
+        p.ReadInt();
+        string replay = p.ReadString();
+        if (Player == null || FinishArenaFight(result, replay) || BattleMap == 0) return;
         bool win = result == 0;
         vectorRewardItems drops = win ? m_Drops : new vectorRewardItems();
         foreach (SRewardItem item in drops) Player.Grant(item.itemID, item.count);

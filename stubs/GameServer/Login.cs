@@ -90,6 +90,7 @@ public partial class Session
         Guild guild = MyGuild;
         Send(ProtocolGame_METHOD.uMethodID_PostGuildId, o => o.WriteUint64(guild == null ? 0 : (ulong)guild.Id));
         SendFight5Time();
+        SendReports();
         SendSkillPoint();
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();

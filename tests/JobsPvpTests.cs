@@ -1,0 +1,99 @@
+extern alias server;
+using Xunit;
+
+// Jobs 25, 26 (PvP arena, battle history and replays): a guest raised to the arena's level fights a character the
+// server holds (made just before him, so ranked just above, his defence deck cut to one card), takes his rank, and
+// watches the fight again from the history.
+public class JobsPvpTests
+{
+    static Player s_Player;
+    static string s_Me, s_Rival, s_Home, s_Details, s_After;
+    static int s_Won = -1;
+    static uint s_Frames;
+
+    static void Ended(byte win, sbyte flag, int exp, int stars, vectorRewardItems items)
+    {
+        s_Won = win;
+        s_Frames = MainGameUnity.instance.game.frameId;
+        MenuObject.Instance.onMatchEnd -= Ended;
+    }
+
+    static Player Fought()
+    {
+        if (s_Player != null) return s_Player;
+        s_Me = "Pa" + System.Environment.ProcessId;
+        s_Rival = "Pr" + System.Environment.ProcessId;
+        TestGame.Start();   // the server, to hold the rival before the guest is made
+        lock (server::World.Lock)
+        {
+            server::Player rival = server::World.CreatePlayer(server::World.Register(null, "", true), s_Rival);
+            rival.Decks[5].Remove(1);
+            rival.Decks[5].Remove(2);
+        }
+        Player player = TestGame.AtHome(s_Me);
+        server::World.Change(s_Me, p =>
+        {
+            p.Level = 13;   // the arena opens at level 13
+            p.Gold = 100;
+            foreach (server::SItemInfo card in p.Cards) card.level = 20;
+        });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        s_Home = TestGame.Until(player, s_Rival, "wait 1");
+        s_Details = TestGame.Do(player, "click m_DetailsBtn", "wait 1");
+        TestGame.Do(player, "click m_CloseBtn", "click m_ChallengeBtn", "wait 1", "click R99_E100_L80_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");
+        MenuObject.Instance.onMatchEnd += Ended;
+        TestGame.Until(player, "== MatchEnd_Dlg", "click m_AutoBtn");
+        // the level raised by the test counts as a level-up with new unlocks: the match end goes to the town first
+        TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        s_After = TestGame.Until(player, s_Rival, "wait 1");
+        return s_Player = player;
+    }
+
+    [Fact]
+    public void Arena_AWonFightTakesTheRankAboveAndCostsAnAttemptAndACooldown()
+    {
+        Player player = Fought();
+        Assert.Contains("== PVPHome_Panel", s_Home);
+        Assert.Contains("Pvprank: 1", s_Home);   // the rival, ranked above the guest
+        Assert.Contains("Pv pleft num01: 10 10", s_Home);
+        Assert.Contains("== PVPOpponentDetails_Dlg", s_Details);
+        Assert.Contains("Brock", s_Details);   // his defence deck
+        Assert.Equal(0, s_Won);
+        Assert.Contains("Pvprank: 2", s_After);   // the rival now holds the guest's rank
+        Assert.Contains("Pv pleft num01: 9 10", s_After);
+        Assert.Contains("Pvpreward hour: [mpvp] 100", s_After);   // rank 1's money
+        // cooling down, the next challenge is offered the reset for 20 gold, then the team to fight with
+        Assert.Contains("Reset cd: 20", TestGame.Do(player, "click m_ChallengeBtn", "wait 1"));
+        string team = TestGame.Do(player, "click m_OkBtn", "wait 1");
+        Assert.Contains("== TeamCardSet_Dlg", team);
+        Assert.Contains("\n  80\n", team);
+        TestGame.Do(player, "click TeamCardSet_Dlg/m_BackBtn", "wait 1");
+        // the rank's money earned so far is claimed
+        server::World.Change(s_Me, p => p.PvpReward = 500);
+        string reward = TestGame.Do(player, "click m_ReceiveBtn", "wait 1");
+        Assert.Contains("Success.", reward);
+        Assert.Contains("Pvpreward numr: [mpvp] 0", reward);
+        Assert.Equal(5u, server::World.ByNickname(s_Me).PvpMoney);
+        TestGame.Do(player, "click m_OkBtn");
+    }
+
+    [Fact]
+    public void History_TheFightIsListedAndItsReplayEndsAsItDid()
+    {
+        Player player = Fought();
+        string list = TestGame.Do(player, "click m_HistoryBtn", "wait 1");
+        Assert.Contains("== BattleHistory_Dlg", list);
+        Assert.Contains(s_Rival, list);
+        Assert.Contains("\n  1\n", list);   // the ranks risen
+        int won = s_Won;
+        uint frames = s_Frames;
+        s_Won = -1;
+        MenuObject.Instance.onMatchEnd += Ended;
+        Assert.Contains("Replay end", TestGame.Until(player, "Replay end", "click m_Replay"));
+        Assert.Equal(won, s_Won);
+        Assert.Equal(frames, s_Frames);
+        Assert.Contains("== PVPHome_Panel", TestGame.Until(player, "== PVPHome_Panel", "click m_OkBtn"));
+    }
+}
