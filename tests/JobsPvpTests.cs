@@ -97,3 +97,35 @@ public class JobsPvpTests
         Assert.Contains("== PVPHome_Panel", TestGame.Until(player, "== PVPHome_Panel", "click m_OkBtn"));
     }
 }
+
+// Job 27 (mines): a guest raised to the mines' level finds a mine, holds it with a card, and an hour later collects its
+// fruit and leaves it; a second mine is refused while the first is not held.
+public class JobsMineTests
+{
+    [Fact]
+    public void Mine_AFoundMineHeldWithACardYieldsItsFruitOverTime()
+    {
+        string me = "Pm" + System.Environment.ProcessId;
+        Player player = TestGame.AtHome(me);
+        server::World.Change(me, p => p.Level = 18);   // the mines open at level 18
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        Assert.Contains("Mine num: 0/1", TestGame.Do(player, "wait 1"));
+        string found = TestGame.Do(player, "click m_MiningBtn", "wait 1");
+        Assert.Contains("Blood garden", found);
+        Assert.Contains("Mine produce hour: 10 [hp1]", found);
+        Assert.Contains("[m_OccupyBtn]", found);
+        Assert.Contains("Mine hole limit number", TestGame.Do(player, "click m_MiningBtn", "wait 1"));
+        TestGame.Do(player, "click m_OkBtn", "click m_OccupyBtn", "wait 1");
+        string held = TestGame.Do(player, "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 1");
+        Assert.Contains("Defendprivate mine sucess", held);
+        Assert.Contains("Mine num: 1/1", held);
+        server::World.Change(me, p => p.Mines[0].mineBeginCalcTime -= 3600);   // an hour later
+        TestGame.Do(player, "click m_OkBtn", "click Mine_Panel/m_QuitBtn", "wait 1");
+        string left = TestGame.Do(player, "click m_OkBtn", "wait 1");
+        Assert.Contains("Mine num: 0/1", left);
+        Assert.DoesNotContain("Blood garden", left);
+        server::Player pl = server::World.ByNickname(me);
+        Assert.Contains(System.Linq.Enumerable.Cast<server::SItemInfo>(pl.Items), i => i.ID == 20001 && i.count == 10);   // an hour's HP fruit
+    }
+}

@@ -40,11 +40,12 @@ public partial class Session
         vectorInt.Read(p, out slots);
         byte deckID = p.ReadByte();
         vectorInt.Read(p, out places);
-        p.ReadLong();
+        long mine = p.ReadLong();
         if (Player == null) return;
-        int result = bagID != CardBag || deckID < 1 || deckID > DefDeck ? EServerErrorType.GameObjectNotExist
+        int result = mine != 0 ? OccupyMine(mine, slots.Cast<int>())
+            : bagID != CardBag || deckID < 1 || deckID > DefDeck ? EServerErrorType.GameObjectNotExist
             : SetDeck(deckID, slots.Cast<int>().ToList());
-        if (result == EServerErrorType.EST_NO_ERROR) SendDeck(deckID);
+        if (result == EServerErrorType.EST_NO_ERROR && mine == 0) SendDeck(deckID);
         Send(ProtocolGame_METHOD.uMethodID_linktoCardArrayResult, o => EServerErrorType.Write(o, result));
     }
 

@@ -201,7 +201,7 @@ public class Panel_Mine : MonoBehaviour {
     }
     private void onUpdateMineHoleSimpleInfo(OperationResponse Result,MineHoleSimpleInfo pInfo)
     {
-        if (Result == OperationResponse.Default)
+        if (Result == OperationResponse.Default || Result == OperationResponse.Add)   // the client reports a found mine as Add
         {
             UpdateAllMineInfo(pInfo);
         }
