@@ -120,8 +120,12 @@ public class JobsMineTests
         string held = TestGame.Do(player, "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 1");
         Assert.Contains("Defendprivate mine sucess", held);
         Assert.Contains("Mine num: 1/1", held);
+        string cards = TestGame.Do(player, "click m_OkBtn", "click m_ViewPrivateBtn", "wait 1");
+        Assert.Contains("== MineCardTips_Dlg", cards);
+        Assert.Contains("Ares", cards);   // the card that holds it
+        TestGame.Do(player, "click MineCardTips_Dlg/m_CloseBtn", "wait 1");
         server::World.Change(me, p => p.Mines[0].mineBeginCalcTime -= 3600);   // an hour later
-        TestGame.Do(player, "click m_OkBtn", "click Mine_Panel/m_QuitBtn", "wait 1");
+        TestGame.Do(player, "click Mine_Panel/m_QuitBtn", "wait 1");
         string left = TestGame.Do(player, "click m_OkBtn", "wait 1");
         Assert.Contains("Mine num: 0/1", left);
         Assert.DoesNotContain("Blood garden", left);

@@ -39,6 +39,22 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_updateMineHoleSimpleInfo, o => { mineOperateType.Write(o, type); MineHoleSimpleInfo.Write(o, mine); });
     }
 
+    // requestMyAllMineData (at login): the character's mines (the client gives up those not held) and its explore count
+    [Handles(ProtocolGame_METHOD.uMethodID_requestMyAllMineData)]
+    private void RequestMyAllMineData(Packet p)
+    {
+        if (Player == null) return;
+        vectorMineHoleSimpleInfo mines = new vectorMineHoleSimpleInfo();
+        foreach (MineHoleSimpleInfo mine in Player.Mines)
+        {
+            mine.currentCanGetResources[MineFruit(mine)] = MineMade(mine);
+            mines.Add(mine);
+        }
+        PlayerManageMineHoleInfo manage = Wire.New<PlayerManageMineHoleInfo>();
+        manage.exploreNums = Player.MinesExplored;
+        Send(ProtocolGame_METHOD.uMethodID_sendServerMineHoleListResult, o => { vectorMineHoleSimpleInfo.Write(o, mines); PlayerManageMineHoleInfo.Write(o, manage); });
+    }
+
     [Handles(ProtocolGame_METHOD.uMethodID_exploreMine)]
     private void ExploreMine(Packet p)
     {
@@ -80,6 +96,7 @@ public partial class Session
         foreach (SItemInfo card in cards) mine.cardinfo.iteminfos.Add(card);
         mine.mineBeginCalcTime = (int)Now;
         mine.latestOwnerBeginTime = (int)Now;
+        mine.mineholeProgress.Set(E_MineStatus.eMineOccupiedStatus);
         SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEUPDATE, mine);
         return 0;
     }
