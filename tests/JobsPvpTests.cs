@@ -76,6 +76,16 @@ public class JobsPvpTests
         Assert.Contains("Success.", reward);
         Assert.Contains("Pvpreward numr: [mpvp] 0", reward);
         Assert.Equal(5u, server::World.ByNickname(s_Me).PvpMoney);
+        // no attempts left: the button offers more for gold (conversionnum.change: 20 the first time, 2 a day at VIP 0)
+        server::World.Change(s_Me, p => p.PvpLeft = 0);
+        TestGame.Do(player, "click m_OkBtn", "click PVPHome_Panel/m_BackBtn", "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        string none = TestGame.Until(player, "Pv pleft num02: 0 10", "wait 1");
+        Assert.Contains("Add", none);
+        Assert.Contains("Buy arena num tips: 20 2", TestGame.Do(player, "wait 2", "click m_ChangeOpponent", "wait 1"));
+        string bought = TestGame.Do(player, "click m_OkBtn", "wait 1");
+        Assert.Contains("Pv pleft num01: 10 10", bought);
+        Assert.Contains("\n  60\n", bought);
         TestGame.Do(player, "click m_OkBtn");
     }
 

@@ -53,6 +53,7 @@ public partial class Session
         int rank = Rank(Player), reward = (int)Player.PvpReward;
         Send(ProtocolGame_METHOD.uMethodID_RequestPvPRankResult, o => { o.WriteInt(rank); o.WriteInt(reward); o.WriteInt(RewardPerHour(rank)); });
         Send(ProtocolGame_METHOD.uMethodID_UpdatePvpLeftTime, o => o.WriteInt((int)Player.PvpNextTime));
+        Send(ProtocolGame_METHOD.uMethodID_UpdatePvpLeftNum, o => o.WriteInt(Player.PvpLeft));
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_RequestPvPOpponent)]
