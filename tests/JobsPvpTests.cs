@@ -8,6 +8,7 @@ public class JobsPvpTests
 {
     static Player s_Player;
     static string s_Me, s_Rival, s_Home, s_Details, s_After;
+    static int s_Rank, s_MyRank;   // the rival's and the guest's ranks before the fight
     static int s_Won = -1;
     static uint s_Frames;
 
@@ -40,14 +41,17 @@ public class JobsPvpTests
         TestGame.Do(player, "wait 1");
         MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
         s_Home = TestGame.Until(player, s_Rival, "wait 1");
-        s_Details = TestGame.Do(player, "click m_DetailsBtn", "wait 1");
-        TestGame.Do(player, "click m_CloseBtn", "click m_ChallengeBtn", "wait 1", "click R99_E100_L80_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");
+        s_Rank = server::World.ByNickname(s_Rival).PvpRank;
+        s_MyRank = server::World.ByNickname(s_Me).PvpRank;
+        string item = string.Format("{0:00000000}", 99999999 - s_Rank);   // the opponent items go by rank
+        s_Details = TestGame.Do(player, "click " + item + "/m_DetailsBtn", "wait 1");
+        TestGame.Do(player, "click m_CloseBtn", "click " + item + "/m_ChallengeBtn", "wait 1", "click R99_E100_L80_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");
         MenuObject.Instance.onMatchEnd += Ended;
         TestGame.Until(player, "== MatchEnd_Dlg", "click m_AutoBtn");
         // the level raised by the test counts as a level-up with new unlocks: the match end goes to the town first
         TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
         MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
-        s_After = TestGame.Until(player, s_Rival, "wait 1");
+        s_After = TestGame.Until(player, "Pv pleft num01: 9 10", "wait 1");
         return s_Player = player;
     }
 
@@ -56,16 +60,18 @@ public class JobsPvpTests
     {
         Player player = Fought();
         Assert.Contains("== PVPHome_Panel", s_Home);
-        Assert.Contains("Pvprank: 1", s_Home);   // the rival, ranked above the guest
+        Assert.Equal(s_Rank + 1, s_MyRank);   // the rival is ranked just above the guest
+        Assert.Contains("Pvprank: " + s_Rank, s_Home);
         Assert.Contains("Pv pleft num01: 10 10", s_Home);
         Assert.Contains("== PVPOpponentDetails_Dlg", s_Details);
         Assert.Contains("Brock", s_Details);   // his defence deck
         Assert.Equal(0, s_Won);
-        Assert.Contains("Pvprank: 2", s_After);   // the rival now holds the guest's rank
+        Assert.Equal(s_Rank, server::World.ByNickname(s_Me).PvpRank);   // the ranks swapped
+        Assert.Equal(s_Rank + 1, server::World.ByNickname(s_Rival).PvpRank);
         Assert.Contains("Pv pleft num01: 9 10", s_After);
-        Assert.Contains("Pvpreward hour: [mpvp] 100", s_After);   // rank 1's money
+        Assert.Contains("Pvpreward hour: [mpvp] " + System.Math.Max(10, 110 - 10 * s_Rank), s_After);   // the new rank's money
         // cooling down, the next challenge is offered the reset for 20 gold, then the team to fight with
-        Assert.Contains("Reset cd: 20", TestGame.Do(player, "click m_ChallengeBtn", "wait 1"));
+        Assert.Contains("Reset cd: 20", TestGame.Do(player, "click m_ChallengeBtn#1", "wait 1"));
         string team = TestGame.Do(player, "click m_OkBtn", "wait 1");
         Assert.Contains("== TeamCardSet_Dlg", team);
         Assert.Contains("\n  80\n", team);
