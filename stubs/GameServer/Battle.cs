@@ -88,8 +88,9 @@ public partial class Session
     private void LeaveGame(Packet p)
     {
         if (Player == null) return;
-        int error = BattleMap == 0 ? EServerErrorType.GameObjectNotExist : 0;
+        int error = BattleMap == 0 && m_PvpTarget == null ? EServerErrorType.GameObjectNotExist : 0;
         BattleMap = 0;
+        m_PvpTarget = null;
         BattleCards = null;
         Send(ProtocolGame_METHOD.uMethodID_LeaveGameResult, o => EServerErrorType.Write(o, error));
     }
