@@ -9,7 +9,7 @@ public class JobsBattleTests
     // has no such touch, so the test does what a tap on the building does.
     static string Tap(Player player, int building)
     {
-        MenuObject.Instance.On_LobbyMainCameraClick(building);
+        TestGame.TapBuilding(building);
         return TestGame.Do(player, "wait 1");
     }
 
@@ -99,7 +99,7 @@ public class JobsCampaignTests
     public void Campaign_AStageIsLockedUntilTheOneBeforeIsCleared()
     {
         Player player = Guest();
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_PVE);
         string screen = TestGame.Do(player, "wait 1", "click m_SmallPveItemList1", "wait 1");
         Assert.Contains("Tip lock normal map: Hill Path", screen);
         Assert.DoesNotContain("PveSmallMapDetailInfo_Dlg", screen);
@@ -110,7 +110,7 @@ public class JobsCampaignTests
     public void Sweep_IsRefusedOnAStageNotCleared()
     {
         Player player = Guest();
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_PVE);
         string screen = TestGame.Do(player, "wait 1", "click m_SmallPveItemList0", "wait 1", "click m_SweepBtn", "wait 2");
         Assert.Contains("That no longer exists.", screen);
         Assert.DoesNotContain("SweepMatchEnd_Dlg", screen);
@@ -127,7 +127,7 @@ public class JobsLockedModesTests
     static string Tap(int building)
     {
         if (s_Player == null) s_Player = TestGame.AtHome("Ol" + System.Environment.ProcessId);
-        MenuObject.Instance.On_LobbyMainCameraClick(building);
+        TestGame.TapBuilding(building);
         string screen = TestGame.Do(s_Player, "wait 2");
         TestGame.Do(s_Player, "click m_OkBtn", "wait 1");
         return screen;
@@ -168,7 +168,7 @@ public class JobsStarRewardTests
             s.Send(server::ProtocolGame_METHOD.uMethodID_SendMapStarInfo, o => server::mapIntInt.Write(o, account.MapStars));
         });
         TestGame.Do(player, "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_PVE);
         string chest = TestGame.Do(player, "wait 1", "click m_BtnList0", "wait 1");
         Assert.Contains("== MapStarReward_Dlg\n  Reward\n  [m_RightBtn]\n", chest);
         Assert.Contains("×100", chest);
@@ -209,7 +209,7 @@ public class JobsModesTests
     public void Dungeons_ListTheOpenOnesAndOneStartsItsBattle()
     {
         Player player = AtLevel(8);
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Dungeon);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Dungeon);
         string list = TestGame.Do(player, "wait 2");
         Assert.Contains("== HomeDungeon_Panel", list);
         Assert.Contains("Exp Dungeon", list);
@@ -230,7 +230,7 @@ public class JobsModesTests
     public void Dungeons_OneNotOpenTodayIsRefused()
     {
         Player player = AtLevel(8);
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Dungeon);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Dungeon);
         string list = TestGame.Do(player, "wait 2");
         if (!list.Contains("[2_00/m_GoBtn]"))
         {
@@ -250,7 +250,7 @@ public class JobsModesTests
     public void RaidBoss_IsAttackedInBattleAndItsHealthTakenOff()
     {
         Player player = AtLevel(17);
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
         string info = TestGame.Until(player, "Damage: 0", "wait 1");
         Assert.Contains("== BossInfo_Panel", info);
         Assert.Contains("[ffcc33]700[-]/700", info);   // the boss card's HP (card.General)
@@ -261,7 +261,7 @@ public class JobsModesTests
         string end = TestGame.Until(player, "== BossEnd_Dlg", "wait 2", "click m_AutoBtn");
         Assert.Contains("\n  700\n", end);
         TestGame.Until(player, "== Home_Panel", "click m_OkButton");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
         info = TestGame.Until(player, "Damage: 700", "wait 1");
         Assert.DoesNotContain(boss, info);   // the next boss
         Assert.Contains("Myrank: 1", info);
@@ -269,7 +269,7 @@ public class JobsModesTests
         Assert.Contains("== LeaderBoard_Panel", board);
         Assert.Contains(s_Name, board);
         TestGame.Do(player, "click m_CloseBtn", "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_RaidBoss);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
         TestGame.Until(player, "Damage: 700", "wait 1");
         string refused = TestGame.Do(player, "click m_EngageBtn1", "wait 1");
         Assert.Contains("Buy boss num tips", refused);   // the day's attack used: buying more is offered instead
@@ -285,7 +285,7 @@ public class JobsModesTests
         Player player = AtLevel(15);
         server::Player account = server::World.ByNickname(s_Name);
         server::Session.Push(account, s => { foreach (server::SItemInfo card in account.Cards) card.level = 40; s.SendBag(); });
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Lostisland);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Lostisland);
         Assert.Contains("Lost Island 1\n  0\n", TestGame.Until(player, "== HomeLostIsLand_Panel", "wait 1"));   // its stage and honor
         string enemies = TestGame.Do(player, "click m_AttackBtn", "wait 1");
         Assert.Contains("== LostIslandDetailInfo_Dlg", enemies);
@@ -299,7 +299,7 @@ public class JobsModesTests
         string home = TestGame.Do(player, "click m_OkButton", "wait 2", "click m_OkButton", "wait 5");
         if (!home.Contains("== HomeLostIsLand_Panel"))   // back home first when the level raised has unlocked something
         {
-            MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Lostisland);
+            TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Lostisland);
             home = TestGame.Until(player, "== HomeLostIsLand_Panel", "wait 1");
         }
         Assert.Contains("Lost Island 2\n  300\n", home);

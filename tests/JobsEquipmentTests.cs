@@ -106,7 +106,7 @@ public class JobsEquipmentTests
         server::Player account = server::World.ByNickname("Nteam123");
         server::Session.Push(account, s => { account.Level = GameEnum.OPEN_PVP_LEVEL; s.SendExp(); });
         TestGame.Do(player, "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         string screen = TestGame.Do(player, "wait 2");
         Assert.Contains("Pvpteam power: 14656", screen);
         screen = TestGame.Do(player, "click m_ReplaceBtn", "wait 2");
@@ -120,7 +120,7 @@ public class JobsEquipmentTests
         player = new Player();
         player.Start();
         TestGame.Do(player, "click m_StartUpBtn", "wait 1", "click m_ContinueBtn", "wait 2", "click 1", "wait 5");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         screen = TestGame.Do(player, "wait 2");
         Assert.Contains("Pvpteam power: 9946", screen);
         screen = TestGame.Do(player, "click m_Auto", "wait 2");
@@ -139,7 +139,7 @@ public class JobsEquipmentTests
         server::Player account = server::World.ByNickname("Nhire123");
         server::Session.Push(account, s => { account.Level = GameEnum.OPEN_Guild_LEVEL; account.Gold += (uint)GameEnum.GuildCreateCost; s.SendExp(); s.SendMoney(); });
         TestGame.Do(player, "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Guild);
         string screen = TestGame.Do(player, "wait 2", "type m_NameField Hire41", "click m_CreateBtn", "wait 3", "click m_Tabs2", "wait 1");
         Assert.Contains("Employ cal num: 0 1", screen);   // VIP.NewVip EmployeMaxNum at VIP 0
         Assert.Contains("== EmployCardSet_Dlg", TestGame.Do(player, "click 1_00/m_ReceiveBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1"));
@@ -153,7 +153,7 @@ public class JobsEquipmentTests
 
         server::Session.Push(account, s => { account.Lent.Values.First().setTime -= 2 * server::Session.HireMinTime; s.SendLent(); });
         TestGame.Do(player, "click m_OkBtn", "click GuildHome_Panel/m_BackBtn", "wait 2");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Guild);
         Assert.Contains("Emplpy accum money: 20", TestGame.Do(player, "wait 2", "click m_Tabs2", "wait 1"));
         screen = TestGame.Do(player, "click 0_00/m_ReceiveBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("== EmployAccumMoney_Dlg\n  Employ guyong money: 0\n  Employ time money: 20", screen);

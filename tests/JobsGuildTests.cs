@@ -25,7 +25,7 @@ public class JobsGuildTests
     static string TapGuildBuilding(Player player, string until = "== GuildHomeEmpty_Panel")
     {
         TestGame.Do(player, "wait 0.1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Guild);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Guild);
         TestGame.Until(player, until);
         return TestGame.Do(player, "wait 0.1");
     }
@@ -184,7 +184,7 @@ public class JobsGuildTests
         Player p = GuildLeader("Guild39s", "Shop39");
         lock (server::World.Lock) Me.Player.Gold += 100;
         TestGame.Do(p, "click m_DonateBtn", "wait 1", "click m_ItemList2/m_DonateBtn", "wait 1", "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Shop);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Shop);
         string screen = TestGame.Do(p, "wait 2", "click m_GuildBtn", "wait 2");
         Assert.Contains("== Shop_Panel", screen);
         Assert.Contains("Iron Sword Shard", screen);

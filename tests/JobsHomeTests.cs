@@ -124,7 +124,7 @@ public class JobsHomeTestsLevelUp
     {
         Player player = TestGame.AtHome("LevelUp34");
         lock (server::World.Lock) server::World.Characters().First(a => a.Player.Nickname == "LevelUp34").Session.GainExp(45);
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_PVE);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_PVE);
         TestGame.Do(player, "wait 1", "click m_SmallPveItemList0", "wait 1", "click m_StartBtn", "wait 1", "click m_SkipBtn", "wait 1",
             "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn", "click m_CancelBtn", "wait 5");
         TestGame.Until(player, "[m_ChestBtn]", "click m_AutoBtn");

@@ -45,7 +45,7 @@ public class JobsProgressTests
     public void MailAttachmentIsTakenIntoTheBag()
     {
         Player player = TestGame.AtHome("QMail001");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mail);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mail);
         string box = Screen(TestGame.Do(player, "wait 1"), "HomeMail_Dlg");
         Assert.Contains("Gift", box);
         Assert.Contains("You received Small Exp Potion.", box);
@@ -61,7 +61,7 @@ public class JobsProgressTests
     public void MailIsDeleted()
     {
         Player player = TestGame.AtHome("QMail002");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mail);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mail);
         TestGame.Do(player, "wait 1", "click 000/m_DeltailBtn", "wait 1");
         string after = TestGame.Do(player, "click m_DeleteBtn", "wait 2");
         Assert.DoesNotContain("== MailDetail_Dlg", after);

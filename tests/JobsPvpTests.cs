@@ -39,7 +39,7 @@ public class JobsPvpTests
             foreach (server::SItemInfo card in p.Cards) card.level = 20;
         });
         TestGame.Do(player, "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         s_Home = TestGame.Until(player, s_Rival, "wait 1");
         s_Rank = server::World.ByNickname(s_Rival).PvpRank;
         s_MyRank = server::World.ByNickname(s_Me).PvpRank;
@@ -50,7 +50,7 @@ public class JobsPvpTests
         TestGame.Until(player, "== MatchEnd_Dlg", "click m_AutoBtn");
         // the level raised by the test counts as a level-up with new unlocks: the match end goes to the town first
         TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         s_After = TestGame.Until(player, "Pv pleft num01: 9 10", "wait 1");
         return s_Player = player;
     }
@@ -85,7 +85,7 @@ public class JobsPvpTests
         // no attempts left: the button offers more for gold (conversionnum.change: 20 the first time, 2 a day at VIP 0)
         server::World.Change(s_Me, p => p.PvpLeft = 0);
         TestGame.Do(player, "click m_OkBtn", "click PVPHome_Panel/m_BackBtn", "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Arena);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         string none = TestGame.Until(player, "Pv pleft num02: 0 10", "wait 1");
         Assert.Contains("Add", none);
         Assert.Contains("Buy arena num tips: 20 2", TestGame.Do(player, "wait 2", "click m_ChangeOpponent", "wait 1"));
@@ -125,7 +125,7 @@ public class JobsMineTests
         Player player = TestGame.AtHome(me);
         server::World.Change(me, p => p.Level = 18);   // the mines open at level 18
         TestGame.Do(player, "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mine);
         Assert.Contains("Mine num: 0/1", TestGame.Do(player, "wait 1"));
         string found = TestGame.Do(player, "click m_MiningBtn", "wait 1");
         Assert.Contains("Blood garden", found);

@@ -44,6 +44,13 @@ public static class TestGame
         return player;
     }
 
+    // A tap on a lobby building: Unity finds it by a raycast in a frame, after the Start of what the screen shows.
+    public static void TapBuilding(int id)
+    {
+        UnityEngine.Engine.Step(0f);
+        MenuObject.Instance.On_LobbyMainCameraClick(id);
+    }
+
     public static string Do(Player player, params string[] commands)
     {
         foreach (string command in commands) player.Run(command);
