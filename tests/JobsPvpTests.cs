@@ -148,4 +148,52 @@ public class JobsMineTests
         server::Player pl = server::World.ByNickname(me);
         Assert.Contains(System.Linq.Enumerable.Cast<server::SItemInfo>(pl.Items), i => i.ID == 20001 && i.count == 10);   // an hour's HP fruit
     }
+
+    // a rival the server holds keeps a public mine with one card; a guest searching finds it, wins it in a battle,
+    // and both hold the mine report
+    [Fact]
+    public void Mine_AWonAttackTakesAnotherCharactersPublicMine()
+    {
+        string me = "Pw" + System.Environment.ProcessId, rival = "Pv" + System.Environment.ProcessId;
+        TestGame.Start();
+        server::MineHoleSimpleInfo mine = server::Wire.New<server::MineHoleSimpleInfo>();
+        lock (server::World.Lock)
+        {
+            server::Account a = server::World.Register(null, "", true);
+            server::Player p = server::World.CreatePlayer(a, rival);
+            mine.mineID = 1000000 + System.Environment.ProcessId;
+            mine.mineType.Set(1);
+            mine.mineOwner = a.Uid.ToString();
+            mine.mineOwnerNick = rival;
+            mine.isMineValild = 1;
+            mine.mineBeginCalcTime = (int)server::Session.Now;
+            mine.mineLeftTime = (int)server::Session.Now + 3600;
+            mine.mineProduceSpeed = 10;
+            mine.cardinfo.iteminfos.Add(p.Deck(5)[0]);
+            p.Mines.Add(mine);
+        }
+        Player player = TestGame.AtHome(me);
+        server::World.Change(me, p => { p.Level = 18; foreach (server::SItemInfo card in p.Cards) card.level = 20; });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        string found = TestGame.Do(player, "wait 1", "click m_SearchBtn", "wait 1");
+        Assert.Contains("[m_AttackBtn]", found);
+        string tips = TestGame.Do(player, "click m_AttackBtn", "wait 1");
+        Assert.Contains(rival, tips);
+        Assert.Contains("Brock", tips);   // the card holding it
+        TestGame.Do(player, "click MineCardTips_Dlg/m_Btn", "wait 1", "click R99_E100_L80_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");
+        TestGame.Until(player, "== MatchEnd_Dlg", "click m_AutoBtn");
+        server::Player mePl = server::World.ByNickname(me), rivalPl = server::World.ByNickname(rival);
+        Assert.Contains(mine, mePl.Mines);
+        Assert.DoesNotContain(mine, rivalPl.Mines);
+        Assert.Equal(me, mine.mineOwnerNick);
+        Assert.Contains(rivalPl.Reports, r => r.report.isMine && r.report.attackNickname == me && r.report.win);
+        TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        string record = TestGame.Do(player, "wait 1", "click m_RecordBtn", "wait 1");
+        Assert.Contains("Mine remaining", record);   // the mine is the guest's now
+        record = record.Substring(record.IndexOf("== MineRecord_Dlg"));
+        Assert.Contains(me, record);   // the attack, with its replay
+        Assert.Contains("[0/m_VideoBtn]", record);
+    }
 }

@@ -16,7 +16,7 @@ public partial class Session
     [Handles(ProtocolBattle_METHOD.uMethodID_ImReady)]
     private void ImReady(Packet p)
     {
-        if (Player == null || StartBoss() || StartIsland() || StartArenaFight()) return;
+        if (Player == null || StartBoss() || StartIsland() || StartArenaFight() || StartMineFight()) return;
         if (BattleMap == 0 && Player.Tutorial == 0) BattleMap = TutorialMap;
         if (BattleMap == 0) return;
         int map = BattleMap;
@@ -52,7 +52,7 @@ public partial class Session
         int result = p.ReadInt();
         p.ReadInt();
         string replay = p.ReadString();
-        if (Player == null || FinishBoss(result) || FinishIsland(result) || FinishArenaFight(result, replay) || BattleMap == 0) return;
+        if (Player == null || FinishBoss(result) || FinishIsland(result) || FinishArenaFight(result, replay) || FinishMineFight(result, replay) || BattleMap == 0) return;
         bool win = result == 0;
         vectorRewardItems drops = win ? m_Drops : new vectorRewardItems();
         foreach (SRewardItem item in drops) Player.Grant(item.itemID, item.count);
@@ -89,10 +89,12 @@ public partial class Session
     private void LeaveGame(Packet p)
     {
         if (Player == null) return;
-        int error = BattleMap == 0 && m_BossAttack == 0 && !m_Island && m_PvpTarget == null ? EServerErrorType.GameObjectNotExist : 0;
+        int error = BattleMap == 0 && m_BossAttack == 0 && !m_Island && m_PvpTarget == null && m_MineTarget == null ? EServerErrorType.GameObjectNotExist : 0;
         BattleMap = m_BossAttack = 0;
         m_Island = false;
         m_PvpTarget = null;
+        m_MineTarget = null;
+        m_MineFight = false;
         BattleCards = null;
         Send(ProtocolGame_METHOD.uMethodID_LeaveGameResult, o => EServerErrorType.Write(o, error));
     }

@@ -2,7 +2,9 @@
 // garden; as many as VIP.NewVip MineMaxNum) of the first level, whose fruit kind (CardTool.GetDevilID: level and produce type) follows the count of
 // mines explored; a deck placed on it (linktoCardArray with the mine's id) starts it producing that devil fruit, by
 // the hour for the mine's time (no table ships: the stand-in gives 10 an hour for 8 hours). Collecting pays what it
-// has made so far; abandoning removes it.
+// has made so far; abandoning removes it. Searching (type 1) finds another character's held public mine; a won attack
+// on it (a PvP battle against the cards that hold it) hands it to the attacker with the attacking cards, and both
+// sides get a mine report.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,6 +64,16 @@ public partial class Session
         EMineHoleType.Read(p, out type);
         if (Player == null) return;
         vectorMineHoleSimpleInfo found = new vectorMineHoleSimpleInfo();
+        if (type.Get() == 1)
+        {
+            MineHoleSimpleInfo other;
+            lock (World.Lock) other = World.Characters().Where(a => a != Account).SelectMany(a => a.Player.Mines)
+                .FirstOrDefault(m => m.mineType.Get() == 1 && m.cardinfo.iteminfos.Count > 0);
+            if (other != null) { found.Add(other); SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEADD, other); }
+            int err = other == null ? EServerErrorType.GameObjectNotExist : 0;
+            Send(ProtocolGame_METHOD.uMethodID_exploreMineResult, o => { EServerErrorType.Write(o, err); vectorMineHoleSimpleInfo.Write(o, found); });
+            return;
+        }
         int error = type.Get() != 0 ? EServerErrorType.GameObjectNotExist
             : Player.Mines.Count >= VipRight("MineMaxNum") ? EServerErrorType.SERVER_MINE_CREATE_MINENUMISUP : 0;
         if (error == 0)
@@ -130,5 +142,138 @@ public partial class Session
             SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEDEL, mine);
         }
         Send(ProtocolGame_METHOD.uMethodID_abortMineResult, o => { o.WriteLong(mineID); EServerErrorType.Write(o, mine == null ? EServerErrorType.GameObjectNotExist : 0); });
+    }
+
+    // the public mine under attack and the character holding it; the fight, once started, outlasts the mine screen
+    private MineHoleSimpleInfo m_MineTarget;
+    private Account m_MineOwner;
+    private bool m_MineFight;
+
+    [Handles(ProtocolGame_METHOD.uMethodID_attackMine)]
+    private void AttackMine(Packet p)
+    {
+        long mineID = p.ReadLong();
+        if (Player == null) return;
+        lock (World.Lock)
+        {
+            m_MineOwner = World.Characters().FirstOrDefault(a => a != Account && a.Player.Mines.Any(m => m.mineID == mineID && m.mineType.Get() == 1));
+            m_MineTarget = m_MineOwner?.Player.Mines.First(m => m.mineID == mineID);
+        }
+        Send(ProtocolGame_METHOD.uMethodID_CreateMineHolePvPGameResult, o => EServerErrorType.Write(o, m_MineTarget == null ? EServerErrorType.GameObjectNotExist : 0));
+    }
+
+    // RequestMineHolePvPOpponent: the mine's holder with the cards that hold it
+    [Handles(ProtocolGame_METHOD.uMethodID_RequestMineHolePvPOpponent)]
+    private void RequestMineHolePvPOpponent(Packet p)
+    {
+        if (Player == null) return;
+        if (m_MineTarget == null) { Send(ProtocolGame_METHOD.uMethodID_RequestMineHolePvPOpponentFailed, o => EServerErrorType.Write(o, EServerErrorType.GameObjectNotExist)); return; }
+        SPvPOpponentInfo info = Wire.New<SPvPOpponentInfo>();
+        info.account = m_MineOwner.Uid.ToString();
+        info.nickname = m_MineOwner.Player.Nickname;
+        info.level = m_MineOwner.Player.Level;
+        info.portrait = m_MineOwner.Player.Portrait;
+        foreach (SItemInfo card in m_MineTarget.cardinfo.iteminfos) info.defBag.iteminfos.Add(card);
+        vectoPvPOpponentInfos list = new vectoPvPOpponentInfos();
+        list.Add(info);
+        Send(ProtocolGame_METHOD.uMethodID_RequestMineHolePvPOpponentOK, o => vectoPvPOpponentInfos.Write(o, list));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_StartMineHolePvPGame)]
+    private void StartMineHolePvPGame(Packet p)
+    {
+        string account = p.ReadString();
+        if (Player == null) return;
+        int error = m_MineTarget == null || m_MineOwner.Uid.ToString() != account || !m_MineOwner.Player.Mines.Contains(m_MineTarget) ? EServerErrorType.GameObjectNotExist : 0;
+        m_MineFight = error == 0;
+        Send(ProtocolGame_METHOD.uMethodID_StartMineHolePvPGameResult, o => EServerErrorType.Write(o, error));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_QuitMineHolePvPGame)]
+    private void QuitMineHolePvPGame(Packet p)
+    {
+        if (Player == null) return;
+        if (!m_MineFight) m_MineTarget = null;
+        Send(ProtocolGame_METHOD.uMethodID_QuitMineHolePvPGameResult, o => EServerErrorType.Write(o, 0));
+    }
+
+    // ImReady of a mine attack: the attack cards against those holding the mine
+    private bool StartMineFight()
+    {
+        if (m_MineTarget == null) return false;
+        vectorAgentInfos self = new vectorAgentInfos(), enemy = new vectorAgentInfos();
+        foreach (SItemInfo card in BattleCards ?? Player.Deck(1)) self.Add(Player.Agent(card));
+        foreach (SItemInfo card in m_MineTarget.cardinfo.iteminfos) enemy.Add(m_MineOwner.Player.Agent(card));
+        Send(ProtocolBattle_METHOD.uMethodID_StartPvP, o =>
+        {
+            vectorAgentInfos.Write(o, self);
+            vectorAgentInfos.Write(o, enemy);
+            SAllBattleData.Write(o, Wire.New<SAllBattleData>());
+        });
+        return true;
+    }
+
+    // FinishBattle of a mine attack: a win hands the mine (its fruit made so far to the loser) to the attacker's cards
+    private bool FinishMineFight(int result, string replay)
+    {
+        if (m_MineTarget == null) return false;
+        MineHoleSimpleInfo mine = m_MineTarget;
+        Player def = m_MineOwner.Player;
+        Session other = m_MineOwner.Session;
+        bool win = result == 0;
+        List<SItemInfo> cards = BattleCards ?? Player.Deck(1);
+        SBattlefieldReport report = Wire.New<SBattlefieldReport>();
+        lock (World.Lock)
+        {
+            report.id = s_NextReport++;
+            report.isMine = true;
+            report.win = win;
+            report.fighttime = Now;
+            report.attackAccount = Account.Uid.ToString();
+            report.attackNickname = Player.Nickname;
+            report.attackPortrait = Player.Portrait;
+            foreach (SItemInfo card in cards) report.attackCards.Add(card);
+            report.defAccount = m_MineOwner.Uid.ToString();
+            report.defNickname = def.Nickname;
+            report.defPortrait = def.Portrait;
+            foreach (SItemInfo card in mine.cardinfo.iteminfos) report.defCards.Add(card);
+            SBattlefieldReplyInfo info = Wire.New<SBattlefieldReplyInfo>();
+            info.report = report;
+            info.replayFile = replay;
+            Player.Reports.Add(info);
+            def.Reports.Add(info);
+            if (win && def.Mines.Remove(mine))
+            {
+                int made = MineMade(mine);
+                if (made > 0) def.Grant(MineFruit(mine), made);
+                mine.mineOwner = Account.Uid.ToString();
+                mine.mineOwnerNick = Player.Nickname;
+                mine.mineOwnerLevel = Player.Level;
+                mine.portrait = Player.Portrait;
+                mine.cardinfo.iteminfos.Clear();
+                foreach (SItemInfo card in cards) mine.cardinfo.iteminfos.Add(card);
+                mine.mineBeginCalcTime = mine.latestOwnerBeginTime = (int)Now;
+                Player.Mines.Add(mine);
+            }
+        }
+        Send(ProtocolBattle_METHOD.uMethodID_GameFinish, o =>
+        {
+            o.WriteByte((byte)result);
+            o.WriteInt8(1);
+            o.WriteInt(0);
+            o.WriteInt(0);
+            vectorRewardItems.Write(o, new vectorRewardItems());
+        });
+        if (win) SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEUPDATE, mine);
+        Send(ProtocolGame_METHOD.uMethodID_UpdateAttackBattlefieldReport, o => SBattlefieldReport.Write(o, report));
+        if (other != null && other.Account == m_MineOwner)
+        {
+            if (win) other.SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEDEL, mine);
+            other.Send(ProtocolGame_METHOD.uMethodID_UpdateDefenceBattlefieldReport, o => SBattlefieldReport.Write(o, report));
+        }
+        m_MineTarget = null;
+        m_MineFight = false;
+        BattleCards = null;
+        return true;
     }
 }
