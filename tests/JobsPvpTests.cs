@@ -196,4 +196,40 @@ public class JobsMineTests
         Assert.Contains(me, record);   // the attack, with its replay
         Assert.Contains("[0/m_VideoBtn]", record);
     }
+
+    // a rival holding a public mine invites the guest to share it; the guest accepts with a card and assists in it
+    [Fact]
+    public void Mine_AnInvitationAcceptedWithACardMakesTheGuestAssistInTheMine()
+    {
+        string me = "Ps" + System.Environment.ProcessId, rival = "Pt" + System.Environment.ProcessId;
+        Player player = TestGame.AtHome(me);
+        server::World.Change(me, p => p.Level = 18);
+        server::MineHoleSimpleInfo mine = server::Wire.New<server::MineHoleSimpleInfo>();
+        lock (server::World.Lock)
+        {
+            server::Account a = server::World.Register(null, "", true);
+            server::Player p = server::World.CreatePlayer(a, rival);
+            mine.mineID = 2000000 + System.Environment.ProcessId;
+            mine.mineProduceSpeed = 10;
+            mine.mineType.Set(1);
+            mine.mineOwner = a.Uid.ToString();
+            mine.mineOwnerNick = rival;
+            mine.mineLeftTime = (int)server::Session.Now + 3600;
+            mine.cardinfo.iteminfos.Add(p.Deck(5)[0]);
+            p.Mines.Add(mine);
+            server::Session.InviteToMine(a, mine, System.Linq.Enumerable.First(server::World.Characters(), c => c.Player.Nickname == me));
+        }
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        string list = TestGame.Do(player, "wait 1", "click m_ApplyBtn", "wait 1");
+        Assert.Contains("Invitation frined tip: " + rival, list);
+        string friend = TestGame.Do(player, "click m_GoBtn", "wait 1");
+        Assert.Contains("== FriendMine_Panel", friend);
+        Assert.Contains("[m_HelpBtn]", friend);
+        TestGame.Do(player, "click m_HelpBtn", "wait 1");
+        string done = TestGame.Do(player, "click R99_E100_L99_I01", "click SelectCard_Dlg/m_OkBtn", "wait 1");
+        Assert.DoesNotContain("[m_HelpBtn]", done);
+        Assert.Contains(me, done.Substring(done.IndexOf(rival)));   // the guest beside the holder
+        Assert.Equal(me, mine.assistantNick);
+    }
 }

@@ -277,3 +277,133 @@ public partial class Session
         return true;
     }
 }
+
+// Mine sharing (job 27): the holder of a public mine invites guild members by name; an invitation accepted with a
+// card makes the invitee the mine's assistant, with that card beside the holder's.
+public partial class Player
+{
+    public readonly List<MineHoleInviteInfo> MineInvites = new List<MineHoleInviteInfo>();
+}
+
+public partial class Session
+{
+    private static long s_NextInvite = 1;
+
+    // requestMineHoleStatus(mineID): whether the character's mine can still take an assistant
+    [Handles(ProtocolGame_METHOD.uMethodID_requestMineHoleStatus)]
+    private void RequestMineHoleStatus(Packet p)
+    {
+        long mineID = p.ReadLong();
+        if (Player == null) return;
+        MineHoleSimpleInfo mine = Player.Mines.FirstOrDefault(m => m.mineID == mineID);
+        int valid = mine != null && mine.cardinfo.iteminfos.Count > 0 && mine.assistantNick == string.Empty && mine.mineLeftTime > Now ? 1 : 0;
+        Send(ProtocolGame_METHOD.uMethodID_requestMineHoleStatusResult, o => { o.WriteLong(mineID); o.WriteInt(valid); });
+    }
+
+    // an invitation to share the mine, kept by the invitee and pushed to it when online
+    public static MineHoleInviteInfo InviteToMine(Account inviter, MineHoleSimpleInfo mine, Account invitee)
+    {
+        MineHoleInviteInfo info = Wire.New<MineHoleInviteInfo>();
+        lock (World.Lock)
+        {
+            info.ID = s_NextInvite++;
+            info.inviteAccount = inviter.Uid.ToString();
+            info.inviteNickname = inviter.Player.Nickname;
+            info.inviterPortrait = inviter.Player.Portrait;
+            info.inviterLevel = inviter.Player.Level;
+            info.mineID = mine.mineID;
+            info.mineLevel = mine.mineLevel;
+            info.mineType = mine.mineType;
+            info.mineProduceType = mine.mineProduceType;
+            info.minebirthTime = mine.minebirthTime;
+            info.leftMineTime = mine.mineLeftTime;
+            info.mineProduceSpeed = mine.mineProduceSpeed;
+            info.CardInfo = mine.cardinfo;
+            info.beInviterAccount = invitee.Uid.ToString();
+            info.beInviterNIckname = invitee.Player.Nickname;
+            info.beInviterPortrait = invitee.Player.Portrait;
+            info.beInviterLevel = invitee.Player.Level;
+            invitee.Player.MineInvites.Add(info);
+        }
+        Session s = invitee.Session;
+        if (s != null && s.Account == invitee)
+        {
+            vectorMineHoleInviteInfo list = new vectorMineHoleInviteInfo();
+            list.Add(info);
+            s.Send(ProtocolGame_METHOD.uMethodID_RecvNewMineInvite, o => vectorMineHoleInviteInfo.Write(o, list));
+        }
+        return info;
+    }
+
+    // inviteSharingMineHole(mineID, nicknames): the guild members named are invited
+    [Handles(ProtocolGame_METHOD.uMethodID_inviteSharingMineHole)]
+    private void InviteSharingMineHole(Packet p)
+    {
+        long mineID = p.ReadLong();
+        vectorString names;
+        vectorString.Read(p, out names);
+        if (Player == null) return;
+        MineHoleSimpleInfo mine = Player.Mines.FirstOrDefault(m => m.mineID == mineID);
+        Guild guild = GuildOf(Account);
+        foreach (string name in names)
+        {
+            Account invitee = guild == null ? null : guild.Jobs.Keys.FirstOrDefault(a => a.Player.Nickname == name);
+            MineHoleInviteInfo info = mine == null || invitee == null ? Wire.New<MineHoleInviteInfo>() : InviteToMine(Account, mine, invitee);
+            Send(ProtocolGame_METHOD.uMethodID_inviteSharingMineHoleResult, o => { EServerErrorType.Write(o, info.ID == 0 ? EServerErrorType.GameObjectNotExist : 0); MineHoleInviteInfo.Write(o, info); });
+        }
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_requestMyInviteInfo)]
+    private void RequestMyInviteInfo(Packet p)
+    {
+        if (Player == null) return;
+        vectorMineHoleInviteInfo list = new vectorMineHoleInviteInfo();
+        foreach (MineHoleInviteInfo info in Player.MineInvites) list.Add(info);
+        Send(ProtocolGame_METHOD.uMethodID_sendMyMineHoleInviteInfoList, o => vectorMineHoleInviteInfo.Write(o, list));
+    }
+
+    // the mines the character assists in
+    [Handles(ProtocolGame_METHOD.uMethodID_requestMyAssistantMineInfo)]
+    private void RequestMyAssistantMineInfo(Packet p)
+    {
+        if (Player == null) return;
+        vectorMineHoleSimpleInfo list = new vectorMineHoleSimpleInfo();
+        lock (World.Lock)
+            foreach (MineHoleSimpleInfo mine in World.Characters().SelectMany(a => a.Player.Mines).Where(m => m.assistant == Account.Uid.ToString())) list.Add(mine);
+        Send(ProtocolGame_METHOD.uMethodID_sendMyAssistantMineInfoList, o => vectorMineHoleSimpleInfo.Write(o, list));
+    }
+
+    // acceptInviteForMineHole(ID, inviter, nickname, accept, slots): accepted with a card while the mine has no assistant
+    [Handles(ProtocolGame_METHOD.uMethodID_acceptInviteForMineHole)]
+    private void AcceptInviteForMineHole(Packet p)
+    {
+        long id = p.ReadLong();
+        string inviter = p.ReadString();
+        p.ReadString();
+        int accept = p.ReadInt();
+        vectorInt slots;
+        vectorInt.Read(p, out slots);
+        if (Player == null) return;
+        MineHoleInviteInfo info = Player.MineInvites.FirstOrDefault(i => i.ID == id);
+        Account owner = World.ByUid(inviter);
+        MineHoleSimpleInfo mine = owner == null || info == null ? null : owner.Player.Mines.FirstOrDefault(m => m.mineID == info.mineID);
+        List<SItemInfo> cards = slots.Cast<int>().Select(s => Player.Cards.FirstOrDefault(c => c.slot == s)).Where(c => c != null).ToList();
+        int error = info == null ? EServerErrorType.GameObjectNotExist : 0;
+        if (info != null) Player.MineInvites.Remove(info);
+        if (accept == 1 && info != null)
+        {
+            error = mine == null || mine.assistantNick != string.Empty || cards.Count == 0 ? EServerErrorType.GameObjectNotExist : 0;
+            if (error == 0)
+            {
+                mine.assistant = Account.Uid.ToString();
+                mine.assistantNick = Player.Nickname;
+                mine.assistantLevel = Player.Level;
+                mine.assistantCardInfo.iteminfos.Clear();
+                foreach (SItemInfo card in cards) mine.assistantCardInfo.iteminfos.Add(card);
+                Session s = owner.Session;
+                if (s != null && s.Account == owner) s.SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEUPDATE, mine);
+            }
+        }
+        Send(ProtocolGame_METHOD.uMethodID_acceptInviteForMineHoleResult, o => { o.WriteLong(id); o.WriteString(inviter); EServerErrorType.Write(o, error); });
+    }
+}
