@@ -115,7 +115,8 @@ public class JobsPvpTests
 }
 
 // Job 27 (mines): a guest raised to the mines' level finds a mine, holds it with a card, and an hour later collects its
-// fruit and leaves it; a second mine is refused while the first is not held.
+// fruit and leaves it; a second mine is refused while the first is not held. Another character's public mine is
+// found, won in a battle and reported; an invitation to share one is accepted with a card.
 public class JobsMineTests
 {
     [Fact]
@@ -231,5 +232,6 @@ public class JobsMineTests
         Assert.DoesNotContain("[m_HelpBtn]", done);
         Assert.Contains(me, done.Substring(done.IndexOf(rival)));   // the guest beside the holder
         Assert.Equal(me, mine.assistantNick);
+        server::World.Change(rival, p => p.Mines.Remove(mine));   // not to be found by the other tests' search
     }
 }
