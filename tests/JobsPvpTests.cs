@@ -115,7 +115,8 @@ public class JobsPvpTests
 }
 
 // Job 27 (mines): a guest raised to the mines' level finds a mine, holds it with a card, and an hour later collects its
-// fruit and leaves it; a second mine is refused while the first is not held.
+// fruit and leaves it; a second mine is refused while the first is not held. Another character's public mine is
+// found, won in a battle and reported; an invitation to share one is accepted with a card.
 public class JobsMineTests
 {
     [Fact]
@@ -147,5 +148,90 @@ public class JobsMineTests
         Assert.DoesNotContain("Blood garden", left);
         server::Player pl = server::World.ByNickname(me);
         Assert.Contains(System.Linq.Enumerable.Cast<server::SItemInfo>(pl.Items), i => i.ID == 20001 && i.count == 10);   // an hour's HP fruit
+    }
+
+    // a rival the server holds keeps a public mine with one card; a guest searching finds it, wins it in a battle,
+    // and both hold the mine report
+    [Fact]
+    public void Mine_AWonAttackTakesAnotherCharactersPublicMine()
+    {
+        string me = "Pw" + System.Environment.ProcessId, rival = "Pv" + System.Environment.ProcessId;
+        TestGame.Start();
+        server::MineHoleSimpleInfo mine = server::Wire.New<server::MineHoleSimpleInfo>();
+        lock (server::World.Lock)
+        {
+            server::Account a = server::World.Register(null, "", true);
+            server::Player p = server::World.CreatePlayer(a, rival);
+            mine.mineID = 1000000 + System.Environment.ProcessId;
+            mine.mineType.Set(1);
+            mine.mineOwner = a.Uid.ToString();
+            mine.mineOwnerNick = rival;
+            mine.isMineValild = 1;
+            mine.mineBeginCalcTime = (int)server::Session.Now;
+            mine.mineLeftTime = (int)server::Session.Now + 3600;
+            mine.mineProduceSpeed = 10;
+            mine.cardinfo.iteminfos.Add(p.Deck(5)[0]);
+            p.Mines.Add(mine);
+        }
+        Player player = TestGame.AtHome(me);
+        server::World.Change(me, p => { p.Level = 18; foreach (server::SItemInfo card in p.Cards) card.level = 20; });
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        string found = TestGame.Do(player, "wait 1", "click m_SearchBtn", "wait 1");
+        Assert.Contains("[m_AttackBtn]", found);
+        string tips = TestGame.Do(player, "click m_AttackBtn", "wait 1");
+        Assert.Contains(rival, tips);
+        Assert.Contains("Brock", tips);   // the card holding it
+        TestGame.Do(player, "click MineCardTips_Dlg/m_Btn", "wait 1", "click R99_E100_L80_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");
+        TestGame.Until(player, "== MatchEnd_Dlg", "click m_AutoBtn");
+        server::Player mePl = server::World.ByNickname(me), rivalPl = server::World.ByNickname(rival);
+        Assert.Contains(mine, mePl.Mines);
+        Assert.DoesNotContain(mine, rivalPl.Mines);
+        Assert.Equal(me, mine.mineOwnerNick);
+        Assert.Contains(rivalPl.Reports, r => r.report.isMine && r.report.attackNickname == me && r.report.win);
+        TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        string record = TestGame.Do(player, "wait 1", "click m_RecordBtn", "wait 1");
+        Assert.Contains("Mine remaining", record);   // the mine is the guest's now
+        record = record.Substring(record.IndexOf("== MineRecord_Dlg"));
+        Assert.Contains(me, record);   // the attack, with its replay
+        Assert.Contains("[0/m_VideoBtn]", record);
+    }
+
+    // a rival holding a public mine invites the guest to share it; the guest accepts with a card and assists in it
+    [Fact]
+    public void Mine_AnInvitationAcceptedWithACardMakesTheGuestAssistInTheMine()
+    {
+        string me = "Ps" + System.Environment.ProcessId, rival = "Pt" + System.Environment.ProcessId;
+        Player player = TestGame.AtHome(me);
+        server::World.Change(me, p => p.Level = 18);
+        server::MineHoleSimpleInfo mine = server::Wire.New<server::MineHoleSimpleInfo>();
+        lock (server::World.Lock)
+        {
+            server::Account a = server::World.Register(null, "", true);
+            server::Player p = server::World.CreatePlayer(a, rival);
+            mine.mineID = 2000000 + System.Environment.ProcessId;
+            mine.mineProduceSpeed = 10;
+            mine.mineType.Set(1);
+            mine.mineOwner = a.Uid.ToString();
+            mine.mineOwnerNick = rival;
+            mine.mineLeftTime = (int)server::Session.Now + 3600;
+            mine.cardinfo.iteminfos.Add(p.Deck(5)[0]);
+            p.Mines.Add(mine);
+            server::Session.InviteToMine(a, mine, System.Linq.Enumerable.First(server::World.Characters(), c => c.Player.Nickname == me));
+        }
+        TestGame.Do(player, "wait 1");
+        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        string list = TestGame.Do(player, "wait 1", "click m_ApplyBtn", "wait 1");
+        Assert.Contains("Invitation frined tip: " + rival, list);
+        string friend = TestGame.Do(player, "click m_GoBtn", "wait 1");
+        Assert.Contains("== FriendMine_Panel", friend);
+        Assert.Contains("[m_HelpBtn]", friend);
+        TestGame.Do(player, "click m_HelpBtn", "wait 1");
+        string done = TestGame.Do(player, "click R99_E100_L99_I01", "click SelectCard_Dlg/m_OkBtn", "wait 1");
+        Assert.DoesNotContain("[m_HelpBtn]", done);
+        Assert.Contains(me, done.Substring(done.IndexOf(rival)));   // the guest beside the holder
+        Assert.Equal(me, mine.assistantNick);
+        server::World.Change(rival, p => p.Mines.Remove(mine));   // not to be found by the other tests' search
     }
 }

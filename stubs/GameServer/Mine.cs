@@ -2,7 +2,9 @@
 // garden; as many as VIP.NewVip MineMaxNum) of the first level, whose fruit kind (CardTool.GetDevilID: level and produce type) follows the count of
 // mines explored; a deck placed on it (linktoCardArray with the mine's id) starts it producing that devil fruit, by
 // the hour for the mine's time (no table ships: the stand-in gives 10 an hour for 8 hours). Collecting pays what it
-// has made so far; abandoning removes it.
+// has made so far; abandoning removes it. Searching (type 1) finds another character's held public mine; a won attack
+// on it (a PvP battle against the cards that hold it) hands it to the attacker with the attacking cards, and both
+// sides get a mine report.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,6 +64,16 @@ public partial class Session
         EMineHoleType.Read(p, out type);
         if (Player == null) return;
         vectorMineHoleSimpleInfo found = new vectorMineHoleSimpleInfo();
+        if (type.Get() == 1)
+        {
+            MineHoleSimpleInfo other;
+            lock (World.Lock) other = World.Characters().Where(a => a != Account).SelectMany(a => a.Player.Mines)
+                .FirstOrDefault(m => m.mineType.Get() == 1 && m.cardinfo.iteminfos.Count > 0);
+            if (other != null) { found.Add(other); SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEADD, other); }
+            int err = other == null ? EServerErrorType.GameObjectNotExist : 0;
+            Send(ProtocolGame_METHOD.uMethodID_exploreMineResult, o => { EServerErrorType.Write(o, err); vectorMineHoleSimpleInfo.Write(o, found); });
+            return;
+        }
         int error = type.Get() != 0 ? EServerErrorType.GameObjectNotExist
             : Player.Mines.Count >= VipRight("MineMaxNum") ? EServerErrorType.SERVER_MINE_CREATE_MINENUMISUP : 0;
         if (error == 0)
@@ -130,5 +142,268 @@ public partial class Session
             SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEDEL, mine);
         }
         Send(ProtocolGame_METHOD.uMethodID_abortMineResult, o => { o.WriteLong(mineID); EServerErrorType.Write(o, mine == null ? EServerErrorType.GameObjectNotExist : 0); });
+    }
+
+    // the public mine under attack and the character holding it; the fight, once started, outlasts the mine screen
+    private MineHoleSimpleInfo m_MineTarget;
+    private Account m_MineOwner;
+    private bool m_MineFight;
+
+    [Handles(ProtocolGame_METHOD.uMethodID_attackMine)]
+    private void AttackMine(Packet p)
+    {
+        long mineID = p.ReadLong();
+        if (Player == null) return;
+        lock (World.Lock)
+        {
+            m_MineOwner = World.Characters().FirstOrDefault(a => a != Account && a.Player.Mines.Any(m => m.mineID == mineID && m.mineType.Get() == 1));
+            m_MineTarget = m_MineOwner?.Player.Mines.First(m => m.mineID == mineID);
+        }
+        Send(ProtocolGame_METHOD.uMethodID_CreateMineHolePvPGameResult, o => EServerErrorType.Write(o, m_MineTarget == null ? EServerErrorType.GameObjectNotExist : 0));
+    }
+
+    // RequestMineHolePvPOpponent: the mine's holder with the cards that hold it
+    [Handles(ProtocolGame_METHOD.uMethodID_RequestMineHolePvPOpponent)]
+    private void RequestMineHolePvPOpponent(Packet p)
+    {
+        if (Player == null) return;
+        if (m_MineTarget == null) { Send(ProtocolGame_METHOD.uMethodID_RequestMineHolePvPOpponentFailed, o => EServerErrorType.Write(o, EServerErrorType.GameObjectNotExist)); return; }
+        SPvPOpponentInfo info = Wire.New<SPvPOpponentInfo>();
+        info.account = m_MineOwner.Uid.ToString();
+        info.nickname = m_MineOwner.Player.Nickname;
+        info.level = m_MineOwner.Player.Level;
+        info.portrait = m_MineOwner.Player.Portrait;
+        foreach (SItemInfo card in m_MineTarget.cardinfo.iteminfos) info.defBag.iteminfos.Add(card);
+        vectoPvPOpponentInfos list = new vectoPvPOpponentInfos();
+        list.Add(info);
+        Send(ProtocolGame_METHOD.uMethodID_RequestMineHolePvPOpponentOK, o => vectoPvPOpponentInfos.Write(o, list));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_StartMineHolePvPGame)]
+    private void StartMineHolePvPGame(Packet p)
+    {
+        string account = p.ReadString();
+        if (Player == null) return;
+        int error = m_MineTarget == null || m_MineOwner.Uid.ToString() != account || !m_MineOwner.Player.Mines.Contains(m_MineTarget) ? EServerErrorType.GameObjectNotExist : 0;
+        m_MineFight = error == 0;
+        Send(ProtocolGame_METHOD.uMethodID_StartMineHolePvPGameResult, o => EServerErrorType.Write(o, error));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_QuitMineHolePvPGame)]
+    private void QuitMineHolePvPGame(Packet p)
+    {
+        if (Player == null) return;
+        if (!m_MineFight) m_MineTarget = null;
+        Send(ProtocolGame_METHOD.uMethodID_QuitMineHolePvPGameResult, o => EServerErrorType.Write(o, 0));
+    }
+
+    // ImReady of a mine attack: the attack cards against those holding the mine
+    private bool StartMineFight()
+    {
+        if (m_MineTarget == null) return false;
+        vectorAgentInfos self = new vectorAgentInfos(), enemy = new vectorAgentInfos();
+        foreach (SItemInfo card in BattleCards ?? Player.Deck(1)) self.Add(Player.Agent(card));
+        foreach (SItemInfo card in m_MineTarget.cardinfo.iteminfos) enemy.Add(m_MineOwner.Player.Agent(card));
+        Send(ProtocolBattle_METHOD.uMethodID_StartPvP, o =>
+        {
+            vectorAgentInfos.Write(o, self);
+            vectorAgentInfos.Write(o, enemy);
+            SAllBattleData.Write(o, Wire.New<SAllBattleData>());
+        });
+        return true;
+    }
+
+    // FinishBattle of a mine attack: a win hands the mine (its fruit made so far to the loser) to the attacker's cards
+    private bool FinishMineFight(int result, string replay)
+    {
+        if (m_MineTarget == null) return false;
+        MineHoleSimpleInfo mine = m_MineTarget;
+        Player def = m_MineOwner.Player;
+        Session other = m_MineOwner.Session;
+        bool win = result == 0;
+        List<SItemInfo> cards = BattleCards ?? Player.Deck(1);
+        SBattlefieldReport report = Wire.New<SBattlefieldReport>();
+        lock (World.Lock)
+        {
+            report.id = s_NextReport++;
+            report.isMine = true;
+            report.win = win;
+            report.fighttime = Now;
+            report.attackAccount = Account.Uid.ToString();
+            report.attackNickname = Player.Nickname;
+            report.attackPortrait = Player.Portrait;
+            foreach (SItemInfo card in cards) report.attackCards.Add(card);
+            report.defAccount = m_MineOwner.Uid.ToString();
+            report.defNickname = def.Nickname;
+            report.defPortrait = def.Portrait;
+            foreach (SItemInfo card in mine.cardinfo.iteminfos) report.defCards.Add(card);
+            SBattlefieldReplyInfo info = Wire.New<SBattlefieldReplyInfo>();
+            info.report = report;
+            info.replayFile = replay;
+            Player.Reports.Add(info);
+            def.Reports.Add(info);
+            if (win && def.Mines.Remove(mine))
+            {
+                int made = MineMade(mine);
+                if (made > 0) def.Grant(MineFruit(mine), made);
+                mine.mineOwner = Account.Uid.ToString();
+                mine.mineOwnerNick = Player.Nickname;
+                mine.mineOwnerLevel = Player.Level;
+                mine.portrait = Player.Portrait;
+                mine.cardinfo.iteminfos.Clear();
+                foreach (SItemInfo card in cards) mine.cardinfo.iteminfos.Add(card);
+                mine.mineBeginCalcTime = mine.latestOwnerBeginTime = (int)Now;
+                Player.Mines.Add(mine);
+            }
+        }
+        Send(ProtocolBattle_METHOD.uMethodID_GameFinish, o =>
+        {
+            o.WriteByte((byte)result);
+            o.WriteInt8(1);
+            o.WriteInt(0);
+            o.WriteInt(0);
+            vectorRewardItems.Write(o, new vectorRewardItems());
+        });
+        if (win) SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEUPDATE, mine);
+        Send(ProtocolGame_METHOD.uMethodID_UpdateAttackBattlefieldReport, o => SBattlefieldReport.Write(o, report));
+        if (other != null && other.Account == m_MineOwner)
+        {
+            if (win) other.SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEDEL, mine);
+            other.Send(ProtocolGame_METHOD.uMethodID_UpdateDefenceBattlefieldReport, o => SBattlefieldReport.Write(o, report));
+        }
+        m_MineTarget = null;
+        m_MineFight = false;
+        BattleCards = null;
+        return true;
+    }
+}
+
+// Mine sharing (job 27): the holder of a public mine invites guild members by name; an invitation accepted with a
+// card makes the invitee the mine's assistant, with that card beside the holder's.
+public partial class Player
+{
+    public readonly List<MineHoleInviteInfo> MineInvites = new List<MineHoleInviteInfo>();
+}
+
+public partial class Session
+{
+    private static long s_NextInvite = 1;
+
+    // requestMineHoleStatus(mineID): whether the character's mine can still take an assistant
+    [Handles(ProtocolGame_METHOD.uMethodID_requestMineHoleStatus)]
+    private void RequestMineHoleStatus(Packet p)
+    {
+        long mineID = p.ReadLong();
+        if (Player == null) return;
+        MineHoleSimpleInfo mine = Player.Mines.FirstOrDefault(m => m.mineID == mineID);
+        int valid = mine != null && mine.cardinfo.iteminfos.Count > 0 && mine.assistantNick == string.Empty && mine.mineLeftTime > Now ? 1 : 0;
+        Send(ProtocolGame_METHOD.uMethodID_requestMineHoleStatusResult, o => { o.WriteLong(mineID); o.WriteInt(valid); });
+    }
+
+    // an invitation to share the mine, kept by the invitee and pushed to it when online
+    public static MineHoleInviteInfo InviteToMine(Account inviter, MineHoleSimpleInfo mine, Account invitee)
+    {
+        MineHoleInviteInfo info = Wire.New<MineHoleInviteInfo>();
+        lock (World.Lock)
+        {
+            info.ID = s_NextInvite++;
+            info.inviteAccount = inviter.Uid.ToString();
+            info.inviteNickname = inviter.Player.Nickname;
+            info.inviterPortrait = inviter.Player.Portrait;
+            info.inviterLevel = inviter.Player.Level;
+            info.mineID = mine.mineID;
+            info.mineLevel = mine.mineLevel;
+            info.mineType = mine.mineType;
+            info.mineProduceType = mine.mineProduceType;
+            info.minebirthTime = mine.minebirthTime;
+            info.leftMineTime = mine.mineLeftTime;
+            info.mineProduceSpeed = mine.mineProduceSpeed;
+            info.CardInfo = mine.cardinfo;
+            info.beInviterAccount = invitee.Uid.ToString();
+            info.beInviterNIckname = invitee.Player.Nickname;
+            info.beInviterPortrait = invitee.Player.Portrait;
+            info.beInviterLevel = invitee.Player.Level;
+            invitee.Player.MineInvites.Add(info);
+        }
+        Session s = invitee.Session;
+        if (s != null && s.Account == invitee)
+        {
+            vectorMineHoleInviteInfo list = new vectorMineHoleInviteInfo();
+            list.Add(info);
+            s.Send(ProtocolGame_METHOD.uMethodID_RecvNewMineInvite, o => vectorMineHoleInviteInfo.Write(o, list));
+        }
+        return info;
+    }
+
+    // inviteSharingMineHole(mineID, nicknames): the guild members named are invited
+    [Handles(ProtocolGame_METHOD.uMethodID_inviteSharingMineHole)]
+    private void InviteSharingMineHole(Packet p)
+    {
+        long mineID = p.ReadLong();
+        vectorString names;
+        vectorString.Read(p, out names);
+        if (Player == null) return;
+        MineHoleSimpleInfo mine = Player.Mines.FirstOrDefault(m => m.mineID == mineID);
+        Guild guild = GuildOf(Account);
+        foreach (string name in names)
+        {
+            Account invitee = guild == null ? null : guild.Jobs.Keys.FirstOrDefault(a => a.Player.Nickname == name);
+            MineHoleInviteInfo info = mine == null || invitee == null ? Wire.New<MineHoleInviteInfo>() : InviteToMine(Account, mine, invitee);
+            Send(ProtocolGame_METHOD.uMethodID_inviteSharingMineHoleResult, o => { EServerErrorType.Write(o, info.ID == 0 ? EServerErrorType.GameObjectNotExist : 0); MineHoleInviteInfo.Write(o, info); });
+        }
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_requestMyInviteInfo)]
+    private void RequestMyInviteInfo(Packet p)
+    {
+        if (Player == null) return;
+        vectorMineHoleInviteInfo list = new vectorMineHoleInviteInfo();
+        foreach (MineHoleInviteInfo info in Player.MineInvites) list.Add(info);
+        Send(ProtocolGame_METHOD.uMethodID_sendMyMineHoleInviteInfoList, o => vectorMineHoleInviteInfo.Write(o, list));
+    }
+
+    // the mines the character assists in
+    [Handles(ProtocolGame_METHOD.uMethodID_requestMyAssistantMineInfo)]
+    private void RequestMyAssistantMineInfo(Packet p)
+    {
+        if (Player == null) return;
+        vectorMineHoleSimpleInfo list = new vectorMineHoleSimpleInfo();
+        lock (World.Lock)
+            foreach (MineHoleSimpleInfo mine in World.Characters().SelectMany(a => a.Player.Mines).Where(m => m.assistant == Account.Uid.ToString())) list.Add(mine);
+        Send(ProtocolGame_METHOD.uMethodID_sendMyAssistantMineInfoList, o => vectorMineHoleSimpleInfo.Write(o, list));
+    }
+
+    // acceptInviteForMineHole(ID, inviter, nickname, accept, slots): accepted with a card while the mine has no assistant
+    [Handles(ProtocolGame_METHOD.uMethodID_acceptInviteForMineHole)]
+    private void AcceptInviteForMineHole(Packet p)
+    {
+        long id = p.ReadLong();
+        string inviter = p.ReadString();
+        p.ReadString();
+        int accept = p.ReadInt();
+        vectorInt slots;
+        vectorInt.Read(p, out slots);
+        if (Player == null) return;
+        MineHoleInviteInfo info = Player.MineInvites.FirstOrDefault(i => i.ID == id);
+        Account owner = World.ByUid(inviter);
+        MineHoleSimpleInfo mine = owner == null || info == null ? null : owner.Player.Mines.FirstOrDefault(m => m.mineID == info.mineID);
+        List<SItemInfo> cards = slots.Cast<int>().Select(s => Player.Cards.FirstOrDefault(c => c.slot == s)).Where(c => c != null).ToList();
+        int error = info == null ? EServerErrorType.GameObjectNotExist : 0;
+        if (info != null) Player.MineInvites.Remove(info);
+        if (accept == 1 && info != null)
+        {
+            error = mine == null || mine.assistantNick != string.Empty || cards.Count == 0 ? EServerErrorType.GameObjectNotExist : 0;
+            if (error == 0)
+            {
+                mine.assistant = Account.Uid.ToString();
+                mine.assistantNick = Player.Nickname;
+                mine.assistantLevel = Player.Level;
+                mine.assistantCardInfo.iteminfos.Clear();
+                foreach (SItemInfo card in cards) mine.assistantCardInfo.iteminfos.Add(card);
+                Session s = owner.Session;
+                if (s != null && s.Account == owner) s.SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEUPDATE, mine);
+            }
+        }
+        Send(ProtocolGame_METHOD.uMethodID_acceptInviteForMineHoleResult, o => { o.WriteLong(id); o.WriteString(inviter); EServerErrorType.Write(o, error); });
     }
 }
