@@ -176,7 +176,7 @@ public class JobsMineTests
         Player player = TestGame.AtHome(me);
         server::World.Change(me, p => { p.Level = 18; foreach (server::SItemInfo card in p.Cards) card.level = 20; });
         TestGame.Do(player, "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mine);
         string found = TestGame.Do(player, "wait 1", "click m_SearchBtn", "wait 1");
         Assert.Contains("[m_AttackBtn]", found);
         string tips = TestGame.Do(player, "click m_AttackBtn", "wait 1");
@@ -190,7 +190,7 @@ public class JobsMineTests
         Assert.Equal(me, mine.mineOwnerNick);
         Assert.Contains(rivalPl.Reports, r => r.report.isMine && r.report.attackNickname == me && r.report.win);
         TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mine);
         string record = TestGame.Do(player, "wait 1", "click m_RecordBtn", "wait 1");
         Assert.Contains("Mine remaining", record);   // the mine is the guest's now
         record = record.Substring(record.IndexOf("== MineRecord_Dlg"));
@@ -221,7 +221,7 @@ public class JobsMineTests
             server::Session.InviteToMine(a, mine, System.Linq.Enumerable.First(server::World.Characters(), c => c.Player.Nickname == me));
         }
         TestGame.Do(player, "wait 1");
-        MenuObject.Instance.On_LobbyMainCameraClick(Panel_Top.SceneMain_ItemType_Mine);
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mine);
         string list = TestGame.Do(player, "wait 1", "click m_ApplyBtn", "wait 1");
         Assert.Contains("Invitation frined tip: " + rival, list);
         string friend = TestGame.Do(player, "click m_GoBtn", "wait 1");
