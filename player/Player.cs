@@ -1,6 +1,7 @@
 // The player: does Unity's part for the game's scripts. It builds the first scene, runs the frame loop and takes
-// typed commands that stand in for touch input (show, click NAME, type NAME TEXT, back, wait SECONDS, quit); where visible
-// buttons share a name, show numbers the second and later NAME#2 ..., and click takes that.
+// typed commands that stand in for touch input (show, click NAME, type NAME TEXT, tap NAME, back, wait SECONDS, quit); where
+// visible buttons share a name, show numbers the second and later NAME#2 ..., and click takes that. tap touches a 3D object
+// (one with a collider, outside the UI): the engine is told it is under the touch, and the touch goes to the UI's MoveUI.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -40,7 +41,7 @@ public class Player
         string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return "";
         // Unity reads a touch in a frame, after the Start of what the screen shows: one frame first, taking no time
-        if (words[0] == "click" || words[0] == "type") Engine.Step(0f);
+        if (words[0] == "click" || words[0] == "type" || words[0] == "tap") Engine.Step(0f);
         switch (words[0])
         {
             case "show":
@@ -55,6 +56,13 @@ public class Player
                 if (input == null) return "no visible input " + (words.Length > 1 ? words[1] : "");
                 input.GetComponent<NGUIInput>().text = words.Length > 2 ? words[2] : "";
                 break;
+            case "tap":
+                GameObject target = FindVisible<Collider>(words.Length > 1 ? words[1] : "");
+                GameObject surface = Visible().Find(go => go.GetComponent<MoveUI>() != null);
+                if (target == null || target.GetComponent<XUIButton>() != null || surface == null) return "no visible object to tap " + (words.Length > 1 ? words[1] : "");
+                Engine.Touch(target);
+                surface.transform.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                break;
             case "back":
                 Engine.PressKey(KeyCode.Escape);
                 break;
@@ -65,14 +73,14 @@ public class Player
                 Application.Quit();
                 return "";
             default:
-                return "commands: show, click NAME, type NAME TEXT, back, wait SECONDS, quit";
+                return "commands: show, click NAME, type NAME TEXT, tap NAME, back, wait SECONDS, quit";
         }
         Wait(0.5f);
         return "";
     }
 
     // The open panels and dialogs, each with its visible labels' text and its buttons' names (with the parent's name
-    // where two visible buttons share one; a checkbox's state after it).
+    // where two visible buttons share one; a checkbox's state after it), and the 3D objects that tap takes as {NAME}.
     public string Show()
     {
         List<GameObject> visible = Visible();
@@ -104,6 +112,7 @@ public class Player
             }
             NGUIInput input = go.GetComponent<NGUIInput>();
             if (input != null) text.AppendLine("  <" + name + ": " + input.text + ">");
+            if (go.GetComponent<Collider>() != null && button == null) text.AppendLine("  {" + name + "}");
         }
         return text.ToString();
     }

@@ -8,7 +8,7 @@ static class Program
     {
         Player player = new Player();
         player.Start();
-        Console.WriteLine("type: show, click NAME, type NAME TEXT, back, wait SECONDS, quit");
+        Console.WriteLine("type: show, click NAME, type NAME TEXT, tap NAME, back, wait SECONDS, quit");
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {

@@ -8,6 +8,7 @@ using System.Net.Sockets;
 public static class TestGame
 {
     static bool s_ServerStarted;
+    static Player s_Player;
 
     // The player on the start screen, with the server stand-in running; a new guest's, or that of the PlayerPrefs file given.
     public static Player Start(string prefs = null)
@@ -25,9 +26,9 @@ public static class TestGame
         UnityEngine.Engine.Step(0f);
         // and the player model a new process starts without (the last guest's cards, lent cards ...)
         typeof(PlayerInfomation).GetField("s_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-        Player player = new Player();
-        player.Start();
-        return player;
+        s_Player = new Player();
+        s_Player.Start();
+        return s_Player;
     }
 
     // A new guest of that name on the home screen.
@@ -44,11 +45,10 @@ public static class TestGame
         return player;
     }
 
-    // A tap on a lobby building: Unity finds it by a raycast in a frame, after the Start of what the screen shows.
+    // A tap on a lobby building, as the player's tap: through MoveUI and the lobby camera's raycast.
     public static void TapBuilding(int id)
     {
-        UnityEngine.Engine.Step(0f);
-        MenuObject.Instance.On_LobbyMainCameraClick(id);
+        s_Player.Run("tap " + id);
     }
 
     public static string Do(Player player, params string[] commands)

@@ -9,7 +9,8 @@ using System.Threading.Tasks;
 namespace UnityEngine
 {
     // src/Resources/scenes.txt and prefabs.txt. Lines: "# comment"; "[SceneName]" starts a scene in scenes.txt;
-    // "<object name or prefab path>: <Class> <Class> ... [field=N | field=@prefab/path,@...]" one scene root object or one prefab.
+    // "<object name or prefab path>: <Class> <Class> ... [field=N | field=@prefab/path,@...]" one scene root object or one prefab;
+    // "layer=Name" sets the object's layer.
     // A class that does not exist (yet) is skipped with a log line. Building, each null serialized field of a GameObject or
     // Component type gets a child named after the field carrying that component (once per type on a path); an array or list field
     // gets N such children ("field=N", named field0, field1 ...) or the listed prefabs, else none. "child<holder" then moves
@@ -113,6 +114,8 @@ namespace UnityEngine
                 if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract) Debug.Log("[engine] " + e.Name + ": no component class " + cls + ", skipped");
                 else comps.Add(Engine.AddComponent(go, t, false));
             }
+            string layer;
+            if (e.Fields.TryGetValue("layer", out layer)) go.layer = LayerMask.NameToLayer(layer);
             foreach (Component c in comps) Wire(c, new HashSet<Type> { c.GetType() }, e.Fields);
             foreach (string[] n in e.Nested)
             {

@@ -24,6 +24,9 @@ namespace UnityEngine
         public static bool QuitRequested { get; set; }
         public static List<GameObject> Roots { get { return s_Objects.FindAll(g => !g.m_Destroyed && g.m_Transform.m_Parent == null); } }
         public static void PressKey(KeyCode key) { s_Keys.Add(key); }
+        // The object under the touch until the end of the next frame: what a ray from the touch hits (Physics).
+        public static void Touch(GameObject go) { s_Touched = go; }
+        internal static GameObject s_Touched;
 
         public static void Step(float deltaSeconds)
         {
@@ -53,6 +56,7 @@ namespace UnityEngine
             foreach (KeyValuePair<Object, float> d in s_Destroy.ToArray())
                 if (d.Value <= Time.time) { s_Destroy.Remove(d); DestroyNow(d.Key); }
             s_Keys.Clear();
+            s_Touched = null;
             if (s_PendingLevel != null)
             {
                 string level = s_PendingLevel;

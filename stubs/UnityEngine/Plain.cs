@@ -123,11 +123,17 @@ namespace UnityEngine
         }
     }
 
-    // Nothing has colliders here, so rays hit nothing.
+    // No geometry: a ray hits the object that the host says is under the touch (Engine.Touch) when it has a collider on a
+    // layer of the mask, and nothing else.
     public static class Physics
     {
-        public static bool Raycast(Ray ray, float distance, int layerMask) { return false; }
-        public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask) { return new RaycastHit[0]; }
+        public static bool Raycast(Ray ray, float distance, int layerMask) { return RaycastAll(ray, distance, layerMask).Length > 0; }
+        public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
+        {
+            GameObject go = Engine.s_Touched;
+            if (go == null || !go.activeInHierarchy || go.GetComponent<Collider>() == null || (layerMask & 1 << go.layer) == 0) return new RaycastHit[0];
+            return new[] { new RaycastHit { transform = go.transform } };
+        }
     }
 
     public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
@@ -227,7 +233,7 @@ namespace UnityEngine
 
     public enum KeyCode { Escape = 27 }
 
-    // No pointer; keys come from the host through Engine.PressKey.
+    // No pointer; keys come from the host through Engine.PressKey, the touched object through Engine.Touch.
     public static class Input
     {
         public static Vector3 mousePosition { get { return Vector3.zero; } }
