@@ -42,7 +42,7 @@ public class JobsBattleTests
         Cleared();
         Assert.Contains("== PveSmallMapDetailInfo_Dlg", s_Stage);
         Assert.Contains("Hill Path", s_Stage);
-        Assert.Contains("Hope cost: [hope] 5", s_Stage);
+        Assert.Contains("Cost: [hope]5", s_Stage);
         Assert.Contains("== Ingame_Panel", s_Battle);
         Assert.Contains("[m_ChestBtn]", s_Won);   // won: the chest
         Assert.Contains("== MatchEnd_Dlg", s_End);
@@ -77,7 +77,7 @@ public class JobsBattleTests
         string swept = OpenFirstStage(player) + TestGame.Do(player, "click m_SweepBtn", "wait 3");
         Assert.Contains("\n  1/9\n", swept);   // the chapter's stars: one for each stage and difficulty won
         Assert.Contains("== SweepMatchEnd_Dlg", swept);
-        Assert.Contains("Sweep titie: 1", swept);
+        Assert.Contains("Sweep 1", swept);
         string home = TestGame.Do(player, "click SweepMatchEnd_Dlg/m_CloseBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
         Assert.Contains("\n  20\n", home);   // 30 gold less the ticket's 10
     }
@@ -101,7 +101,7 @@ public class JobsCampaignTests
         Player player = Guest();
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_PVE);
         string screen = TestGame.Do(player, "wait 1", "click m_SmallPveItemList1", "wait 1");
-        Assert.Contains("Tip lock normal map: Hill Path", screen);
+        Assert.Contains("Clear Hill Path first.", screen);
         Assert.DoesNotContain("PveSmallMapDetailInfo_Dlg", screen);
         TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 1");
     }
@@ -136,19 +136,19 @@ public class JobsLockedModesTests
     [Fact]
     public void Dungeons_AreLockedBelowLevel8()
     {
-        Assert.Contains("Tip lock event map for level: 8", Tap(Panel_Top.SceneMain_ItemType_Dungeon));
+        Assert.Contains("Events open at level 8.", Tap(Panel_Top.SceneMain_ItemType_Dungeon));
     }
 
     [Fact]
     public void LostIsland_IsLockedBelowLevel15()
     {
-        Assert.Contains("Tip lock lost island for level: 15", Tap(Panel_Top.SceneMain_ItemType_Lostisland));
+        Assert.Contains("Lost Island opens at level 15.", Tap(Panel_Top.SceneMain_ItemType_Lostisland));
     }
 
     [Fact]
     public void RaidBoss_IsLockedBelowLevel17()
     {
-        Assert.Contains("Tip lock boss map for level: 17", Tap(Panel_Top.SceneMain_ItemType_RaidBoss));
+        Assert.Contains("The raid boss opens at level 17.", Tap(Panel_Top.SceneMain_ItemType_RaidBoss));
     }
 }
 
@@ -170,7 +170,7 @@ public class JobsStarRewardTests
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_PVE);
         string chest = TestGame.Do(player, "wait 1", "click m_BtnList0", "wait 1");
-        Assert.Contains("== MapStarReward_Dlg\n  Reward\n  [m_RightBtn]\n", chest);
+        Assert.Contains("== MapStarReward_Dlg\n  Claim your star reward.\n  [m_RightBtn]\n", chest);
         Assert.Contains("×100", chest);
         string claimed = TestGame.Do(player, "click m_RightBtn", "wait 2");
         Assert.Contains("\n  600\n", claimed);   // 500 coin and the chest's 100
@@ -216,7 +216,7 @@ public class JobsModesTests
         Assert.Contains("Gold Dungeon", list);
         string detail = TestGame.Do(player, "click 1_00_00/m_GoBtn", "wait 2");
         Assert.Contains("== DungeonDetailInfo_Dlg", detail);
-        Assert.Contains("Pve attack num: 3/3", detail);
+        Assert.Contains("Attempts today: 3/3", detail);
         PickHero(player, TestGame.Do(player, "click m_StartBtn", "wait 1"));
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "click m_CancelBtn"));
         TestGame.Until(player, "[m_ChestBtn]", "wait 2", "click m_AutoBtn");
@@ -239,7 +239,7 @@ public class JobsModesTests
             return;
         }
         string refused = TestGame.Do(player, "click 2_00/m_GoBtn", "wait 2");
-        Assert.Contains("Tip lock normal for level: 8", refused);   // the game's lock tip names the map's first condition
+        Assert.Contains("This stage opens at level 8.", refused);   // the game's lock tip names the map's first condition
         Assert.DoesNotContain("DungeonDetailInfo_Dlg", refused);
         TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 1");
     }
@@ -254,7 +254,7 @@ public class JobsModesTests
         string info = TestGame.Until(player, "Damage: 0", "wait 1");
         Assert.Contains("== BossInfo_Panel", info);
         Assert.Contains("[ffcc33]700[-]/700", info);   // the boss card's HP (card.General)
-        Assert.Contains("Myrank: 0", info);
+        Assert.Contains("My rank: 0", info);
         string boss = info.Contains("Dragon") ? "Dragon" : "Titan";
         PickHero(player, TestGame.Do(player, "click m_EngageBtn1", "wait 1"));
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
@@ -264,7 +264,7 @@ public class JobsModesTests
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
         info = TestGame.Until(player, "Damage: 700", "wait 1");
         Assert.DoesNotContain(boss, info);   // the next boss
-        Assert.Contains("Myrank: 1", info);
+        Assert.Contains("My rank: 1", info);
         string board = TestGame.Do(player, "click m_RankButton", "wait 2");   // the boss damage board
         Assert.Contains("== LeaderBoard_Panel", board);
         Assert.Contains(s_Name, board);
@@ -272,7 +272,7 @@ public class JobsModesTests
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
         TestGame.Until(player, "Damage: 700", "wait 1");
         string refused = TestGame.Do(player, "click m_EngageBtn1", "wait 1");
-        Assert.Contains("Buy boss num tips", refused);   // the day's attack used: buying more is offered instead
+        Assert.Contains("Buy more raid boss battles", refused);   // the day's attack used: buying more is offered instead
         Assert.DoesNotContain("TeamCardSet_Dlg", refused);
         TestGame.Do(player, "click m_CancelBtn", "click m_backBtn", "wait 1");
     }
@@ -308,7 +308,7 @@ public class JobsModesTests
             account.VipLevel = 1;
             s.Send(server::ProtocolGame_METHOD.uMethodID_UpdateVIPInfo, o => server::SVipInfo.Write(o, new server::SVipInfo { vipLevel = 1 }));
         });
-        Assert.Contains("Buy lostisland tips", TestGame.Do(player, "wait 1", "click VipUpgrade_Dlg/m_CloseBtn", "click m_ResetBtn", "wait 1"));
+        Assert.Contains("A Lost Island reset costs", TestGame.Do(player, "wait 1", "click VipUpgrade_Dlg/m_CloseBtn", "click m_ResetBtn", "wait 1"));
         Assert.Contains("Lost Island 1\n  300\n", TestGame.Do(player, "click m_OkBtn", "wait 2"));
         TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 2");
     }

@@ -77,11 +77,11 @@ public class JobsCardsTests
         Player player = Guest("ExpPotion4321", p => p.Grant(21001, 5), out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_UpgradeBtn");
         Assert.Contains("Lv.1", info);
-        Assert.Contains("Next level need exp: 100", info);
+        Assert.Contains("EXP to next level: 100", info);
         string up = TestGame.Do(player, "click m_ExpItemList0/m_ExpBtn", "wait 2");
         Assert.Contains("Brock [ffffff]+ 1[-]\n  Lv.2", up.Substring(up.IndexOf("== CardLevelUpSuccess_Dlg")));
-        Assert.Contains("Next level need exp: 400", up);   // level 2's exp
-        Assert.Contains("Hp: [ffffff]1102[-]", up);       // was 682 (462 and his five pieces of equipment 220)
+        Assert.Contains("EXP to next level: 400", up);   // level 2's exp
+        Assert.Contains("HP: [ffffff]1102[-]", up);       // was 682 (462 and his five pieces of equipment 220)
     }
 
     // Job 13: Ares at level 10 with 5 evolve stones, 10 of his shards and 5000 coin (Evolvestone.Sheet1) evolves into Ares+
@@ -128,10 +128,10 @@ public class JobsCardsTests
         string list;
         Player player = Guest("Skill4321", p => p.Cards.First(c => c.ID == 1002001).level = 5, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Luna"), "wait 2", "click m_SkillBtn");
-        Assert.Contains("Skill left point: 10 10", info);
+        Assert.Contains("Skill points: 10/10", info);
         Assert.Contains("Heal\n  Lv.1", info);
         string up = TestGame.Do(player, "click m_SkillList0/m_UpgradeSkillBtn", "wait 3");
-        Assert.Contains("Skill left point: 9 10", up);
+        Assert.Contains("Skill points: 9/10", up);
         Assert.Contains("Heal\n  Lv.2", up);
         Assert.Contains("20400", up);   // skill.Basic UpgradeCost of her first skill: 100 coin
     }
@@ -148,7 +148,7 @@ public class JobsCardsTests
             p.SkillPointTime = server::Session.Now;
         }, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Luna"), "wait 2", "click m_SkillBtn");
-        Assert.Contains("Skill left point: 0 10", info);
+        Assert.Contains("Skill points: 0/10", info);
         string refused = TestGame.Do(player, "click m_SkillList0/m_UpgradeSkillBtn", "wait 3");
         Assert.Contains("== PopupS_Dlg\n  Error (40)", refused);
         Assert.Contains("Heal\n  Lv.1", refused);
@@ -163,13 +163,13 @@ public class JobsCardsTests
         Player player = Guest("Fruit4321", p => p.Grant(20001, 5), out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_DevilFruitBtn");
         Assert.Contains("0.00[00ff00](25.00)[-]", info);
-        Assert.Contains("Atk d: [ffffff]106[-]", info);   // 46 and his five pieces of equipment 60
+        Assert.Contains("  ATK: [ffffff]106[-]", info);   // 46 and his five pieces of equipment 60
         string fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
         Assert.Contains("10.00[00ff00](25.00)[-]", fed);
-        Assert.Contains("Atk d: [ffffff]116[-]", fed);
+        Assert.Contains("  ATK: [ffffff]116[-]", fed);
         fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
         Assert.Contains("25.00[00ff00](25.00)[-]", fed);   // no further than the cap
-        Assert.Contains("Atk d: [ffffff]131[-]", fed);
+        Assert.Contains("  ATK: [ffffff]131[-]", fed);
     }
 
     // Job 16: where to get Brock's shards: the find-way dialog lists the sources of searchmaterail.basic and opens one;
@@ -184,9 +184,9 @@ public class JobsCardsTests
         Assert.Contains("Raises ATK.", tip);
         string way = TestGame.Do(player, "click Tooltips_Dlg/m_BackBtn", "click m_AddSplitCardBtn", "wait 2");
         way = way.Substring(way.IndexOf("== FindWay_Dlg"));
-        Assert.Contains("Search in daily", way);
+        Assert.Contains("Daily missions", way);
         Assert.Contains("Hill Path (Nightmare)", way);   // map 30101
-        Assert.Contains("Search in vip shop", way);
+        Assert.Contains("VIP shop", way);
         string daily = TestGame.Do(player, "click m_GoBtn", "wait 2");   // the first: daily
         Assert.Contains("== DailyReward_Dlg", daily);
         Assert.DoesNotContain("== FindWay_Dlg", daily);

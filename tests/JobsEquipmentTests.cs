@@ -19,8 +19,8 @@ public class JobsEquipmentTests
         string screen = TestGame.Do(player, "click m_BackpackCB", "wait 2");
         Assert.Contains("== HomeBag_Panel", screen);
         Assert.Contains("Small Exp Potion", screen);
-        Assert.Contains("Bag num: " + count, screen);
-        Assert.Contains("Sell pirce: " + count * 20, screen);
+        Assert.Contains("Owned: " + count, screen);
+        Assert.Contains("Sells for " + count * 20, screen);
         screen = TestGame.Do(player, "click m_SellBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains((coin + count * 20).ToString(), screen);
         Assert.DoesNotContain("Small Exp Potion", screen);
@@ -74,9 +74,9 @@ public class JobsEquipmentTests
         int shards = account.Count(611000);
         string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
             "click HomeEquipment_Panel/m_UpgradeStarBtn");
-        Assert.Contains("Need num t: " + shards + " 2", screen);
+        Assert.Contains("  " + shards + "/2", screen);
         screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 4");
-        Assert.Contains("Need num f: " + (shards - 2) + " 4", screen);
+        Assert.Contains("[ff0000]" + (shards - 2) + "[-]/4", screen);
         Assert.Equal(1, account.Cards.First(c => c.ID == 1003001).equipmentMap[5].equipStar);
         screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 2");
         Assert.Contains("That no longer exists.", screen);
@@ -108,11 +108,11 @@ public class JobsEquipmentTests
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         string screen = TestGame.Do(player, "wait 2");
-        Assert.Contains("Pvpteam power: 14656", screen);
+        Assert.Contains("Team power: 14656", screen);
         screen = TestGame.Do(player, "click m_ReplaceBtn", "wait 2");
         Assert.Contains("== TeamCardSet_Dlg", screen);
         screen = TestGame.Do(player, "click m_CardList0", "wait 1", "click m_DefOKBtn", "wait 2");
-        Assert.Contains("Pvpteam power: 9946", screen);
+        Assert.Contains("Team power: 9946", screen);
         Assert.DoesNotContain("Brock", screen);
         Assert.Equal(2, account.Deck(5).Count);
 
@@ -122,9 +122,9 @@ public class JobsEquipmentTests
         TestGame.Do(player, "click m_StartUpBtn", "wait 1", "click m_ContinueBtn", "wait 2", "click 1", "wait 5");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         screen = TestGame.Do(player, "wait 2");
-        Assert.Contains("Pvpteam power: 9946", screen);
+        Assert.Contains("Team power: 9946", screen);
         screen = TestGame.Do(player, "click m_Auto", "wait 2");
-        Assert.Contains("Pvpteam power: 14656", screen);
+        Assert.Contains("Team power: 14656", screen);
         Assert.Equal(3, account.Deck(5).Count);
     }
 
@@ -141,23 +141,23 @@ public class JobsEquipmentTests
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Guild);
         string screen = TestGame.Do(player, "wait 2", "type m_NameField Hire41", "click m_CreateBtn", "wait 3", "click m_Tabs2", "wait 1");
-        Assert.Contains("Employ cal num: 0 1", screen);   // VIP.NewVip EmployeMaxNum at VIP 0
+        Assert.Contains("Heroes lent: 0/1", screen);   // VIP.NewVip EmployeMaxNum at VIP 0
         Assert.Contains("== EmployCardSet_Dlg", TestGame.Do(player, "click 1_00/m_ReceiveBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1"));
         screen = TestGame.Do(player, "click R99_E100_L99_I00", "wait 2");
-        Assert.Contains("Employ cal num: 1 1", screen);
+        Assert.Contains("Heroes lent: 1/1", screen);
         Assert.Contains("Ares [ffffff]+ 1[-]\n  [0_00/m_ReceiveBtn]", screen);
         uint coin = account.Coin;
         screen = TestGame.Do(player, "click 0_00/m_ReceiveBtn", "wait 1");
-        Assert.Contains("== PopupS_Dlg\n  Emoloy min set time", screen);
+        Assert.Contains("== PopupS_Dlg\n  A lent hero can be called back after 30 minutes.", screen);
         Assert.Single(account.Lent);
 
         server::Session.Push(account, s => { account.Lent.Values.First().setTime -= 2 * server::Session.HireMinTime; s.SendLent(); });
         TestGame.Do(player, "click m_OkBtn", "click GuildHome_Panel/m_BackBtn", "wait 2");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Guild);
-        Assert.Contains("Emplpy accum money: 20", TestGame.Do(player, "wait 2", "click m_Tabs2", "wait 1"));
+        Assert.Contains("Earned: 20", TestGame.Do(player, "wait 2", "click m_Tabs2", "wait 1"));
         screen = TestGame.Do(player, "click 0_00/m_ReceiveBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
-        Assert.Contains("== EmployAccumMoney_Dlg\n  Employ guyong money: 0\n  Employ time money: 20", screen);
-        Assert.Contains("Employ cal num: 0 1", screen);
+        Assert.Contains("== EmployAccumMoney_Dlg\n  Hire money: 0\n  Time money: 20", screen);
+        Assert.Contains("Heroes lent: 0/1", screen);
         Assert.Contains("\n  " + (coin + 20) + "\n", screen);
         Assert.Empty(account.Lent);
     }

@@ -42,7 +42,7 @@ public class JobsGuildTests
     public void Job36_EntryJoinAndCreate()
     {
         Player p = TestGame.AtHome("Guild36a");
-        Assert.Contains("Tips guild is lock: 16", TapGuildBuilding(p, "Tips guild is lock: 16"));
+        Assert.Contains("Guilds open at level 16.", TapGuildBuilding(p, "Guilds open at level 16."));
         TestGame.Do(p, "click m_OkBtn");
         lock (server::World.Lock) Me.Player.Level = GameEnum.OPEN_Guild_LEVEL;
         PlayerInfomation.Instance.Level = GameEnum.OPEN_Guild_LEVEL;
@@ -52,12 +52,12 @@ public class JobsGuildTests
         Assert.Contains("Brave36", screen);
         screen = TestGame.Do(p, "type m_SearchField Brave36", "click m_SearchBtn", "wait 1", "click Item000/m_JoinBtn", "wait 1");
         Assert.Contains("Brave36", screen);
-        Assert.Contains("Guild application success", screen);
+        Assert.Contains("Your request to join has been sent.", screen);
         Assert.Contains("[m_JoinBtn] (disabled)", screen);
         lock (server::World.Lock) server::Session.Pass(brave, Me);   // that guild's leader takes the player in
         screen = TestGame.Do(p, "click m_OkBtn", "wait 2");
         Assert.Contains("== GuildHome_Panel", screen);
-        Assert.Contains("Guild name text: 1 Brave36", screen);
+        Assert.Contains("Lv.1 Brave36", screen);
         Assert.Contains("2/20", screen);
         Assert.Contains("[m_ExitBtn]", screen);
         screen = TestGame.Do(p, "click m_ExitBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
@@ -88,20 +88,20 @@ public class JobsGuildTests
         Player p = GuildLeader("Guild37a", "Home37");
         string screen = TestGame.Do(p, "show");
         Assert.Contains("== GuildHome_Panel", screen);
-        Assert.Contains("Guild name text: 1 Home37", screen);
+        Assert.Contains("Lv.1 Home37", screen);
         Assert.Contains("1/20", screen);
-        Assert.Contains("Clan default intro", screen);
-        Assert.Contains("Join: Guild37a", screen);
+        Assert.Contains("Welcome to our guild!", screen);
+        Assert.Contains("Guild37a joined the guild.", screen);
         Assert.Contains("== GuildIntro_Dlg", TestGame.Do(p, "click m_IntroModifyBtn", "wait 1"));
         screen = TestGame.Do(p, "type m_IntroField We hunt dragons", "click GuildIntro_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("We hunt dragons", screen);
-        Assert.DoesNotContain("Clan default intro", screen);
+        Assert.DoesNotContain("Welcome to our guild!", screen);
         lock (server::World.Lock) server::Session.GuildOf(Me).Exp = 999;   // short of level 1's 1000
         Assert.Contains("That no longer exists.", TestGame.Do(p, "click m_LevelUpBtn", "wait 1"));
         lock (server::World.Lock) server::Session.GuildOf(Me).Exp = 1200;
         screen = TestGame.Do(p, "click m_OkBtn", "click m_LevelUpBtn", "wait 1");
         Assert.Contains("Success!", screen);
-        Assert.Contains("Guild name text: 2 Home37", screen);
+        Assert.Contains("Lv.2 Home37", screen);
         Assert.Contains("200[-]/2000", screen);
         screen = TestGame.Do(p, "click m_OkBtn", "click m_DismissBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
@@ -135,7 +135,7 @@ public class JobsGuildTests
         Assert.Contains("[m_DowngradeBtn]", screen);
         Assert.Contains("[m_HandoverBtn]", screen);
         screen = TestGame.Do(p, "click m_UpgradeBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1", "click m_OkBtn");
-        Assert.Contains("Guarder", screen);
+        Assert.Contains("Guardian", screen);
         screen = TestGame.Do(p, "click Item001/m_Btn", "wait 1", "click m_FireBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
         Assert.Contains("1/20", screen);
         Assert.DoesNotContain("Guild38b", screen);
@@ -154,7 +154,7 @@ public class JobsGuildTests
         Player p = GuildLeader("Guild39a", "Home39");
         string screen = TestGame.Do(p, "click m_DonateBtn", "wait 1");
         Assert.Contains("== GuildDonate_Dlg", screen);
-        Assert.Contains("Donate num left: 1 1", screen);
+        Assert.Contains("Donations left today: 1/1", screen);
         Assert.Contains("Not enough gold.", TestGame.Do(p, "click m_ItemList2/m_DonateBtn", "wait 1"));
         lock (server::World.Lock)
         {
@@ -163,11 +163,11 @@ public class JobsGuildTests
         }
         screen = TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "click m_ItemList2/m_DonateBtn", "wait 1");
         Assert.Contains("Success!", screen);
-        Assert.Contains("Donate num left: 0 1", screen);
+        Assert.Contains("Donations left today: 0/1", screen);
         Assert.Contains("[m_ItemList0/m_DonateBtn] (disabled)", screen);
-        Assert.Contains("Guild name text: 2 Home39", screen);
+        Assert.Contains("Lv.2 Home39", screen);
         Assert.Contains("50[-]/2000", screen);
-        Assert.Contains("Cclan unlock box: 50 [GL] 150 [GL]", TestGame.Do(p, "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn", "wait 1", "click m_BoxList0/m_Boxbtn", "wait 1"));
+        Assert.Contains("Unlock this chest for 50[GL]? The guild has 150[GL].", TestGame.Do(p, "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn", "wait 1", "click m_BoxList0/m_Boxbtn", "wait 1"));
         screen = TestGame.Do(p, "click Popup_Dlg/m_OkBtn", "wait 1", "click m_OkBtn", "click m_BoxList0/m_Boxbtn", "wait 1");
         Assert.Contains("== GuildBoxReward_Dlg", screen);
         Assert.Contains("×1000", screen);

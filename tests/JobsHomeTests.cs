@@ -46,7 +46,7 @@ public class JobsHomeTests
         string vip = TestGame.Until(player, "[5/m_BuyButton]", "click m_RechargeBtn");
         Assert.Contains("0/100", vip);
         Assert.Contains("100 more gold to the next VIP level", vip);
-        Assert.Contains("Recharge gold: 60", vip);
+        Assert.Contains("60 gold", vip);
         Assert.Contains("$0.99", vip);
         int gold = PlayerInfomation.Instance.Gold;
         string bought = TestGame.Do(player, "click 3/m_BuyButton", "wait 2");
@@ -85,14 +85,14 @@ public class JobsHomeTests
         Assert.Contains("[coin]1000", dialog);
         Assert.Contains("Exchanges today: 3/3", dialog);
         int coin = PlayerInfomation.Instance.Coin;
-        string exchanged = TestGame.Until(player, "Exchange success", "click m_Exchange01");
-        Assert.Contains("Exchange success: 10 1000", exchanged);
+        string exchanged = TestGame.Until(player, "gold became", "click m_Exchange01");
+        Assert.Contains("10 gold became 1000 coin.", exchanged);
         Assert.Contains("Exchanges today: 2/3", exchanged);
         Assert.Contains("  " + (coin + 1000) + "\n", exchanged.Replace("\r", ""));
         TestGame.Do(player, "click m_closeBtn", "wait 1");
 
         int energy = PlayerInfomation.Instance.Energy;
-        Assert.Contains("Buy hope num tips", TestGame.Until(player, "== Popup_Dlg", "click m_AddHopeBtn"));
+        Assert.Contains("Buy hope for", TestGame.Until(player, "== Popup_Dlg", "click m_AddHopeBtn"));
         string hope = TestGame.Until(player, (energy + PlayerInfomation.Instance.EnergyMax) + "/", "click m_OkBtn");
         Assert.Contains((energy + PlayerInfomation.Instance.EnergyMax) + "/" + PlayerInfomation.Instance.EnergyMax, hope);
     }
@@ -158,14 +158,14 @@ public class JobsHomeTestsOptions
         TestGame.Do(player, "click m_OKBtn", "wait 1");
 
         string support = TestGame.Until(player, "== Support_Dlg", "click m_SupportBtn");
-        Assert.Contains("Forums us: [-]Forums us address", support);
+        Assert.Contains("Forums: [-]http://forums.game.example", support);
         TestGame.Do(player, "click m_ForumsBtn");
-        Assert.Equal("Forums us address", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
+        Assert.Equal("http://forums.game.example", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
         TestGame.Do(player, "click m_CloseBtn", "wait 1");
 
-        Assert.Contains("Quit game", TestGame.Until(player, "== Quit_Dlg", "click m_QuitBtn"));
+        Assert.Contains("Quit the game?", TestGame.Until(player, "== Quit_Dlg", "click m_QuitBtn"));
         Assert.DoesNotContain("== Quit_Dlg", TestGame.Do(player, "click Quit_Dlg/m_CancelBtn", "wait 1"));
-        TestGame.Until(player, "Quit game", "click m_QuitBtn");
+        TestGame.Until(player, "Quit the game?", "click m_QuitBtn");
         TestGame.Do(player, "click Quit_Dlg/m_OkBtn");
         Assert.True(Engine.QuitRequested);
     }

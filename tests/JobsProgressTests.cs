@@ -32,10 +32,10 @@ public class JobsProgressTests
         Assert.Contains("[item0]", board);
         Assert.Contains("QLeader1", board);
         string tips = Screen(TestGame.Do(player, "click item0", "wait 2"), "LeaderboardCardTips_Dlg");
-        Assert.Contains("Pvprank: 0", tips);
+        Assert.Contains("Rank: 0", tips);
         Assert.Contains("Ares", tips);
         string combat = Screen(TestGame.Do(player, "click LeaderboardCardTips_Dlg/m_CloseBtn", "click m_CombatRankBtn", "wait 2"), "LeaderBoard_Panel");
-        Assert.Contains("Card power", combat);
+        Assert.Contains("Hero power", combat);
         Assert.Contains("QLeader1", combat);
     }
 
@@ -50,7 +50,7 @@ public class JobsProgressTests
         Assert.Contains("Gift", box);
         Assert.Contains("You received Small Exp Potion.", box);
         string detail = Screen(TestGame.Do(player, "click 000/m_DeltailBtn", "wait 1"), "MailDetail_Dlg");
-        Assert.Contains("Take reward", detail);
+        Assert.Contains("Claim", detail);
         string after = TestGame.Do(player, "click m_BackBtn", "wait 2");
         Assert.DoesNotContain("== MailDetail_Dlg", after);
         Assert.DoesNotContain("You received", Screen(after, "HomeMail_Dlg"));
@@ -84,7 +84,7 @@ public class JobsProgressTests
         Assert.Contains("[Item1002/m_GetGift]", list);
         Assert.DoesNotContain("[Item1002/m_GetGift] (disabled)", list);
         string after = TestGame.Do(player, "click Item1002/m_GetGift", "wait 2");
-        Assert.Contains("Achievement progress: 1 4", after);
+        Assert.Contains("Achievements: 1/4", after);
         Assert.Contains("  40\n", after);   // gold 10 + 30
     }
 
@@ -142,13 +142,13 @@ public class JobsProgressTests
     {
         Player player = TestGame.AtHome("QSignIn1");
         string grid = Screen(TestGame.Do(player, "click m_DayRewardBtn", "wait 2"), "DailyReward_Dlg");
-        Assert.Contains("Check reward: 0 31", grid);
+        Assert.Contains("Signed in 0 of 31 days", grid);
         Assert.Contains("×500", grid);
         Assert.Contains("[m_ReceiveBtn]\n", Screen(TestGame.Do(player, "click Item01", "wait 1"), "DailyRewardReceive_Dlg"));
         string after = TestGame.Do(player, "click m_ReceiveBtn", "wait 2", "click m_OkBtn");
-        Assert.Contains("Check reward: 1 31", Screen(after, "DailyReward_Dlg"));
+        Assert.Contains("Signed in 1 of 31 days", Screen(after, "DailyReward_Dlg"));
         Assert.Contains("  1000\n", after);   // coin 500 + 500
         Assert.Contains("[m_ReceiveBtn] (disabled)", Screen(TestGame.Do(player, "click Item02", "wait 1"), "DailyRewardReceive_Dlg"));
-        Assert.Contains("Check reward: 1 31", Screen(TestGame.Do(player, "click m_ReceiveBtn", "wait 2"), "DailyReward_Dlg"));
+        Assert.Contains("Signed in 1 of 31 days", Screen(TestGame.Do(player, "click m_ReceiveBtn", "wait 2"), "DailyReward_Dlg"));
     }
 }

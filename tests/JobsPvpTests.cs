@@ -51,7 +51,7 @@ public class JobsPvpTests
         // the level raised by the test counts as a level-up with new unlocks: the match end goes to the town first
         TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
-        s_After = TestGame.Until(player, "Pv pleft num01: 9 10", "wait 1");
+        s_After = TestGame.Until(player, "Battles left: 9/10", "wait 1");
         return s_Player = player;
     }
 
@@ -61,17 +61,17 @@ public class JobsPvpTests
         Player player = Fought();
         Assert.Contains("== PVPHome_Panel", s_Home);
         Assert.Equal(s_Rank + 1, s_MyRank);   // the rival is ranked just above the guest
-        Assert.Contains("Pvprank: " + s_Rank, s_Home);
-        Assert.Contains("Pv pleft num01: 10 10", s_Home);
+        Assert.Contains("Rank: " + s_Rank, s_Home);
+        Assert.Contains("Battles left: 10/10", s_Home);
         Assert.Contains("== PVPOpponentDetails_Dlg", s_Details);
         Assert.Contains("Brock", s_Details);   // his defence deck
         Assert.Equal(0, s_Won);
         Assert.Equal(s_Rank, server::World.ByNickname(s_Me).PvpRank);   // the ranks swapped
         Assert.Equal(s_Rank + 1, server::World.ByNickname(s_Rival).PvpRank);
-        Assert.Contains("Pv pleft num01: 9 10", s_After);
-        Assert.Contains("Pvpreward hour: [mpvp] " + System.Math.Max(10, 110 - 10 * s_Rank), s_After);   // the new rank's money
+        Assert.Contains("Battles left: 9/10", s_After);
+        Assert.Contains("Per hour: [mpvp]" + System.Math.Max(10, 110 - 10 * s_Rank), s_After);   // the new rank's money
         // cooling down, the next challenge is offered the reset for 20 gold, then the team to fight with
-        Assert.Contains("Reset cd: 20", TestGame.Do(player, "click m_ChallengeBtn#1", "wait 1"));
+        Assert.Contains("Skip the cooldown for 20 gold?", TestGame.Do(player, "click m_ChallengeBtn#1", "wait 1"));
         string team = TestGame.Do(player, "click m_OkBtn", "wait 1");
         Assert.Contains("== TeamCardSet_Dlg", team);
         Assert.Contains("\n  80\n", team);
@@ -80,17 +80,17 @@ public class JobsPvpTests
         server::World.Change(s_Me, p => p.PvpReward = 500);
         string reward = TestGame.Do(player, "click m_ReceiveBtn", "wait 1");
         Assert.Contains("Success.", reward);
-        Assert.Contains("Pvpreward numr: [mpvp] 0", reward);
+        Assert.Contains("Earned: [mpvp]0", reward);
         Assert.Equal(5u, server::World.ByNickname(s_Me).PvpMoney);
         // no attempts left: the button offers more for gold (conversionnum.change: 20 the first time, 2 a day at VIP 0)
         server::World.Change(s_Me, p => p.PvpLeft = 0);
         TestGame.Do(player, "click m_OkBtn", "click PVPHome_Panel/m_BackBtn", "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
-        string none = TestGame.Until(player, "Pv pleft num02: 0 10", "wait 1");
+        string none = TestGame.Until(player, "Battles left: 0/10", "wait 1");
         Assert.Contains("Add", none);
-        Assert.Contains("Buy arena num tips: 20 2", TestGame.Do(player, "wait 2", "click m_ChangeOpponent", "wait 1"));
+        Assert.Contains("Buy more arena battles for 20 gold? Purchases left today: 2.", TestGame.Do(player, "wait 2", "click m_ChangeOpponent", "wait 1"));
         string bought = TestGame.Do(player, "click m_OkBtn", "wait 1");
-        Assert.Contains("Pv pleft num01: 10 10", bought);
+        Assert.Contains("Battles left: 10/10", bought);
         Assert.Contains("\n  60\n", bought);
         TestGame.Do(player, "click m_OkBtn");
     }
@@ -107,7 +107,7 @@ public class JobsPvpTests
         uint frames = s_Frames;
         s_Won = -1;
         MenuObject.Instance.onMatchEnd += Ended;
-        Assert.Contains("Replay end", TestGame.Until(player, "Replay end", "click m_Replay"));
+        Assert.Contains("The replay is over.", TestGame.Until(player, "The replay is over.", "click m_Replay"));
         Assert.Equal(won, s_Won);
         Assert.Equal(frames, s_Frames);
         Assert.Contains("== PVPHome_Panel", TestGame.Until(player, "== PVPHome_Panel", "click m_OkBtn"));
@@ -127,16 +127,16 @@ public class JobsMineTests
         server::World.Change(me, p => p.Level = 18);   // the mines open at level 18
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mine);
-        Assert.Contains("Mine num: 0/1", TestGame.Do(player, "wait 1"));
+        Assert.Contains("Mines: 0/1", TestGame.Do(player, "wait 1"));
         string found = TestGame.Do(player, "click m_MiningBtn", "wait 1");
-        Assert.Contains("Blood garden", found);
-        Assert.Contains("Mine produce hour: 10 [hp1]", found);
+        Assert.Contains("Blood Garden", found);
+        Assert.Contains("10[hp1] per hour", found);
         Assert.Contains("[m_OccupyBtn]", found);
-        Assert.Contains("Mine hole limit number", TestGame.Do(player, "click m_MiningBtn", "wait 1"));
+        Assert.Contains("You hold as many mines as you can.", TestGame.Do(player, "click m_MiningBtn", "wait 1"));
         TestGame.Do(player, "click m_OkBtn", "click m_OccupyBtn", "wait 1");
         string held = TestGame.Do(player, "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 1");
-        Assert.Contains("Defendprivate mine sucess", held);
-        Assert.Contains("Mine num: 1/1", held);
+        Assert.Contains("Your team now guards the mine.", held);
+        Assert.Contains("Mines: 1/1", held);
         string cards = TestGame.Do(player, "click m_OkBtn", "click m_ViewPrivateBtn", "wait 1");
         Assert.Contains("== MineCardTips_Dlg", cards);
         Assert.Contains("Ares", cards);   // the card that holds it
@@ -144,8 +144,8 @@ public class JobsMineTests
         server::World.Change(me, p => p.Mines[0].mineBeginCalcTime -= 3600);   // an hour later
         TestGame.Do(player, "click Mine_Panel/m_QuitBtn", "wait 1");
         string left = TestGame.Do(player, "click m_OkBtn", "wait 1");
-        Assert.Contains("Mine num: 0/1", left);
-        Assert.DoesNotContain("Blood garden", left);
+        Assert.Contains("Mines: 0/1", left);
+        Assert.DoesNotContain("Blood Garden", left);
         server::Player pl = server::World.ByNickname(me);
         Assert.Contains(System.Linq.Enumerable.Cast<server::SItemInfo>(pl.Items), i => i.ID == 20001 && i.count == 10);   // an hour's HP fruit
     }
@@ -192,7 +192,7 @@ public class JobsMineTests
         TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mine);
         string record = TestGame.Do(player, "wait 1", "click m_RecordBtn", "wait 1");
-        Assert.Contains("Mine remaining", record);   // the mine is the guest's now
+        Assert.Contains("Time left:", record);   // the mine is the guest's now
         record = record.Substring(record.IndexOf("== MineRecord_Dlg"));
         Assert.Contains(me, record);   // the attack, with its replay
         Assert.Contains("[0/m_VideoBtn]", record);
@@ -223,7 +223,7 @@ public class JobsMineTests
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mine);
         string list = TestGame.Do(player, "wait 1", "click m_ApplyBtn", "wait 1");
-        Assert.Contains("Invitation frined tip: " + rival, list);
+        Assert.Contains(rival + " asks for your help at a mine.", list);
         string friend = TestGame.Do(player, "click m_GoBtn", "wait 1");
         Assert.Contains("== FriendMine_Panel", friend);
         Assert.Contains("[m_HelpBtn]", friend);

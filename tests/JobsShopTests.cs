@@ -106,7 +106,7 @@ public class JobsShopTests
         Player player = TestGame.AtHome("Summoner10");
         string draw = TestGame.Do(player, "click m_EventBtn", "wait 2", "click m_Grid/ActivityBtnItem#2", "wait 1", "click m_GoBtn", "wait 3");
         Assert.Contains("== LuckDraw_Panel", draw);
-        Assert.Contains("Free count: 5/5", draw);
+        Assert.Contains("Free today: 5/5", draw);
         Assert.Contains("[gold]270", draw);
         int owned = Owned("Summoner10");
         Assert.Contains("== SummonEffect_Dlg", TestGame.Do(player, "click m_FCoinBuy1Btn", "wait 1"));
@@ -116,8 +116,8 @@ public class JobsShopTests
         Assert.True(drawn.Contains("== NewShard_Dlg") || drawn.Contains("== NewCard_Dlg") || drawn.Contains("[m_bagItem]"), drawn);
         Assert.True(Owned("Summoner10") > owned);
         string front = TestGame.Do(player, "click m_CloseBtn", "click m_ACloseBtn", "wait 1");
-        Assert.DoesNotContain("Free count: 5/5", front);
-        Assert.True(front.Contains("After free: 00:0"), front);
+        Assert.DoesNotContain("Free today: 5/5", front);
+        Assert.True(front.Contains("Free in 00:0"), front);
         Assert.Contains("[coin]200", front);
         Assert.Contains("Not enough gold.", TestGame.Do(player, "click m_FGoldBuy10Btn", "wait 2"));
     }
