@@ -46,7 +46,8 @@ public class NGUICheckbox : MonoBehaviour
 {
     public delegate void OnStateChange(bool state);
     public OnStateChange onStateChange;
-    public Transform radioButtonRoot { get; set; }   // checking one box unchecks the others under this root
+    [SerializeField] Object mRadioButtonRoot;   // as a prefab sets it ("tab/mRadioButtonRoot=^holder"); an Object, so that building leaves it unset
+    public Transform radioButtonRoot { get { return mRadioButtonRoot as Transform; } set { mRadioButtonRoot = value; } }   // checking one box unchecks the others under this root
     bool mChecked;
 
     public bool isChecked

@@ -159,10 +159,10 @@ namespace UnityEngine
                     {
                         string[] refs = value.Split(',');
                         bool count = int.TryParse(value, out n);
-                        if (!ft.IsArray && !list) { f.SetValue(c, count ? Child(c, f.Name, ft, path) : Ref(value, ft)); continue; }
+                        if (!ft.IsArray && !list) { f.SetValue(c, count ? Child(c, f.Name, ft, path) : value.StartsWith("^") ? c.transform.Root().Find(value.Substring(1)) : Ref(value, ft)); continue; }
                         Array a = Array.CreateInstance(et, count ? n : refs.Length);
                         for (int i = 0; i < a.Length; i++)
-                            a.SetValue(count ? Child(c, f.Name + i, et, path) : refs[i].StartsWith("@") ? Ref(refs[i], et)
+                            a.SetValue(count ? Child(c, f.Name + i, et, path, Inner(spec, f.Name + i)) : refs[i].StartsWith("@") ? Ref(refs[i], et)
                                 : Child(c, f.Name + i, FindType(refs[i]) ?? et, path, Inner(spec, f.Name + i)), i);   // "Class,Class": children of those classes
                         f.SetValue(c, list ? Activator.CreateInstance(ft, a) : a);
                     }
