@@ -78,6 +78,7 @@ public class JobsBattleTests
         Assert.Contains("\n  1/9\n", swept);   // the chapter's stars: one for each stage and difficulty won
         Assert.Contains("== SweepMatchEnd_Dlg", swept);
         Assert.Contains("Sweep titie: 1", swept);
+        Assert.Contains("Coin\n  ×100", swept);   // the sweep's reward: the stage's coin
         string home = TestGame.Do(player, "click SweepMatchEnd_Dlg/m_CloseBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
         Assert.Contains("\n  20\n", home);   // 30 gold less the ticket's 10
     }
@@ -268,6 +269,7 @@ public class JobsModesTests
         string board = TestGame.Do(player, "click m_RankButton", "wait 2");   // the boss damage board
         Assert.Contains("== LeaderBoard_Panel", board);
         Assert.Contains(s_Name, board);
+        Assert.Contains("[m_BossHurtsBtn] (on)", board);
         TestGame.Do(player, "click m_CloseBtn", "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
         TestGame.Until(player, "Damage: 700", "wait 1");

@@ -82,6 +82,8 @@ public class JobsCardsTests
         Assert.Contains("Brock [ffffff]+ 1[-]\n  Lv.2", up.Substring(up.IndexOf("== CardLevelUpSuccess_Dlg")));
         Assert.Contains("Next level need exp: 400", up);   // level 2's exp
         Assert.Contains("Hp: [ffffff]1102[-]", up);       // was 682 (462 and his five pieces of equipment 220)
+        string advance = TestGame.Do(player, "click CardLevelUpSuccess_Dlg/m_CloseBtn", "click HomeCardInfo_Panel/m_AdvanceBtn");
+        Assert.Contains("  [m_AdvanceBtn]\n", advance);   // the tab only: he has no next form to advance to
     }
 
     // Job 13: Ares at level 10 with 5 evolve stones, 10 of his shards and 5000 coin (Evolvestone.Sheet1) evolves into Ares+
@@ -97,7 +99,7 @@ public class JobsCardsTests
         }, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Ares"), "wait 2", "click HomeCardInfo_Panel/m_AdvanceBtn");
         Assert.Contains("20500", info);
-        string evolved = TestGame.Do(player, "click m_LobbyCardAdvanceObj/m_AdvanceBtn", "wait 5");
+        string evolved = TestGame.Do(player, "click m_TAdvanceObj/m_AdvanceBtn", "wait 5");
         Assert.Contains("Ares+ [ffffff]+ 2[-]", evolved.Substring(evolved.IndexOf("== HomeCardInfo_Panel")));
         string dialog = evolved.Substring(evolved.IndexOf("== CardEvolveSuccess_Dlg"));
         Assert.True(dialog.IndexOf("Ares [ffffff]+ 1[-]") < dialog.IndexOf("Ares+ [ffffff]+ 2[-]"), dialog);   // from Ares to Ares+
@@ -119,6 +121,8 @@ public class JobsCardsTests
         string star = TestGame.Do(player, "click m_UpgradeStarBtn", "wait 3");
         Assert.Contains("== CardEvolveSuccess_Dlg", star);
         Assert.Contains("0/20", star);    // star 2 takes 20 more
+        Assert.Contains("Hp: [ffffff]1228[-]", info);
+        Assert.Contains("Hp: [ffffff]1328[-]", star);   // star 2's PowerUp 1.1 on her own 1000 (and equipment's 228)
     }
 
     // Job 14: Luna at level 5 levels her first skill with a skill point and coin

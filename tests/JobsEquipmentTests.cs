@@ -34,9 +34,10 @@ public class JobsEquipmentTests
         Player player = TestGame.AtHome("Nequip12");
         server::Player account = server::World.ByNickname("Nequip12");
         server::Session.Push(account, s => { account.Level = 5; s.SendExp(); });
-        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2");
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99997405_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2");
         Assert.Contains("== HomeEquipment_Panel", screen);
         Assert.Contains("Iron Sword", screen);
+        Assert.Contains("Dodge\n  1.0 %", screen);   // Equipment.basic: 0.01 a piece
         screen = TestGame.Do(player, "click m_UpgradeBtn", "wait 2");
         Assert.Contains("Lv.2", screen);
         Assert.Contains("400", screen);
@@ -55,7 +56,7 @@ public class JobsEquipmentTests
         Player player = TestGame.AtHome("Nevolve1");
         server::Player account = server::World.ByNickname("Nevolve1");
         server::Session.Push(account, s => { account.Level = 10; account.Grant(99999, 10000); account.Grant(611000, 5); s.SendExp(); s.SendMoney(); s.SendBag(); });
-        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99997405_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
             "click m_Upgrade5Btn", "wait 2");
         Assert.Contains("Lv.10", screen);
         screen = TestGame.Do(player, "click HomeEquipment_Panel/m_EvolveBtn", "click m_HomeEquipmentEvolveItem/m_EvolveBtn", "wait 4");
@@ -72,7 +73,7 @@ public class JobsEquipmentTests
         server::Player account = server::World.ByNickname("Nstar123");
         server::Session.Grant(account, 611000, 2);
         int shards = account.Count(611000);
-        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99997405_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
             "click HomeEquipment_Panel/m_UpgradeStarBtn");
         Assert.Contains("Need num t: " + shards + " 2", screen);
         screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 4");
@@ -90,7 +91,7 @@ public class JobsEquipmentTests
         Player player = TestGame.AtHome("Nall1234");
         server::Player account = server::World.ByNickname("Nall1234");
         server::Session.Push(account, s => { account.Level = 5; s.SendExp(); });
-        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99995289_00_00", "wait 2", "click m_UpgradeAllBtn", "wait 2");
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99997405_00_00", "wait 2", "click m_UpgradeAllBtn", "wait 2");
         Assert.Equal(0u, account.Coin);
         Assert.Equal(5, System.Text.RegularExpressions.Regex.Matches(screen, "Lv.2").Count);
     }
@@ -108,11 +109,12 @@ public class JobsEquipmentTests
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         string screen = TestGame.Do(player, "wait 2");
-        Assert.Contains("Pvpteam power: 14656", screen);
+        Assert.Contains("Pvpteam power: 8068", screen);
         screen = TestGame.Do(player, "click m_ReplaceBtn", "wait 2");
         Assert.Contains("== TeamCardSet_Dlg", screen);
+        Assert.Contains("[R99_E100_L99_I02]", screen);   // the team dialog lists the three heroes
         screen = TestGame.Do(player, "click m_CardList0", "wait 1", "click m_DefOKBtn", "wait 2");
-        Assert.Contains("Pvpteam power: 9946", screen);
+        Assert.Contains("Pvpteam power: 5474", screen);
         Assert.DoesNotContain("Brock", screen);
         Assert.Equal(2, account.Deck(5).Count);
 
@@ -122,14 +124,14 @@ public class JobsEquipmentTests
         TestGame.Do(player, "click m_StartUpBtn", "wait 1", "click m_ContinueBtn", "wait 2", "click 1", "wait 5");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         screen = TestGame.Do(player, "wait 2");
-        Assert.Contains("Pvpteam power: 9946", screen);
+        Assert.Contains("Pvpteam power: 5474", screen);
         screen = TestGame.Do(player, "click m_Auto", "wait 2");
-        Assert.Contains("Pvpteam power: 14656", screen);
+        Assert.Contains("Pvpteam power: 8068", screen);
         Assert.Equal(3, account.Deck(5).Count);
     }
 
     // Job 41: a new guest at the guild's level makes a guild and lends a card on its hire tab (the card set dialog
-    // lists the cards of elements 0 and 1: Ares). Recalled at once, it is refused with its message and nothing is paid;
+    // lists the cards of elements 0 and 1: the three heroes). Recalled at once, it is refused with its message and nothing is paid;
     // recalled an hour later it brings two half hours' time money (its level x 10 coin each on the server stand-in),
     // shown in EmployAccumMoney_Dlg and paid in coin.
     [Fact]
@@ -142,7 +144,9 @@ public class JobsEquipmentTests
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Guild);
         string screen = TestGame.Do(player, "wait 2", "type m_NameField Hire41", "click m_CreateBtn", "wait 3", "click m_Tabs2", "wait 1");
         Assert.Contains("Employ cal num: 0 1", screen);   // VIP.NewVip EmployeMaxNum at VIP 0
-        Assert.Contains("== EmployCardSet_Dlg", TestGame.Do(player, "click 1_00/m_ReceiveBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1"));
+        string set = TestGame.Do(player, "click 1_00/m_ReceiveBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
+        Assert.Contains("== EmployCardSet_Dlg", set);
+        Assert.Contains("[R99_E100_L99_I02]", set);   // the third of the three heroes
         screen = TestGame.Do(player, "click R99_E100_L99_I00", "wait 2");
         Assert.Contains("Employ cal num: 1 1", screen);
         Assert.Contains("Ares [ffffff]+ 1[-]\n  [0_00/m_ReceiveBtn]", screen);

@@ -54,12 +54,17 @@ public class JobsGuildTests
         Assert.Contains("Brave36", screen);
         Assert.Contains("Guild application success", screen);
         Assert.Contains("[m_JoinBtn] (disabled)", screen);
+        server::Player leader = server::World.ByNickname("Guild36b");
+        lock (server::World.Lock) leader.Lent[leader.Cards[0].slot] = new server::SHireCardInfo { cardInfo = leader.Cards[0], sellPrice = 100 };   // and lends a card
         lock (server::World.Lock) server::Session.Pass(brave, Me);   // that guild's leader takes the player in
         screen = TestGame.Do(p, "click m_OkBtn", "wait 2");
         Assert.Contains("== GuildHome_Panel", screen);
         Assert.Contains("Guild name text: 1 Brave36", screen);
         Assert.Contains("2/20", screen);
         Assert.Contains("[m_ExitBtn]", screen);
+        TestGame.Do(p, "click GuildHome_Panel/m_BackBtn", "wait 1");
+        screen = TapGuildBuilding(p, "== GuildHome_Panel") + TestGame.Do(p, "click m_Tabs2", "wait 1", "click m_AllEmployBtn");
+        Assert.Contains("[EmployCardItem]", screen);   // the hire tab's All list: the card the leader lends
         screen = TestGame.Do(p, "click m_ExitBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Contains("The name is too short.", TestGame.Do(p, "click m_OkBtn", "click m_CreateBtn", "wait 1"));
@@ -174,6 +179,7 @@ public class JobsGuildTests
         Assert.Contains("1500", screen);
         Assert.Contains("[m_BoxList0/m_Boxbtn] (disabled)", screen);
         Assert.Equal(100u, PlayerInfomation.Instance.Clan.Liveness);
+        Assert.Contains("[m_GuildRankBtn] (on)", TestGame.Do(p, "click m_RightBtn", "click m_LeaderBoardBtn", "wait 2"));   // the guild board
     }
 
     // The guild shop is Shop_Panel's guild tab (EST_DMons), opened from the lobby's shop building; it sells for the
@@ -187,6 +193,8 @@ public class JobsGuildTests
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Shop);
         string screen = TestGame.Do(p, "wait 2", "click m_GuildBtn", "wait 2");
         Assert.Contains("== Shop_Panel", screen);
+        Assert.Contains("[m_GroceriesBtn] (off)", screen);
+        Assert.Contains("[m_GuildBtn] (on)", screen);
         Assert.Contains("Iron Sword Shard", screen);
         Assert.Contains("  150\n", screen);
         Assert.Contains("Needs guild level 2.", TestGame.Do(p, "click 02", "wait 1"));

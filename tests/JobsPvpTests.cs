@@ -195,7 +195,7 @@ public class JobsMineTests
         Assert.Contains("Mine remaining", record);   // the mine is the guest's now
         record = record.Substring(record.IndexOf("== MineRecord_Dlg"));
         Assert.Contains(me, record);   // the attack, with its replay
-        Assert.Contains("[0/m_VideoBtn]", record);
+        Assert.Contains("[m_VideoBtn]", record);   // one row, no template
     }
 
     // a rival holding a public mine invites the guest to share it; the guest accepts with a card and assists in it
