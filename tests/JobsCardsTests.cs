@@ -121,8 +121,8 @@ public class JobsCardsTests
         string star = TestGame.Do(player, "click m_UpgradeStarBtn", "wait 3");
         Assert.Contains("== CardEvolveSuccess_Dlg", star);
         Assert.Contains("0/20", star);    // star 2 takes 20 more
-        Assert.Contains("Hp: [ffffff]1228[-]", info);
-        Assert.Contains("Hp: [ffffff]1328[-]", star);   // star 2's PowerUp 1.1 on her own 1000 (and equipment's 228)
+        Assert.Contains("HP: [ffffff]1228[-]", info);
+        Assert.Contains("HP: [ffffff]1328[-]", star);   // star 2's PowerUp 1.1 on her own 1000 (and equipment's 228)
     }
 
     // Job 14: Luna at level 5 levels her first skill with a skill point and coin
