@@ -245,7 +245,8 @@ public class JobsModesTests
     }
 
     // the boss of now with its health; the battle with the AI kills it, BossEnd_Dlg shows the health taken off, and
-    // the boss list has the next boss and the character first on the damage leaderboards; no attack is left after
+    // the boss list has the next boss and the character first on the damage leaderboards; no attack is left after, and
+    // one more is bought
     [Fact]
     public void RaidBoss_IsAttackedInBattleAndItsHealthTakenOff()
     {
@@ -274,7 +275,9 @@ public class JobsModesTests
         string refused = TestGame.Do(player, "click m_EngageBtn1", "wait 1");
         Assert.Contains("Buy boss num tips", refused);   // the day's attack used: buying more is offered instead
         Assert.DoesNotContain("TeamCardSet_Dlg", refused);
-        TestGame.Do(player, "click m_CancelBtn", "click m_backBtn", "wait 1");
+        Assert.Contains("Success.", TestGame.Do(player, "click Popup_Dlg/m_OkBtn", "wait 1"));
+        Assert.Equal(1, PlayerInfomation.Instance.BossLeftNum);
+        TestGame.Do(player, "click m_OkBtn", "click m_backBtn", "wait 1");
     }
 
     // the island's stage reached and its enemies; the attack deck (its hero raised to level 40 on the server) wins the

@@ -27,7 +27,8 @@ public class JobsEquipmentTests
     }
 
     // Job 17: a card's equipment levels up for coin (100 from level 1, 200 from level 2, 300 from 3) up to the
-    // player's level; auto level-up goes as far as the coin allows, and is refused with its message when none is left.
+    // player's level; auto level-up goes as far as the coin allows, and is refused with its message when none is left,
+    // or past the player's level.
     [Fact]
     public void EquipmentLevelsUpForCoinUntilTheCoinRunsShort()
     {
@@ -45,6 +46,9 @@ public class JobsEquipmentTests
         Assert.Contains("200", screen);
         screen = TestGame.Do(player, "click m_Upgrade5Btn", "wait 2");
         Assert.Contains("Not enough coins.", screen);
+        server::Session.Push(account, s => { account.Grant(99999, 10000); s.SendMoney(); });
+        Assert.Contains("Lv.5", TestGame.Do(player, "click m_OkBtn", "click m_Upgrade5Btn", "wait 2"));
+        Assert.Contains(TestGame.Refusal(EServerErrorType.EST_LEVEL_LIMIT), TestGame.Do(player, "click m_UpgradeBtn", "wait 2"));   // no further than the player's level
     }
 
     // Job 17: at its limit level (10) with five Iron Sword Shards and 2000 coin, the Iron Sword evolves into the

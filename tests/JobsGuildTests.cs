@@ -1,5 +1,6 @@
 extern alias server;
 using System;
+using System.Linq;
 using Xunit;
 
 // Jobs 36-40: the guilds. The guild building of the 3D lobby is tapped by raising its MenuObject event (the lobby has
@@ -66,7 +67,8 @@ public class JobsGuildTests
         Assert.Contains("== GuildBadge_Dlg", TestGame.Do(p, "click m_OkBtn", "click m_ModifyBtn", "wait 1"));
         Assert.Contains("Not enough gold.", TestGame.Do(p, "click GuildBadge002", "click m_OkBtn", "wait 1", "type m_NameField Home36", "click m_CreateBtn", "wait 2"));
         lock (server::World.Lock) Me.Player.Gold = 150;
-        screen = TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "click m_CreateBtn", "wait 3");
+        Assert.Contains(TestGame.Refusal(EServerErrorType.EST_NAME_EXIST), TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "type m_NameField Brave36", "click m_CreateBtn", "wait 2"));
+        screen = TestGame.Do(p, "click m_OkBtn", "type m_NameField Home36", "click m_CreateBtn", "wait 3");
         Assert.Contains("== GuildHome_Panel", screen);
         Assert.Contains("Home36", screen);
         Assert.Equal(3, PlayerInfomation.Instance.Clan.ClanBadge);
@@ -97,7 +99,7 @@ public class JobsGuildTests
         Assert.Contains("We hunt dragons", screen);
         Assert.DoesNotContain("Clan default intro", screen);
         lock (server::World.Lock) server::Session.GuildOf(Me).Exp = 999;   // short of level 1's 1000
-        Assert.Contains("That no longer exists.", TestGame.Do(p, "click m_LevelUpBtn", "wait 1"));
+        Assert.Contains(TestGame.Refusal(EServerErrorType.EST_NOT_ENOUGH_GUILDEXP), TestGame.Do(p, "click m_LevelUpBtn", "wait 1"));
         lock (server::World.Lock) server::Session.GuildOf(Me).Exp = 1200;
         screen = TestGame.Do(p, "click m_OkBtn", "click m_LevelUpBtn", "wait 1");
         Assert.Contains("Success!", screen);
@@ -106,6 +108,11 @@ public class JobsGuildTests
         screen = TestGame.Do(p, "click m_OkBtn", "click m_DismissBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains("== GuildHomeEmpty_Panel", screen);
         Assert.Null(PlayerInfomation.Instance.Clan);
+    }
+
+    static server::Account Character(string nickname)
+    {
+        return server::World.Characters().First(a => a.Player.Nickname == nickname);
     }
 
     // another new account that applies to the player's guild
@@ -130,6 +137,15 @@ public class JobsGuildTests
         screen = TestGame.Do(p, "click Item000/m_AcceptBtn", "wait 1", "click m_OkBtn", "click GuildApplicant_Dlg/m_BackBtn", "wait 1");
         Assert.Contains("2/20", screen);
         Assert.Contains("Demon", screen);
+        // energy: sent to a member once a day, and taken from a member who sent some
+        screen = TestGame.Do(p, "click Item001/m_SendBtn", "wait 1");
+        Assert.Contains("Success.", screen);
+        Assert.Contains("[Item001/m_SendBtn] (disabled)", screen);
+        lock (server::World.Lock) server::Session.GiveEnergy(Character("Guild38b"), Me);
+        int energy = PlayerInfomation.Instance.Energy;
+        screen = TestGame.Do(p, "click m_OkBtn", "wait 1", "click Item001/m_ReceiveBtn", "wait 1");
+        Assert.Contains("[Item001/m_ReceiveBtn] (disabled)", screen);
+        Assert.Equal(energy + GameEnum.SendEnergyHopeNum, PlayerInfomation.Instance.Energy);
         screen = TestGame.Do(p, "click Item001/m_Btn", "wait 1");
         Assert.Contains("== GuildMemberManager_Dlg", screen);
         Assert.Contains("[m_DowngradeBtn]", screen);
@@ -140,8 +156,15 @@ public class JobsGuildTests
         Assert.Contains("1/20", screen);
         Assert.DoesNotContain("Guild38b", screen);
         Applicant("Guild38d");
-        screen = TestGame.Do(p, "wait 1", "click m_ApplyBtn", "wait 1", "click Item000/m_AcceptBtn", "wait 1", "click m_OkBtn", "click GuildApplicant_Dlg/m_BackBtn", "wait 1",
-            "click Item001/m_Btn", "wait 1", "click m_HandoverBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
+        TestGame.Do(p, "wait 1", "click m_ApplyBtn", "wait 1", "click Item000/m_AcceptBtn", "wait 1", "click m_OkBtn", "click GuildApplicant_Dlg/m_BackBtn", "wait 1");
+        lock (server::World.Lock) server::Session.GiveEnergy(Character("Guild38d"), Me);
+        energy = PlayerInfomation.Instance.Energy;
+        Assert.Contains("Success.", TestGame.Do(p, "click m_SendAllBtn", "wait 1"));
+        screen = TestGame.Do(p, "click m_OkBtn", "click m_GetAllBtn", "wait 1");
+        Assert.Contains("Success.", screen);
+        Assert.Contains("[Item001/m_SendBtn] (disabled)", screen);
+        Assert.Equal(energy + GameEnum.SendEnergyHopeNum, PlayerInfomation.Instance.Energy);
+        screen = TestGame.Do(p, "click m_OkBtn", "click Item001/m_Btn", "wait 1", "click m_HandoverBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
         Assert.Contains("[m_ExitBtn]", screen);
         Assert.DoesNotContain("[m_DismissBtn]", screen);
         screen = TestGame.Do(p, "click m_ExitBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
@@ -149,7 +172,7 @@ public class JobsGuildTests
     }
 
     [Fact]
-    public void Job39_DonateLevelsTheGuildAndLivenessBox()
+    public void Job39_DonateLevelUpAndLivenessBoxes()
     {
         Player p = GuildLeader("Guild39a", "Home39");
         string screen = TestGame.Do(p, "click m_DonateBtn", "wait 1");
@@ -159,21 +182,26 @@ public class JobsGuildTests
         lock (server::World.Lock)
         {
             Me.Player.Gold += 100;
-            server::Session.GuildOf(Me).Exp = 900;   // the guild's exp so far, so that this donation levels it up
+            server::Session.GuildOf(Me).Exp = 900;   // the guild's exp so far, so that this donation makes the next level's
         }
         screen = TestGame.Do(p, "click Popup_Dlg/m_CancelBtn", "click m_ItemList2/m_DonateBtn", "wait 1");
         Assert.Contains("Success!", screen);
         Assert.Contains("Donate num left: 0 1", screen);
         Assert.Contains("[m_ItemList0/m_DonateBtn] (disabled)", screen);
+        Assert.Contains("Guild name text: 1 Home39", screen);
+        Assert.Contains("1050[-]/1000", screen);
+        screen = TestGame.Do(p, "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn", "wait 1", "click m_LevelUpBtn", "wait 1");   // the leader spends it
         Assert.Contains("Guild name text: 2 Home39", screen);
         Assert.Contains("50[-]/2000", screen);
-        Assert.Contains("Cclan unlock box: 50 [GL] 150 [GL]", TestGame.Do(p, "click m_OkBtn", "click GuildDonate_Dlg/m_CloseBtn", "wait 1", "click m_BoxList0/m_Boxbtn", "wait 1"));
+        Assert.Contains("Cclan unlock box: 50 [GL] 150 [GL]", TestGame.Do(p, "click m_OkBtn", "click m_BoxList0/m_Boxbtn", "wait 1"));
         screen = TestGame.Do(p, "click Popup_Dlg/m_OkBtn", "wait 1", "click m_OkBtn", "click m_BoxList0/m_Boxbtn", "wait 1");
         Assert.Contains("== GuildBoxReward_Dlg", screen);
         Assert.Contains("×1000", screen);
         Assert.Contains("1500", screen);
         Assert.Contains("[m_BoxList0/m_Boxbtn] (disabled)", screen);
         Assert.Equal(100u, PlayerInfomation.Instance.Clan.Liveness);
+        screen = TestGame.Do(p, "click GuildBoxReward_Dlg/m_BGBackBtn", "wait 1", "click m_BoxList1/m_Boxbtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 1");
+        Assert.Contains(TestGame.Refusal(EServerErrorType.EST_NOT_ENOUGH_LIVENESS), screen);   // box 2 needs 150
     }
 
     // The guild shop is Shop_Panel's guild tab (EST_DMons), opened from the lobby's shop building; it sells for the
@@ -195,7 +223,7 @@ public class JobsGuildTests
         Assert.Contains("Left: 2/3", screen);
         Assert.Contains("  50\n", screen);
         screen = TestGame.Do(p, "click m_OkBtn", "click 01", "wait 1", "click m_BuyBtn", "wait 2");
-        Assert.Contains("== PopupS_Dlg", screen);   // refused: 50 left of the 100 it costs
+        Assert.Contains(TestGame.Refusal(EServerErrorType.EST_NOT_ENOUGH_DEDICATE), screen);   // refused: 50 left of the 100 it costs
         Assert.Contains("Left: 2/3", screen);
     }
 

@@ -135,7 +135,7 @@ public class JobsHomeTestsLevelUp
 }
 
 // Job 47 with a guest of its own: the More menu on the top bar, the options kept in the PlayerPrefs file, the
-// support links handed to the system browser, and quit.
+// support links handed to the system browser, the notifications the server may push (kept with the character), and quit.
 public class JobsHomeTestsOptions
 {
     [Fact]
@@ -162,6 +162,11 @@ public class JobsHomeTestsOptions
         TestGame.Do(player, "click m_ForumsBtn");
         Assert.Equal("Forums us address", Application.OpenedURLs[Application.OpenedURLs.Count - 1]);
         TestGame.Do(player, "click m_CloseBtn", "wait 1");
+
+        PlayerInfomation.Instance.NotificationVec = new vectorInt { 1, 3 };   // as the login's UpdatePushNotificationNum leaves them
+        Assert.Contains("Success.", TestGame.Until(player, "Success.", "click m_PushBtn", "wait 1", "click Push_Dlg/m_OkBtn"));
+        Assert.Equal(new[] { 1, 3 }, server::World.ByNickname("OptionJobs").Pushes.Cast<int>());
+        TestGame.Do(player, "click m_OkBtn", "wait 1");
 
         Assert.Contains("Quit game", TestGame.Until(player, "== Quit_Dlg", "click m_QuitBtn"));
         Assert.DoesNotContain("== Quit_Dlg", TestGame.Do(player, "click Quit_Dlg/m_CancelBtn", "wait 1"));

@@ -23,7 +23,8 @@ public class JobsProgressTests
     }
 
     // Job 28: the level board ranks the characters the server holds; a row opens the card tips with that player's team;
-    // the combat board ranks by team strength.
+    // the combat board ranks by team strength; the arena, guild, contribution and mine boards rank every character (the
+    // guild board every guild), not only the player's own row.
     [Fact]
     public void LeaderboardRanksThePlayersAndShowsARankedPlayersTeam()
     {
@@ -37,6 +38,14 @@ public class JobsProgressTests
         string combat = Screen(TestGame.Do(player, "click LeaderboardCardTips_Dlg/m_CloseBtn", "click m_CombatRankBtn", "wait 2"), "LeaderBoard_Panel");
         Assert.Contains("Card power", combat);
         Assert.Contains("QLeader1", combat);
+        server::Account other = server::World.Register(null, "x", true);
+        server::World.CreatePlayer(other, "QLeader2");
+        lock (server::World.Lock) server::Session.NewGuild(other, "Board28", 1);
+        Assert.Contains("[item1]", Screen(TestGame.Do(player, "click m_PVPRankBtn", "wait 2"), "LeaderBoard_Panel"));
+        Assert.Contains("Board28", Screen(TestGame.Do(player, "click m_GuildRankBtn", "wait 2"), "LeaderBoard_Panel"));
+        Assert.Contains("QLeader2", Screen(TestGame.Do(player, "click m_GuildContrbuteBtn", "wait 2"), "LeaderBoard_Panel"));
+        Assert.Contains("[item1]", Screen(TestGame.Do(player, "click m_MineLootBtn", "wait 2"), "LeaderBoard_Panel"));
+        Assert.Contains("[item1]", Screen(TestGame.Do(player, "click m_MineCollectionBtn", "wait 2"), "LeaderBoard_Panel"));
     }
 
     // Job 29: the welcome gift mail (mail.Sheet1 "Gift") opens in MailDetail_Dlg; taking it puts the potion into the bag
@@ -69,8 +78,8 @@ public class JobsProgressTests
         Assert.DoesNotContain("You received", Screen(after, "HomeMail_Dlg"));
     }
 
-    // Job 30: Achievement_Dlg shows the server's progress; when the coin reaches 10000 "Own 10000 coins" completes and its
-    // gold is taken.
+    // Job 30: Achievement_Dlg shows the server's progress ("Own 5 heroes" counts the hero cards, not their shards); when
+    // the coin reaches 10000 "Own 10000 coins" completes and its gold is taken.
     [Fact]
     public void AchievementCompletesAndItsRewardIsTaken()
     {
@@ -78,8 +87,10 @@ public class JobsProgressTests
         string list = Screen(TestGame.Do(player, "click m_AchievementBtn", "wait 1"), "Achievement_Dlg");
         Assert.Contains("500/10000", list);
         Assert.Contains("[Item1002/m_GetGift] (disabled)", list);
-        OnServer("QAchiev1", s => { s.Player.Grant(99999, 9500); s.SendMoney(); });   // coin earned elsewhere
+        Assert.Contains("3/5", list);
+        OnServer("QAchiev1", s => { s.Player.Grant(99999, 9500); s.Player.Grant(3001001, 1); s.Player.Grant(3002001, 1); s.SendMoney(); });   // coin and shards earned elsewhere
         list = Screen(TestGame.Do(player, "wait 1"), "Achievement_Dlg");
+        Assert.Contains("3/5", list);
         Assert.Contains("10000/10000", list);
         Assert.Contains("[Item1002/m_GetGift]", list);
         Assert.DoesNotContain("[Item1002/m_GetGift] (disabled)", list);

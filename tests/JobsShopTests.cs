@@ -25,7 +25,8 @@ public class JobsShopTests
 
     // Job 8: the shop opens from the spending event's Go on its VIP tab (list from the server, built from the shop
     // tables); a VIP item is refused below its VIP level; the lost-island tab's refresh is refused without gold, then
-    // restocks for 20 gold; after a recharge the VIP item is bought: gold taken, one fewer left, the item in the bag.
+    // restocks for 20 gold, and its item is refused without honor, then sold for the honor Lost Island pays; after a
+    // recharge the VIP item is bought: gold taken, one fewer left, the item in the bag.
     [Fact]
     public void ShopListsItsTabsRefreshesForGoldAndSellsAnItem()
     {
@@ -44,6 +45,11 @@ public class JobsShopTests
         string refreshed = TestGame.Do(player, "click m_OkBtn", "wait 1", "click m_RefreshBtn", "click m_OkBtn", "wait 2");
         Assert.DoesNotContain("Not enough gold.", refreshed);
         Assert.Contains("  90\n", refreshed.Replace("\r", ""));   // 10 + 100 - 20 gold on the top bar
+        Assert.Contains(TestGame.Refusal(EServerErrorType.EST_NOT_ENOUGH_HONOR), TestGame.Do(player, "click 01", "wait 1", "click m_BuyBtn", "wait 2"));
+        lock (server::World.Lock) server::World.ByNickname("Shopper8").Grant(100003, 100);   // the honor Lost Island pays
+        Assert.Contains("Success!", TestGame.Do(player, "click m_OkBtn", "click 01", "wait 1", "click m_BuyBtn", "wait 2"));
+        Assert.Equal(0, PlayerInfomation.Instance.LostIslandMoney);
+        TestGame.Do(player, "click m_OkBtn");
         string tips = TestGame.Do(player, "click m_VipBtn", "wait 2", "click 01", "wait 1");
         Assert.Contains("== BuyItemTips_Dlg", tips);
         int tickets = SweepTickets("Shopper8");
@@ -55,7 +61,8 @@ public class JobsShopTests
     }
 
     // Job 9: in the card level-up screen a small exp potion the bag lacks opens BuyItem_Dlg; its count buttons set how
-    // many (no more than the gold pays for at 10 each); the confirmed purchase takes the gold and brings that many.
+    // many (no more than the gold pays for at 10 each); the confirmed purchase takes the gold and brings that many,
+    // shown on the level-up tab.
     [Fact]
     public void QuickBuyBuysANumberOfExpPotionsWithTheCountButtons()
     {
@@ -68,6 +75,7 @@ public class JobsShopTests
         TestGame.Do(player, "click m_MinuBtn", "click m_BuyBtn");
         string bought = TestGame.Do(player, "click m_OkBtn", "wait 2");
         Assert.Contains("  10\n", bought.Replace("\r", ""));   // 50 - 4 x 10 gold on the top bar
+        Assert.Contains("+100 EXP\n  4\n", bought.Replace("\r", ""));   // on the level-up tab still open
         Assert.Equal(4, PlayerInfomation.Instance.ItemBagData.Values.Where(i => i.ID == 21001).Sum(i => i.Count));
     }
 
@@ -133,8 +141,8 @@ public class JobsShopTests
     }
 
     // Job 35: the events hub lists the events the server runs; the month card shows its daily moneys; the event shop
-    // refuses without enough gold, then sells (gold taken, the count bought up), and the gold-spending event's step is
-    // claimed (its coins added).
+    // refuses without enough gold, then sells (gold taken, the count bought up), and sells for the arena's coin; the
+    // gold-spending event's step is claimed (its coins added).
     [Fact]
     public void EventsHubListsTheEventsSellsInTheEventShopAndGivesTheSpendingReward()
     {
@@ -156,6 +164,10 @@ public class JobsShopTests
         Assert.Contains("Success!", bought);
         Assert.Contains("1/3", bought);
         Assert.Contains("  50\n", bought.Replace("\r", ""));   // 10 + 100 - 60 gold on the top bar
+        Assert.Contains(TestGame.Refusal(EServerErrorType.EST_NOT_ENOUGH_ARENACOIN), TestGame.Do(player, "click m_OkBtn", "click ActShopItem/m_BuyBtn#2", "wait 2"));
+        lock (server::World.Lock) server::World.ByNickname("Events35").Grant(100004, 300);   // the arena coin the arena pays
+        Assert.Contains("Success!", TestGame.Do(player, "click m_OkBtn", "click ActShopItem/m_BuyBtn#2", "wait 2"));
+        Assert.Equal(0, PlayerInfomation.Instance.pvpMoney);
         string again = TestGame.Do(player, "click m_OkBtn", "click m_CloseBtn", "wait 1", "click m_EventBtn", "wait 2");
         Assert.Contains("60/50", again);
         Assert.Contains("[ActRewardItem/m_ReceiveBtn]\n", again.Replace("\r", ""));

@@ -57,6 +57,12 @@ public static class TestGame
         return player.Show();
     }
 
+    // the text the client shows for a server's error code
+    public static string Refusal(int error)
+    {
+        return EServerErrorTypeLoc.GetLocalizedString(new EServerErrorType(error));
+    }
+
     // Carries out the commands, then runs the game until the screen shows the text (a minute of game time at most).
     public static string Until(Player player, string text, params string[] commands)
     {

@@ -11,13 +11,13 @@ public partial class Session
     private Dictionary<int, int> m_Criteria;
     private HashSet<int> m_Completed;
 
-    // the counter of a criteria type: 1 campaign stages cleared, 2 heroes owned, 3 coin, 34/35 friends invited
+    // the counter of a criteria type: 1 campaign stages cleared, 2 heroes owned (cards, not their shards), 3 coin, 34/35 friends invited
     private static int Counter(Player pl, int criteriaType)
     {
         switch (criteriaType)
         {
             case 1: return pl.Cleared.Count(id => Tables.Get("maplist.basic").Int(Tables.Get("maplist.basic").Find(id), "MapTypeSub") == EMapType.eMapType_simplePvE);
-            case 2: return pl.Cards.Select(c => c.ID).Distinct().Count();
+            case 2: return pl.Cards.Where(c => Tables.Get("Props.General").Int(Tables.Get("Props.General").Find(c.ID), "ItemType") == 1).Select(c => c.ID).Distinct().Count();
             case 3: return (int)Math.Min(pl.Coin, int.MaxValue);
             case 34:
             case 35: return pl.Invites;

@@ -35,7 +35,7 @@ public partial class Session
     private int Progress(int type) { return type == EActivityRecType.eActivityRecType_Draw ? Purchases.Drawn : Purchases.GoldSpent; }
     private long EventEnd { get { return DayStart + 7 * 86400; } }
 
-    // Takes a price in the shops' currency (EmShopSpecial: 0 coin, 1 gold); false when there is not enough.
+    // Takes a price in the shops' currency (EmShopSpecial: 0 coin, 1 gold, 2 arena coin); false when there is not enough.
     private bool Pay(int moneyType, int price)
     {
         if (moneyType == EmShopSpecial.ST_GOLD)
@@ -51,12 +51,18 @@ public partial class Session
             Purchases.GoldSpent += price;
             return true;
         }
+        if (moneyType == EmShopSpecial.ST_ARENACOIN && Player.PvpMoney >= price)
+        {
+            Player.PvpMoney -= (uint)price;
+            return true;
+        }
         return false;
     }
 
     private static int NotEnough(int moneyType)
     {
-        return moneyType == EmShopSpecial.ST_GOLD ? EServerErrorType.EST_NOT_ENOUGH_COIN : EServerErrorType.ESET_Game_GoldNotEnough;
+        return moneyType == EmShopSpecial.ST_GOLD ? EServerErrorType.EST_NOT_ENOUGH_COIN
+            : moneyType == EmShopSpecial.ST_ARENACOIN ? EServerErrorType.EST_NOT_ENOUGH_ARENACOIN : EServerErrorType.ESET_Game_GoldNotEnough;
     }
 
     private static vectorItemInfoSimple GiftItems(int giftID)

@@ -20,6 +20,7 @@ public partial class Player
 public partial class Session
 {
     public const int PvpCooldown = 600;
+    public const int ArenaCoin = 100004;   // the arena money's item id (Props), kept in Player.PvpMoney
     private static long s_NextReport = 1;
     private Account m_PvpTarget;
 
@@ -222,21 +223,8 @@ public partial class Session
     private void BuyPvpNum(Packet p)
     {
         if (Player == null) return;
-        int times = Bought(EKeyType.eKeyType_PvpBuyNum);
-        Table t = Tables.Get("conversionnum.change");
-        List<string[]> rows = t.Rows.Where(r => t.Int(r, "Type") == 2).ToList();
-        string[] row = rows.FirstOrDefault(r => t.Int(r, "Num") == times + 1) ?? rows.Last();
-        int cost = t.Int(row, "NeedGold");
-        int error = times >= VipRight("ArenaAttackNum") ? EServerErrorType.ESET_Game_TouchTimesNotEnough
-            : Player.Gold < cost ? EServerErrorType.SERVER_ERROR_EC_ITEM_NO_ENOUGH_GOLD : 0;
-        if (error == 0)
-        {
-            Player.Gold -= (uint)cost;
-            Player.PvpLeft += Tables.Config("PVPAttackNum");
-            Player.Bought[EKeyType.eKeyType_PvpBuyNum] = times + 1;
-            SendBought(EKeyType.eKeyType_PvpBuyNum);
-            SendMoney();
-        }
+        int error = BuyOnce(EKeyType.eKeyType_PvpBuyNum, EGoldCostType.eGoldCostType_BuyPvp, "ArenaAttackNum");
+        if (error == 0) Player.PvpLeft += Tables.Config("PVPAttackNum");
         Send(ProtocolGame_METHOD.uMethodID_BuyPvpNumResult, o => { o.WriteInt(Player.PvpLeft); EServerErrorType.Write(o, error); });
     }
 

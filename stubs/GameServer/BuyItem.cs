@@ -1,6 +1,8 @@
 // Stand-in for the game's servers: the quick-buy of one item (Panel_BuyItem): a number of it for gold, at the price per
-// item that _config.txt's BuyCardExpMoney gives (item id, gold, ...), as the client shows it.
+// item that _config.txt's BuyCardExpMoney gives (item id, gold, ...), as the client shows it; the bank's stack of it
+// goes to the client changed, as the cards' items do.
 using System;
+using System.Linq;
 
 public partial class Session
 {
@@ -35,7 +37,7 @@ public partial class Session
             Purchases.GoldSpent += (int)cost;
             Player.Grant(info.itemID, (int)info.count);
             SendMoney();
-            SendBag();
+            SendItem(BagBank, Player.Items.First(x => x.ID == info.itemID));
         }
         Send(ProtocolGame_METHOD.uMethodID_BuyItemResult, o => o.WriteInt(err));
     }

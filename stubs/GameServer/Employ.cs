@@ -1,12 +1,16 @@
 // Stand-in for the game's servers: hired cards (job 41). A guild member lends cards of the card bag (as many as
 // VIP.NewVip EmployeMaxNum allows), seen by the guild's other members, and recalls one after half an hour at the
 // earliest, collecting in coin what it earned: its hire money so far and its time money. No table ships the prices:
-// a lent card earns its level x 10 coin each half hour and costs its level x 100 to hire.
+// a lent card earns its level x 10 coin each half hour and costs its level x 100 to hire. What a member has to do with
+// each other member (the energy sent to and received from them, Guild.cs) is kept by the other's id.
 using System.Linq;
 
 public partial class Player
 {
     public readonly MapHireCardInfo Lent = new MapHireCardInfo();   // by card slot
+    public readonly MapGuildMemberUseInfo GuildUse = new MapGuildMemberUseInfo();   // by member id
+    public int EnergyTaken;   // the members' energy taken on EnergyDay
+    public long EnergyDay;
 }
 
 public partial class Session
@@ -22,6 +26,17 @@ public partial class Session
     private void GetPlayerHireCard(Packet p)
     {
         if (Player != null) SendLent();
+    }
+
+    // what the character has to do with each of the guild's other members, by their ids
+    [Handles(ProtocolGame_METHOD.uMethodID_GetPlayerUseCard)]
+    private void GetPlayerUseCard(Packet p)
+    {
+        Guild g = MyGuild;
+        if (g == null) return;
+        MapGuildMemberUseInfo list = new MapGuildMemberUseInfo();
+        foreach (Account a in g.Jobs.Keys.Where(a => a != Account)) list[a.Uid] = GuildUse(Account, a);
+        Send(ProtocolGame_METHOD.uMethodID_GetPlayerUseCardResult, o => MapGuildMemberUseInfo.Write(o, list));
     }
 
     // the lent cards of the guild's other members, by their ids

@@ -41,7 +41,7 @@ public partial class Player
 
 public partial class Session
 {
-    private const int ErrEquipLevelLimit = EServerErrorType.GameObjectNotExist;
+    private const int ErrEquipLevelLimit = EServerErrorType.EST_LEVEL_LIMIT;
 
     public void SendExp()
     {

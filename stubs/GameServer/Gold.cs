@@ -2,6 +2,7 @@
 // as many times a day as VIP.NewVip TouchStone allows) and hope is bought back (conversionnum.change Type 0, as many
 // times as VIP.NewVip BuyHopeNum allows); the counts go to the client as its key values (EKeyType).
 using System.Collections.Generic;
+using System.Linq;
 
 public partial class Session
 {
@@ -30,6 +31,25 @@ public partial class Session
         foreach (int key in new[] { EKeyType.eKeyType_CoinBuyNum, EKeyType.eKeyType_HopeBuyNum })
             map[key] = new keyValueInfo { getnum = Bought(key), lastGetTime = Now };
         Send(ProtocolGame_METHOD.uMethodID_SendLeftTimeMap, o => keyValueInfoMap.Write(o, map));
+    }
+
+    // one more purchase counted by its key (EKeyType), as many as the VIP right allows, for the gold of its number's row
+    // of conversionnum.change of that EGoldCostType, else of the dearest row (none without rows), as
+    // PlayerInfoDataTool.ResetConversionCostMoney prices it; the error, or 0 once the gold is taken
+    private int BuyOnce(int key, int costType, string vipRight)
+    {
+        int times = Bought(key);
+        Table t = Tables.Get("conversionnum.change");
+        List<string[]> prices = t.Rows.Where(r => t.Int(r, "Type") == costType).ToList();
+        string[] price = prices.FirstOrDefault(r => t.Int(r, "Num") == times + 1);
+        int cost = price != null ? t.Int(price, "NeedGold") : prices.Select(r => t.Int(r, "NeedGold")).DefaultIfEmpty(0).Max();
+        if (times >= VipRight(vipRight)) return EServerErrorType.ESET_Game_TouchTimesNotEnough;
+        if (Player.Gold < cost) return EServerErrorType.ESET_Game_GoldNotEnough;
+        Player.Gold -= (uint)cost;
+        Player.Bought[key] = times + 1;
+        SendBought(key);
+        SendMoney();
+        return EServerErrorType.EST_NO_ERROR;
     }
 
     // the next touchstone exchange: refused past the VIP's count or without the gold; the last row prices the rest
@@ -90,33 +110,15 @@ public partial class Session
         Send(ProtocolGame_METHOD.uMethodID_BuyCoinSupperResult, o => { EServerErrorType.Write(o, result); vectorBuyCoinData.Write(o, list); });
     }
 
-    // hope bought back: the level's full energy on top, for the gold of this purchase's row (the dearest row past
-    // the last, none without rows), as PlayerInfoDataTool.ResetConversionCostMoney prices it
+    // hope bought back: the level's full energy on top, for the gold of this purchase
     [Handles(ProtocolGame_METHOD.uMethodID_BuyHopeReq)]
     private void BuyHopeReq(Packet p)
     {
         if (Player == null) return;
-        int times = Bought(EKeyType.eKeyType_HopeBuyNum);
-        int cost = 0, dearest = 0;
-        bool found = false;
-        Table t = Tables.Get("conversionnum.change");
-        foreach (string[] row in t.Rows)
-        {
-            if (t.Int(row, "Type") != EGoldCostType.eGoldCostType_BuyHope) continue;
-            dearest = System.Math.Max(dearest, t.Int(row, "NeedGold"));
-            if (t.Int(row, "Num") == times + 1) { cost = t.Int(row, "NeedGold"); found = true; }
-        }
-        if (!found) cost = dearest;
-        int result = EServerErrorType.EST_NO_ERROR;
-        if (times >= VipRight("BuyHopeNum")) result = EServerErrorType.ESET_Game_TouchTimesNotEnough;
-        else if (Player.Gold < cost) result = EServerErrorType.ESET_Game_GoldNotEnough;
+        int result = BuyOnce(EKeyType.eKeyType_HopeBuyNum, EGoldCostType.eGoldCostType_BuyHope, "BuyHopeNum");
         if (result == EServerErrorType.EST_NO_ERROR)
         {
-            Player.Gold -= (uint)cost;
             Player.Energy += Player.MaxEnergy;
-            Player.Bought[EKeyType.eKeyType_HopeBuyNum] = times + 1;
-            SendBought(EKeyType.eKeyType_HopeBuyNum);
-            SendMoney();
             Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)Player.Energy); o.WriteUint((uint)Player.MaxEnergy); o.WriteUint64((ulong)Player.EnergyTime); });
         }
         Send(ProtocolGame_METHOD.uMethodID_BuyHopeResult, o => EServerErrorType.Write(o, result));

@@ -131,7 +131,7 @@ public partial class Session
         int cost = Tables.Config("GuildCreateCost");
         int error = MyGuild != null ? EServerErrorType.GameObjectNotExist
             : name.Length == 0 ? EServerErrorType.RenameTooShort
-            : s_Guilds.Any(x => x.Name == name) ? ErrNicknameTaken
+            : s_Guilds.Any(x => x.Name == name) ? EServerErrorType.EST_NAME_EXIST
             : Player.Gold < cost ? ErrGuildNoGold : 0;
         if (error != 0) { SendError(ProtocolGame_METHOD.uMethodID_GuildCreateFailed, error); return; }
         Player.Gold -= (uint)cost;
@@ -210,8 +210,9 @@ public partial class Session
     {
         Guild g = MyGuild;
         int need = g == null ? 0 : g.NeedExp;
-        if (g == null || g.Jobs[Account] != EGuildJobType.leader || g.Exp < need || Tables.Get("Guild.GuildLv").Find("Level", g.Level + 1) == null)
-        { SendError(ProtocolGame_METHOD.uMethodID_GuildLevelUpFailed, EServerErrorType.GameObjectNotExist); return; }
+        int error = g == null || g.Jobs[Account] != EGuildJobType.leader || Tables.Get("Guild.GuildLv").Find("Level", g.Level + 1) == null ? EServerErrorType.GameObjectNotExist
+            : g.Exp < need ? EServerErrorType.EST_NOT_ENOUGH_GUILDEXP : 0;
+        if (error != 0) { SendError(ProtocolGame_METHOD.uMethodID_GuildLevelUpFailed, error); return; }
         g.Exp -= need;
         g.Level++;
         g.Log(12, Player.Nickname, "level", g.Level);
@@ -379,15 +380,8 @@ public partial class Session
         s_Dedicate[Account] = dedicate + (uint)t.Int(row, "GuildControAdd");
         g.Liveness += (uint)t.Int(row, "GuildCoinAdd");
         g.Exp += t.Int(row, "GuildExpAdd");
-        int level = g.Level;
-        while (g.NeedExp > 0 && g.Exp >= g.NeedExp && Tables.Get("Guild.GuildLv").Find("Level", g.Level + 1) != null)
-        {
-            g.Exp -= g.NeedExp;
-            g.Level++;
-        }
         if (need == 99999) g.Log(10, Player.Nickname, "money", count, "getSelf", t.Int(row, "GuildControAdd"), "getGuild", t.Int(row, "GuildExpAdd"));
         else g.Log(11, Player.Nickname, "gold", count, "getSelf", t.Int(row, "GuildControAdd"), "getGuild", t.Int(row, "GuildExpAdd"));
-        if (g.Level > level) g.Log(12, Player.Nickname, "level", g.Level);
         SendMoney();
         Send(ProtocolGame_METHOD.uMethodID_GuildDonateSucceed, o => o.WriteInt(donateId));
         foreach (Account a in g.Jobs.Keys)
@@ -428,7 +422,7 @@ public partial class Session
         string[] row = t.Find(box);
         int cost = row == null ? 0 : t.Int(row, "ActiveNeedCount");
         int error = row == null || g.Jobs[Account] < EGuildJobType.guard || box != g.BoxId + 1 ? EServerErrorType.GameObjectNotExist
-            : g.Liveness < cost ? EServerErrorType.ESET_Game_TouchTimesNotEnough : 0;
+            : g.Liveness < cost ? EServerErrorType.EST_NOT_ENOUGH_LIVENESS : 0;
         if (error == 0)
         {
             g.Liveness -= (uint)cost;
@@ -462,6 +456,96 @@ public partial class Session
         SendMoney();
         SendBag();
         Send(ProtocolGame_METHOD.uMethodID_BuyShopCardBagForGuildboxAck, o => { o.WriteInt(box); VecItemInfoSimple.Write(o, items); });
+    }
+
+    // what one member has to do with another: sendTime, when it may send energy again; recvValue and recvTime, the
+    // energy the other sent and until when it can be taken
+    public static SGuildMemberUseInfo GuildUse(Account of, Account member)
+    {
+        SGuildMemberUseInfo use;
+        if (!of.Player.GuildUse.TryGetValue(member.Uid, out use))
+            of.Player.GuildUse[member.Uid] = use = new SGuildMemberUseInfo { playerID = member.Uid, nickname = member.Player.Nickname, hireMap = new MapCardUseInfo() };
+        return use;
+    }
+
+    // the energy taken from members today
+    private int EnergyTaken
+    {
+        get { if (Player.EnergyDay != DayStart) { Player.EnergyDay = DayStart; Player.EnergyTaken = 0; } return Player.EnergyTaken; }
+    }
+
+    // SendEnergyHopeNum energy to a member, once a day; the member can take it for a day
+    public static bool GiveEnergy(Account from, Account to)
+    {
+        if (to == from || GuildUse(from, to).sendTime > Now) return false;
+        GuildUse(from, to).sendTime = Now - Now % 86400 + 86400;
+        SGuildMemberUseInfo got = GuildUse(to, from);
+        got.recvValue = Tables.Config("SendEnergyHopeNum");
+        got.recvTime = Now + 86400;
+        SendTo(to, ProtocolGame_METHOD.uMethodID_udpatePlayerUseInfo, o => SGuildMemberUseInfo.Write(o, got));
+        return true;
+    }
+
+    // the energy a member sent, while it lasts, up to GetEnergyMax takings a day
+    private int TakeEnergy(Account from)
+    {
+        SGuildMemberUseInfo got = GuildUse(Account, from);
+        if (got.recvValue <= 0 || got.recvTime < Now) return EServerErrorType.GameObjectNotExist;
+        if (EnergyTaken >= Tables.Config("GetEnergyMax")) return EServerErrorType.ESET_Game_TouchTimesNotEnough;
+        Player.Energy += got.recvValue;
+        Player.EnergyTaken++;
+        got.recvValue = 0;
+        return 0;
+    }
+
+    private void SendEnergyTaken()
+    {
+        Player pl = Player;
+        Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
+        Send(ProtocolGame_METHOD.uMethodID_UpdateFriendEnergyGetNum, o => o.WriteInt(pl.EnergyTaken));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GiveEnergy)]
+    private void GiveEnergyRequest(Packet p)
+    {
+        long id = p.ReadLong();
+        p.ReadInt();
+        Account m = GuildMember(MyGuild, id);
+        int error = m == null ? EServerErrorType.GameObjectNotExist : !GiveEnergy(Account, m) ? EServerErrorType.ESET_Game_TouchTimesNotEnough : 0;
+        if (error == 0) Send(ProtocolGame_METHOD.uMethodID_udpatePlayerUseInfo, o => SGuildMemberUseInfo.Write(o, GuildUse(Account, m)));
+        Send(ProtocolGame_METHOD.uMethodID_GiveEnergyResult, o => EServerErrorType.Write(o, error));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GetEnergy)]
+    private void GetEnergyRequest(Packet p)
+    {
+        long id = p.ReadLong();
+        Account m = GuildMember(MyGuild, id);
+        int error = m == null ? EServerErrorType.GameObjectNotExist : TakeEnergy(m);
+        if (error == 0) SendEnergyTaken();
+        Send(ProtocolGame_METHOD.uMethodID_GetEnergyResult, o => { o.WriteLong(id); EServerErrorType.Write(o, error); });
+    }
+
+    // to every member it can send to, or from every member that sent some, then what the character has to do with each
+    [Handles(ProtocolGame_METHOD.uMethodID_GiveAllEnergy)]
+    private void GiveAllEnergy(Packet p)
+    {
+        Guild g = MyGuild;
+        if (g == null) return;
+        int given = g.Jobs.Keys.ToList().Count(a => GiveEnergy(Account, a));
+        GetPlayerUseCard(p);
+        Send(ProtocolGame_METHOD.uMethodID_GiveAllEnergyResult, o => EServerErrorType.Write(o, given > 0 ? 0 : EServerErrorType.ESET_Game_TouchTimesNotEnough));
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_GetAllEnergy)]
+    private void GetAllEnergy(Packet p)
+    {
+        Guild g = MyGuild;
+        if (g == null) return;
+        int taken = g.Jobs.Keys.Where(a => a != Account).Count(a => TakeEnergy(a) == 0);
+        if (taken > 0) SendEnergyTaken();
+        GetPlayerUseCard(p);
+        Send(ProtocolGame_METHOD.uMethodID_GetAllEnergyResult, o => EServerErrorType.Write(o, taken > 0 ? 0 : EServerErrorType.ESET_Game_TouchTimesNotEnough));
     }
 }
 

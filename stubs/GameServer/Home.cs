@@ -23,6 +23,9 @@ public partial class Session
     {
         SMoneyInfo money = new SMoneyInfo { coin = Player.Coin, gold = Player.Gold };
         Send(ProtocolGame_METHOD.uMethodID_UpdateMoneyInfo, o => SMoneyInfo.Write(o, money));
+        Player pl = Player;
+        Send(ProtocolGame_METHOD.uMethodID_updateHonor, o => o.WriteInt(pl.Honor));
+        Send(ProtocolGame_METHOD.uMethodID_UpdatePvpMoney, o => o.WriteUint(pl.PvpMoney));
         SendAchievements(false);
     }
 

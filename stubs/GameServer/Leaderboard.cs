@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the leaderboards (ProtocolLeaderboard), ranking the characters the server holds.
-// Level: level, then exp; Gold: VIP gold bought; Combat: the first team's strength from card.General's base stats
-// (HP/10 + the mean of DEF and MDEF + ATK + MATK for each card); BossDamage: the raid boss health taken off (all bosses).
-// The boards of guilds, PvP and the mines rank what this stand-in does not keep yet, so they are empty.
+// Level: level, then exp; Pvp: the arena rank; Gold: VIP gold bought; Combat: the first team's strength from
+// card.General's base stats (HP/10 + the mean of DEF and MDEF + ATK + MATK for each card); Dedication: the guild
+// members by contribution; BossDamage: the raid boss health taken off (all bosses); Loot and Collect: the mine attacks
+// won and the mine defences held. Guild ranks the guilds by their liveness, a row each (its badge for the face).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,11 +13,17 @@ public partial class Session
     private const int LeaderboardResponse = 1144961316, LeaderboardFailed = 618242567, LeaderboardDataResponse = 605144001, LeaderboardDataFailed = 1269842022;
     private const int LeaderboardTop = 30;
 
-    private static long BoardValue(Player pl, int type)
+    private static long BoardValue(Account a, int type)
     {
+        Player pl = a.Player;
+        uint dedicate;
         switch (type)
         {
             case ELeaderboardType.ELeaderboardType_Level: return (long)pl.Level << 32 | (uint)pl.Exp;
+            case ELeaderboardType.ELeaderboardType_Pvp: return int.MaxValue - Rank(pl);
+            case ELeaderboardType.ELeaderboardType_Dedication: s_Dedicate.TryGetValue(a, out dedicate); return GuildOf(a) != null ? dedicate : -1;
+            case ELeaderboardType.ELeaderboardType_Loot: return pl.Reports.Count(r => r.report.isMine && r.report.win && r.report.attackAccount == a.Uid.ToString());
+            case ELeaderboardType.ELeaderboardType_Collect: return pl.Reports.Count(r => r.report.isMine && !r.report.win && r.report.defAccount == a.Uid.ToString());
             case ELeaderboardType.ELeaderboardType_Gold: return pl.VipGold;
             case ELeaderboardType.ELeaderboardType_BossDamage: return pl.BossDamage > 0 ? pl.BossDamage : -1;
             case ELeaderboardType.ELeaderboardType_Combat:
@@ -27,21 +34,26 @@ public partial class Session
         return -1;   // not ranked
     }
 
-    private static string BoardParam(Player pl, int type)
+    private static string BoardParam(Account a, int type)
     {
-        long value = BoardValue(pl, type);
-        return "{\"p1\":\"" + (type == ELeaderboardType.ELeaderboardType_Level ? pl.Level : value) + "\"}";
+        long value = BoardValue(a, type);
+        return "{\"p1\":\"" + (type == ELeaderboardType.ELeaderboardType_Level ? a.Player.Level : type == ELeaderboardType.ELeaderboardType_Pvp ? Rank(a.Player) : value) + "\"}";
     }
 
     private static List<Account> Ranked(int type)
     {
-        return World.Characters().Where(a => BoardValue(a.Player, type) >= 0)
-            .OrderByDescending(a => BoardValue(a.Player, type)).ThenBy(a => a.Uid).ToList();
+        return World.Characters().Where(a => BoardValue(a, type) >= 0)
+            .OrderByDescending(a => BoardValue(a, type)).ThenBy(a => a.Uid).ToList();
     }
 
     private static LeaderboardBaseInfo BoardRow(Account a, int rank, int type)
     {
-        return new LeaderboardBaseInfo { Id = a.Uid, Rank = rank, Name = a.Player.Nickname, Level = a.Player.Level, Face = a.Player.Portrait, Param = BoardParam(a.Player, type) };
+        return new LeaderboardBaseInfo { Id = a.Uid, Rank = rank, Name = a.Player.Nickname, Level = a.Player.Level, Face = a.Player.Portrait, Param = BoardParam(a, type) };
+    }
+
+    private static LeaderboardBaseInfo GuildRow(Guild g, int rank)
+    {
+        return new LeaderboardBaseInfo { Id = g.Id, Rank = rank, Name = g.Name, Level = g.Level, Face = g.Badge, Param = "{\"p1\":\"" + g.Liveness + "\"}" };
     }
 
     [Handles(LeaderboardRequest)]
@@ -62,6 +74,12 @@ public partial class Session
         int mine = ranked.IndexOf(Account);
         LeaderboardBaseInfo self = mine >= 0 ? BoardRow(Account, mine + 1, type)
             : new LeaderboardBaseInfo { Id = Account.Uid, Rank = 0, Name = Player.Nickname, Level = Player.Level, Face = Player.Portrait, Param = "{\"p1\":\"0\"}" };
+        if (type == ELeaderboardType.ELeaderboardType_Guild)
+        {
+            List<Guild> guilds = s_Guilds.OrderByDescending(g => g.Liveness).ThenBy(g => g.Id).ToList();
+            for (int i = 0; i < guilds.Count && i < LeaderboardTop; ++i) list.Add(GuildRow(guilds[i], i + 1));
+            if (MyGuild != null) self = GuildRow(MyGuild, guilds.IndexOf(MyGuild) + 1);
+        }
         Send(LeaderboardResponse, o => { o.WriteInt(type); LeaderboardBaseInfo.Write(o, self); vecLeaderboardBaseInfo.Write(o, list); });
     }
 
@@ -81,7 +99,7 @@ public partial class Session
         }
         SDefCardArrayInfo team = Wire.New<SDefCardArrayInfo>();
         foreach (SItemInfo card in a.Player.Deck(5)) team.iteminfos.Add(card);
-        string param = BoardParam(a.Player, type);
+        string param = BoardParam(a, type);
         Send(LeaderboardDataResponse, o =>
         {
             o.WriteLong(pid);

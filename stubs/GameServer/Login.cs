@@ -1,10 +1,11 @@
-// Stand-in for the game's servers: logging in on the game server, creating the character, keep-alive.
+// Stand-in for the game's servers: logging in on the game server, creating the character, keep-alive, and the
+// notifications the account lets the server push (Push_Dlg), kept with its character.
 using System;
 
 public partial class Session
 {
     private const int ErrNoCharacter = 10;             // the client then opens FirstLogin_Panel
-    private const int ErrNicknameTaken = 52;           // the client then opens FirstLogin_Panel again
+    private const int ErrNicknameTaken = EServerErrorType.EST_NAME_EXIST;   // 52: the client then opens FirstLogin_Panel again
     private const int MinNicknameLength = 4;           // as Panel_FirstLogin checks
 
     private long m_LoginTime;
@@ -92,6 +93,7 @@ public partial class Session
         SendReports();
         SendSkillPoint();
         SendIsland();
+        Send(ProtocolGame_METHOD.uMethodID_UpdatePushNotificationNum, o => vectorInt.Write(o, pl.Pushes));
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
         d.ID = Account.Uid;
@@ -111,6 +113,9 @@ public partial class Session
         d.friendcode = Account.Uid.ToString();   // the invite code: the character id
         d.friendreferrer = pl.Referrer;
         d.bossLeftNum = pl.BossLeft;
+        d.getEnergyNum = EnergyTaken;
+        d.pvpMoney = (int)pl.PvpMoney;
+        d.honor = pl.Honor;
         d.skillPoint = pl.SkillPoint;
         d.lastUpdateSkillPoint = (ulong)pl.SkillPointTime;
         Send(ProtocolGame_METHOD.uMethodID_UpdateAccountDetailsInfo, o => SAccountDetailInfo.Write(o, d));
@@ -122,6 +127,16 @@ public partial class Session
     {
         Account = null;
         m_LoginTime = 0;
+    }
+
+    [Handles(ProtocolGame_METHOD.uMethodID_selectPushNum)]
+    private void SelectPushNum(Packet p)
+    {
+        vectorInt pushes;
+        vectorInt.Read(p, out pushes);
+        if (Player == null) return;
+        Player.Pushes = pushes;
+        Send(ProtocolGame_METHOD.uMethodID_selectPushNumAck, o => { vectorInt.Write(o, pushes); EServerErrorType.Write(o, EServerErrorType.EST_NO_ERROR); });
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_Ping)]

@@ -161,22 +161,11 @@ public partial class Session
     private void ResetLostIsland(Packet p)
     {
         if (Player == null) return;
-        int times = Bought(EKeyType.eKeyType_IslandResetNum);
-        Table t = Tables.Get("conversionnum.change");
-        List<string[]> prices = t.Rows.Where(r => t.Int(r, "Type") == EGoldCostType.eGoldCostType_ResetIsland).ToList();
-        string[] price = prices.FirstOrDefault(r => t.Int(r, "Num") == times + 1);
-        int cost = price != null ? t.Int(price, "NeedGold") : prices.Select(r => t.Int(r, "NeedGold")).DefaultIfEmpty(0).Max();
-        int error = 0;
-        if (times >= VipRight("LsReset")) error = EServerErrorType.ESET_Game_TouchTimesNotEnough;
-        else if (Player.Gold < cost) error = EServerErrorType.EST_NOT_ENOUGH_GOLD;
+        int error = BuyOnce(EKeyType.eKeyType_IslandResetNum, EGoldCostType.eGoldCostType_ResetIsland, "LsReset");
         if (error == 0)
         {
-            Player.Gold -= (uint)cost;
-            Player.Bought[EKeyType.eKeyType_IslandResetNum] = times + 1;
             Player.IslandLevel = FirstIsland();
             Player.IslandBattlesUsed.Clear();
-            SendBought(EKeyType.eKeyType_IslandResetNum);
-            SendMoney();
             SendIsland();
         }
         Send(ProtocolGame_METHOD.uMethodID_ResetLostIslandResult, o => EServerErrorType.Write(o, error));

@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the world boss (Raid.RaidBoss, in its rows' order). A boss has its card's HP
 // (card.General) and stays until it is killed or the day ends; the next row's boss then comes. An attack costs one of
-// the character's boss attacks (and the stronger one 50 gold); the battle starts the boss at the health it has left,
+// the character's boss attacks (and the stronger one 50 gold; one more is bought with the gold of conversionnum.change
+// type BuyBoss, as many times as VIP.NewVip RaidbossNum allows); the battle starts the boss at the health it has left,
 // and a win (the boss killed) takes that health off. The stand-in does not replay a lost battle, so a loss takes off
 // nothing. The leaderboard ranks the characters by the boss health they took off.
 using System.Linq;
@@ -101,6 +102,16 @@ public partial class Session
             if (cost > 0) SendMoney();
         }
         Send(ProtocolGame_METHOD.uMethodID_KillBossResult, o => { o.WriteLong(dbID); EServerErrorType.Write(o, error); EBossAttackType.Write(o, type); });
+    }
+
+    // BuyBossNum: one attack more for the gold of this purchase, as many purchases as VIP.NewVip RaidbossNum allows
+    [Handles(ProtocolGame_METHOD.uMethodID_BuyBossNum)]
+    private void BuyBossNum(Packet p)
+    {
+        if (Player == null) return;
+        int error = BuyOnce(EKeyType.eKeyType_BossBuyNum, EGoldCostType.eGoldCostType_BuyBoss, "RaidbossNum");
+        if (error == 0) Player.BossLeft++;
+        Send(ProtocolGame_METHOD.uMethodID_BuyBossNumResult, o => { o.WriteInt(Player.BossLeft); EServerErrorType.Write(o, error); });
     }
 
     // ImReady for a boss battle: the boss's card at the part of its health it has left

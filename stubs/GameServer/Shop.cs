@@ -26,11 +26,13 @@ public partial class Session
         s.Send(ProtocolGame_METHOD.uMethodID_UpdateVIPInfo, o => SVipInfo.Write(o, info));
     }
 
-    // what the character has of a currency or an item: coin, gold, else the stack in the bank
+    // what the character has of a currency or an item: coin, gold, honor, arena coin, else the stack in the bank
     private int Has(int id)
     {
         if (id == 99999) return (int)Player.Coin;
         if (id == 100000) return (int)Player.Gold;
+        if (id == Honor) return Player.Honor;
+        if (id == ArenaCoin) return (int)Player.PvpMoney;
         if (id == 100010) { uint dedicate; s_Dedicate.TryGetValue(Account, out dedicate); return (int)dedicate; }   // the guild contribution
         SItemInfo item = Player.Items.FirstOrDefault(x => x.ID == id);
         return item == null ? 0 : item.count;
@@ -40,6 +42,8 @@ public partial class Session
     {
         if (id == 99999) Player.Coin -= (uint)count;
         else if (id == 100000) Player.Gold -= (uint)count;
+        else if (id == Honor) Player.Honor -= count;
+        else if (id == ArenaCoin) Player.PvpMoney -= (uint)count;
         else if (id == 100010) s_Dedicate[Account] -= (uint)count;
         else Player.Items.First(x => x.ID == id).count -= count;
     }
@@ -133,7 +137,8 @@ public partial class Session
             cost = !atDiscount ? t.Int(row, "CostCount")
                 : discount == 1 ? (int)(t.Int(row, "CostCount") * t.Float(row, "DiscountR") + 0.5f) : t.Int(row, "DiscountCostCount");
             if (!atDiscount && full >= t.Int(row, "BuyCount")) err = EServerErrorType.ESET_Game_TouchTimesNotEnough;
-            else if (Has(costId) < cost) err = costId == 99999 ? EServerErrorType.EST_NOT_ENOUGH_COIN : EServerErrorType.ESET_Game_GoldNotEnough;
+            else if (Has(costId) < cost) err = costId == 99999 ? EServerErrorType.EST_NOT_ENOUGH_COIN : costId == Honor ? EServerErrorType.EST_NOT_ENOUGH_HONOR
+                : costId == ArenaCoin ? EServerErrorType.EST_NOT_ENOUGH_ARENACOIN : costId == 100010 ? EServerErrorType.EST_NOT_ENOUGH_DEDICATE : EServerErrorType.ESET_Game_GoldNotEnough;
         }
         if (err != 0)
         {

@@ -48,6 +48,7 @@ public partial class Player
     public long MissionDay;                   // the day MissionCounts and MissionsTaken count
     public readonly Dictionary<int, int> MissionCounts = new Dictionary<int, int>();   // by mission track type
     public readonly HashSet<int> MissionsTaken = new HashSet<int>();
+    public vectorInt Pushes = new vectorInt();   // the notifications the server may push (ENotificationType)
     public long NextMailID = 1;
     private int m_NextSlot;
 
@@ -76,13 +77,15 @@ public partial class Player
         return card;
     }
 
-    // coin and gold by their item ids; hero cards (Props ItemType 1) into the card bag, their shards (16) stacked there,
+    // coin, gold, honor and arena coin by their item ids; hero cards (Props ItemType 1) into the card bag, their shards (16) stacked there,
     // equipment and its shards (12, 13) stacked in the equipment bag, the rest stacked in the bank
     public void Grant(int id, int count)
     {
         if (id <= 0 || count <= 0) return;
         if (id == 99999) { Coin += (uint)count; return; }
         if (id == 100000) { Gold += (uint)count; return; }
+        if (id == 100003) { Honor += count; return; }
+        if (id == 100004) { PvpMoney += (uint)count; return; }
         Table props = Tables.Get("Props.General");
         string[] row = props.Find(id);
         if (row != null && props.Int(row, "ItemType") == 1)

@@ -14,6 +14,13 @@ public class EServerErrorType
 /**/ public const int RenameTooShort = 6;
 /**/ public const int GameObjectNotExist = 7;
 /**/ public const int SERVER_MINE_CREATE_MINENUMISUP = 8;
+/**/ public const int EST_NOT_ENOUGH_HONOR = 11;
+/**/ public const int EST_NOT_ENOUGH_ARENACOIN = 12;
+/**/ public const int EST_NOT_ENOUGH_DEDICATE = 13;
+/**/ public const int EST_NOT_ENOUGH_LIVENESS = 14;
+/**/ public const int EST_NOT_ENOUGH_GUILDEXP = 15;
+/**/ public const int EST_LEVEL_LIMIT = 16;
+/**/ public const int EST_NAME_EXIST = 52;
 /**/ public const int ESET_Game_GoldNotEnough = 37;  //37 = 钻石不足
 
 /**/ public const int SERVER_ERROR_OK = EST_NO_ERROR;
@@ -29,7 +36,10 @@ public class EServerErrorType
 		{ ESET_Game_TouchTimesNotEnough, "ESET_Game_TouchTimesNotEnough" }, { ESET_PVE_DailyEnterCountLimited, "ESET_PVE_DailyEnterCountLimited" },
 		{ SERVER_ERROR_EC_NO_PVP_TIME, "SERVER_ERROR_EC_NO_PVP_TIME" }, { SERVER_ERROR_EC_NO_ENOUGH_COUPLES, "SERVER_ERROR_EC_NO_ENOUGH_COUPLES" },
 		{ RenameTooShort, "RenameTooShort" }, { GameObjectNotExist, "GameObjectNotExist" },
-		{ SERVER_MINE_CREATE_MINENUMISUP, "SERVER_MINE_CREATE_MINENUMISUP" }, { ESET_Game_GoldNotEnough, "ESET_Game_GoldNotEnough" } };
+		{ SERVER_MINE_CREATE_MINENUMISUP, "SERVER_MINE_CREATE_MINENUMISUP" }, { ESET_Game_GoldNotEnough, "ESET_Game_GoldNotEnough" },
+		{ EST_NOT_ENOUGH_HONOR, "EST_NOT_ENOUGH_HONOR" }, { EST_NOT_ENOUGH_ARENACOIN, "EST_NOT_ENOUGH_ARENACOIN" },
+		{ EST_NOT_ENOUGH_DEDICATE, "EST_NOT_ENOUGH_DEDICATE" }, { EST_NOT_ENOUGH_LIVENESS, "EST_NOT_ENOUGH_LIVENESS" },
+		{ EST_NOT_ENOUGH_GUILDEXP, "EST_NOT_ENOUGH_GUILDEXP" }, { EST_LEVEL_LIMIT, "EST_LEVEL_LIMIT" }, { EST_NAME_EXIST, "EST_NAME_EXIST" } };
 
 	int _value;
 	public EServerErrorType ()
