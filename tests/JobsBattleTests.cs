@@ -244,8 +244,9 @@ public class JobsModesTests
         TestGame.Do(player, "click m_OkBtn", "click m_BackBtn", "wait 1");
     }
 
-    // the boss of now with its health; the battle with the AI kills it, BossEnd_Dlg shows the health taken off, and
-    // the boss list has the next boss and the character first on the damage leaderboards; no attack is left after
+    // the boss of now with its health; the battle with the AI kills it, BossEnd_Dlg shows the health taken off, its
+    // reward is mailed, and the boss list has the next boss and the character first on the damage leaderboards; no
+    // attack is left after
     [Fact]
     public void RaidBoss_IsAttackedInBattleAndItsHealthTakenOff()
     {
@@ -261,6 +262,10 @@ public class JobsModesTests
         string end = TestGame.Until(player, "== BossEnd_Dlg", "wait 2", "click m_AutoBtn");
         Assert.Contains("\n  700\n", end);
         TestGame.Until(player, "== Home_Panel", "click m_OkButton");
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mail);
+        Assert.Contains("You fought " + boss + " and dealt 700 damage.", TestGame.Do(player, "wait 1"));   // the killer's reward, mailed
+        Assert.Contains(PlayerInfomation.Instance.Mails.Values, m => m.itemVec.Count == 1 && ((SItemInfo)m.itemVec[0]).ID == (boss == "Dragon" ? 3001001 : 3002001));   // the boss's first drop
+        TestGame.Do(player, "click HomeMail_Dlg/m_CloseBtn", "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
         info = TestGame.Until(player, "Damage: 700", "wait 1");
         Assert.DoesNotContain(boss, info);   // the next boss

@@ -75,7 +75,8 @@ public class JobsHomeTests
         Assert.False(PlayerInfomation.Instance.OnlineRewardInfo.rewardinfo[1].OnlineOneRewardInfoSimple.getflag);
     }
 
-    // Job 7: the touchstone turns 10 gold into 1000 coin; hope is bought back through the VIP helper's confirmation.
+    // Job 7: the touchstone turns 10 gold into 1000 coin; hope is bought back for 20 gold through the VIP helper's
+    // confirmation.
     [Fact]
     public void TouchstoneTurnsGoldIntoCoinAndHopeIsBoughtBack()
     {
@@ -91,10 +92,13 @@ public class JobsHomeTests
         Assert.Contains("  " + (coin + 1000) + "\n", exchanged.Replace("\r", ""));
         TestGame.Do(player, "click m_closeBtn", "wait 1");
 
+        server::World.Change("HomeJobs" + s_Logins, p => p.Gold = 30);
+        TestGame.Do(player, "wait 1");
         int energy = PlayerInfomation.Instance.Energy;
-        Assert.Contains("Buy hope num tips", TestGame.Until(player, "== Popup_Dlg", "click m_AddHopeBtn"));
+        Assert.Contains("Buy hope num tips: 20 2", TestGame.Until(player, "== Popup_Dlg", "click m_AddHopeBtn"));   // conversionnum.change Type 0
         string hope = TestGame.Until(player, (energy + PlayerInfomation.Instance.EnergyMax) + "/", "click m_OkBtn");
         Assert.Contains((energy + PlayerInfomation.Instance.EnergyMax) + "/" + PlayerInfomation.Instance.EnergyMax, hope);
+        Assert.Equal(10, PlayerInfomation.Instance.Gold);
     }
 
     // Job 7, refused: without enough gold the server refuses and the screen says so; the coin stays (a guest of its own).

@@ -135,19 +135,19 @@ public class JobsProgressTests
         Assert.Equal(2, PlayerInfomation.Instance.Level);   // its 50 exp: all level 1 needs
     }
 
-    // Job 33: DailyReward_Dlg lists the month's rewards; day 1 is signed for in DailyRewardReceive_Dlg; day 2 cannot be
-    // taken the same day.
+    // Job 33: DailyReward_Dlg lists the month's rewards; day 1 is signed for in DailyRewardReceive_Dlg and its shards
+    // shown as new; day 2 cannot be taken the same day.
     [Fact]
     public void DailySignInTakesTheDaysRewardOnce()
     {
         Player player = TestGame.AtHome("QSignIn1");
         string grid = Screen(TestGame.Do(player, "click m_DayRewardBtn", "wait 2"), "DailyReward_Dlg");
         Assert.Contains("Check reward: 0 31", grid);
-        Assert.Contains("×500", grid);
+        Assert.Contains("[Item01]\n  Kira\n  ×5\n", grid);   // day 1: 5 Kira shards (DayReward.Serial)
         Assert.Contains("[m_ReceiveBtn]\n", Screen(TestGame.Do(player, "click Item01", "wait 1"), "DailyRewardReceive_Dlg"));
-        string after = TestGame.Do(player, "click m_ReceiveBtn", "wait 2", "click m_OkBtn");
+        string after = TestGame.Do(player, "click m_ReceiveBtn", "wait 2");
         Assert.Contains("Check reward: 1 31", Screen(after, "DailyReward_Dlg"));
-        Assert.Contains("  1000\n", after);   // coin 500 + 500
+        Assert.Contains("Kira\n  [ffD000]5[-]/30", Screen(after, "NewShard_Dlg"));   // the shards, new to the player
         Assert.Contains("[m_ReceiveBtn] (disabled)", Screen(TestGame.Do(player, "click Item02", "wait 1"), "DailyRewardReceive_Dlg"));
         Assert.Contains("Check reward: 1 31", Screen(TestGame.Do(player, "click m_ReceiveBtn", "wait 2"), "DailyReward_Dlg"));
     }

@@ -7,7 +7,7 @@ using Xunit;
 public class JobsPvpTests
 {
     static Player s_Player;
-    static string s_Me, s_Rival, s_Home, s_Details, s_After;
+    static string s_Me, s_Rival, s_Home, s_Details, s_After, s_Mail;
     static int s_Rank, s_MyRank;   // the rival's and the guest's ranks before the fight
     static int s_Won = -1;
     static uint s_Frames;
@@ -50,6 +50,9 @@ public class JobsPvpTests
         TestGame.Until(player, "== MatchEnd_Dlg", "click m_AutoBtn");
         // the level raised by the test counts as a level-up with new unlocks: the match end goes to the town first
         TestGame.Until(player, "== Home_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mail);
+        s_Mail = TestGame.Do(player, "wait 1");
+        TestGame.Do(player, "click HomeMail_Dlg/m_CloseBtn", "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         s_After = TestGame.Until(player, "Pv pleft num01: 9 10", "wait 1");
         return s_Player = player;
@@ -70,6 +73,8 @@ public class JobsPvpTests
         Assert.Equal(s_Rank + 1, server::World.ByNickname(s_Rival).PvpRank);
         Assert.Contains("Pv pleft num01: 9 10", s_After);
         Assert.Contains("Pvpreward hour: [mpvp] " + System.Math.Max(10, 110 - 10 * s_Rank), s_After);   // the new rank's money
+        Assert.Contains("You ranked " + s_Rank + " in the arena. Here is your reward.", s_Mail);   // mailed, beside the welcome gift
+        Assert.Contains("You received Small Exp Potion.", s_Mail);
         // cooling down, the next challenge is offered the reset for 20 gold, then the team to fight with
         Assert.Contains("Reset cd: 20", TestGame.Do(player, "click m_ChallengeBtn#1", "wait 1"));
         string team = TestGame.Do(player, "click m_OkBtn", "wait 1");
@@ -116,7 +121,8 @@ public class JobsPvpTests
 
 // Job 27 (mines): a guest raised to the mines' level finds a mine, holds it with a card, and an hour later collects its
 // fruit and leaves it; a second mine is refused while the first is not held. Another character's public mine is
-// found, won in a battle and reported; an invitation to share one is accepted with a card.
+// found, won in a battle and reported, then one of the world's held by nobody; an invitation to share one is accepted
+// with a card.
 public class JobsMineTests
 {
     [Fact]
@@ -142,7 +148,8 @@ public class JobsMineTests
         Assert.Contains("Ares", cards);   // the card that holds it
         TestGame.Do(player, "click MineCardTips_Dlg/m_CloseBtn", "wait 1");
         server::World.Change(me, p => p.Mines[0].mineBeginCalcTime -= 3600);   // an hour later
-        TestGame.Do(player, "click Mine_Panel/m_QuitBtn", "wait 1");
+        Assert.Contains("Mine cumulative production: 10 [hp1]", TestGame.Until(player, "Mine cumulative production: 10", "wait 1"));   // sent as it grew
+        Assert.Contains("Mine reward for end1: 10 [hp1]", TestGame.Do(player, "click Mine_Panel/m_QuitBtn", "wait 1"));
         string left = TestGame.Do(player, "click m_OkBtn", "wait 1");
         Assert.Contains("Mine num: 0/1", left);
         Assert.DoesNotContain("Blood garden", left);
@@ -196,6 +203,14 @@ public class JobsMineTests
         record = record.Substring(record.IndexOf("== MineRecord_Dlg"));
         Assert.Contains(me, record);   // the attack, with its replay
         Assert.Contains("[0/m_VideoBtn]", record);
+        // the next search finds one of the world's public mines, held by nobody: won in a fight with no one, it is held
+        string free = TestGame.Do(player, "click MineRecord_Dlg/m_CloseBtn", "click m_RightBtn", "wait 1", "click m_SearchBtn", "wait 1");
+        Assert.Contains("[m_AttackBtn]", free);
+        TestGame.Do(player, "click m_AttackBtn", "wait 1", "click MineCardTips_Dlg/m_Btn", "wait 1", "click R99_E100_L80_I00", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");
+        TestGame.Until(player, "== MatchEnd_Dlg", "click m_AutoBtn");
+        TestGame.Until(player, "== Mine_Panel", "wait 5", "click m_OkButton", "wait 3", "click m_OkButton");
+        Assert.Contains("[m_InviteBtn]", TestGame.Until(player, "Mine num: 2/1", "wait 1"));   // a helper can be invited
+        Assert.Contains(mePl.Mines, m => m != mine && m.mineType.Get() == 1 && m.mineOwnerNick == me && m.cardinfo.iteminfos.Count > 0);
     }
 
     // a rival holding a public mine invites the guest to share it; the guest accepts with a card and assists in it

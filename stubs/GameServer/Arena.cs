@@ -3,8 +3,9 @@
 // decks. A fight costs one of the day's attempts (PVPAttackNum, more bought with gold at conversionnum.change Type 2
 // within VIP.NewVip ArenaAttackNum) and starts a cooldown (PvpCooldown, skipped for PVPResetCoolDownGold gold); a won
 // fight against a better rank swaps the two ranks. A rank earns arena money (mpvp) by the hour (no table ships: the
-// stand-in pays 110 less ten a rank, at least 10), kept until claimed. Each fight leaves a report, with the replay the
-// client sent, for both sides (job 26).
+// stand-in pays 110 less ten a rank, at least 10), kept until claimed; a won fight that takes a better rank is
+// rewarded by mail (mail.Sheet1 Arena Reward) with an hour's arena money of the new rank. Each fight leaves a report,
+// with the replay the client sent, for both sides (job 26).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -178,6 +179,7 @@ public partial class Session
                 def.PvpRank = mine;
                 report.attackrank = mine - theirs;
                 report.defrank = theirs - mine;
+                SystemMail(Player, MailArena, new[] { theirs.ToString() }, new KeyValuePair<int, int>(100004, RewardPerHour(theirs)));
             }
             SBattlefieldReplyInfo info = Wire.New<SBattlefieldReplyInfo>();
             info.report = report;

@@ -117,10 +117,7 @@ public partial class Session
             int day = t.Int(row, "Day");
             reward.DayRewardSimple.dayRewardStatusVec.Add(day <= Player.SignedDays ? 2 : day == Player.SignedDays + 1 && !signedToday ? 1 : 0);
             mapIntInt items = new mapIntInt();
-            foreach (var kv in new[] { ("Coin", 99999), ("Gold", 100000), ("FriendPoint", 100001) })
-            {
-                if (t.Int(row, kv.Item1) > 0) items[kv.Item2] = t.Int(row, kv.Item1);
-            }
+            foreach (var kv in DayRewards(t, row)) items[kv.Key] = kv.Value;
             reward.itemInfoSimpleMap[day] = items;
             vipDouble[day] = t.Int(row, "VipDouble");
         }

@@ -1,11 +1,12 @@
 // Stand-in for the game's servers: the mailbox. System mails carry {"type":N,"p1":…} for the client to fill the
-// mail.Sheet1 row of that type; taking a mail's attachments puts them into the bag; a mail can be deleted.
+// mail.Sheet1 row of that type, and reach the character at once when it is online; taking a mail's attachments puts
+// them into the bag; a mail can be deleted.
 using System.Collections.Generic;
 using System.Linq;
 
 public partial class Session
 {
-    public const int MailGift = 3;   // mail.Sheet1: "You received {0}." with p1 an item
+    public const int MailArena = 1, MailBoss = 2, MailGift = 3;   // mail.Sheet1 types (MailGift "You received {0}." with p1 an item)
 
     // a system mail of a mail.Sheet1 type, its parameters and attachments (item id, count)
     public static SMailInfo SystemMail(Player pl, int type, string[] args, params KeyValuePair<int, int>[] items)
@@ -27,6 +28,9 @@ public partial class Session
             mail.itemVec.Add(item);
         }
         pl.Mail.Add(mail);
+        vectorMailInfos list = new vectorMailInfos();
+        list.Add(mail);
+        World.SessionOf(pl)?.Send(ProtocolGame_METHOD.uMethodID_RecvNewMail, o => vectorMailInfos.Write(o, list));
         return mail;
     }
 

@@ -2,9 +2,12 @@
 // garden; as many as VIP.NewVip MineMaxNum) of the first level, whose fruit kind (CardTool.GetDevilID: level and produce type) follows the count of
 // mines explored; a deck placed on it (linktoCardArray with the mine's id) starts it producing that devil fruit, by
 // the hour for the mine's time (no table ships: the stand-in gives 10 an hour for 8 hours). Collecting pays what it
-// has made so far; abandoning removes it. Searching (type 1) finds another character's held public mine; a won attack
-// on it (a PvP battle against the cards that hold it) hands it to the attacker with the attacking cards, and both
-// sides get a mine report.
+// has made so far; abandoning removes it. The world holds public mines (the blood baths): one of each fruit kind held
+// by nobody (a new one in place of one won, once it is left) and those the characters hold. Searching (type 1) finds,
+// search after search, the next of those public mines that another character holds and those held by nobody; a won
+// attack on one (a PvP battle against the cards that hold it, none for a mine held by nobody) hands it to the attacker
+// with the attacking cards (a mine held by nobody then produces for its time), and both sides get a mine report. A
+// held mine's production goes to its holder as it grows (looked at every MineTick seconds).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,15 +15,17 @@ using System.Linq;
 public partial class Player
 {
     public readonly List<MineHoleSimpleInfo> Mines = new List<MineHoleSimpleInfo>();
-    public int MinesExplored;
+    public int MinesExplored, MineSearches;
 }
 
 public partial class Session
 {
-    public const int MineHours = 8, MinePerHour = 10;
+    public const int MineHours = 8, MinePerHour = 10, MineTick = 10;
     private static long s_NextMine = 1;
     private static readonly int[][] s_MineFruit = { new[] { 20001, 20006, 20011 }, new[] { 20002, 20007, 20012 },
         new[] { 20003, 20008, 20013 }, new[] { 20004, 20009, 20014 }, new[] { 20005, 20010, 20015 } };
+    // the world's public mines held by nobody (under World.Lock)
+    private static readonly List<MineHoleSimpleInfo> s_PublicMines = Enumerable.Range(0, s_MineFruit.Length).Select(i => NewMine(1, i)).ToList();
 
     private static int MineFruit(MineHoleSimpleInfo mine) { return s_MineFruit[mine.mineProduceType.Get()][mine.mineLevel.Get()]; }
 
@@ -30,6 +35,43 @@ public partial class Session
         if (mine.cardinfo.iteminfos.Count == 0) return 0;
         long end = Math.Min(Now, mine.mineLeftTime);
         return (int)Math.Max(0, (end - mine.mineBeginCalcTime) * mine.mineProduceSpeed / 3600);
+    }
+
+    // a new mine of the first level, producing that fruit kind for MineHours
+    private static MineHoleSimpleInfo NewMine(int type, int produce)
+    {
+        MineHoleSimpleInfo mine = Wire.New<MineHoleSimpleInfo>();
+        lock (World.Lock) mine.mineID = s_NextMine++;
+        mine.mineType.Set(type);
+        mine.mineLevel.Set(0);
+        mine.mineProduceType.Set(produce);
+        mine.minebirthTime = (int)Now;
+        mine.mineLeftTime = (int)Now + MineHours * 3600;
+        mine.mineProduceSpeed = MinePerHour;
+        return mine;
+    }
+
+    // every MineTick seconds, the grown production of the characters online
+    private static readonly System.Threading.Timer s_MineTimer = new System.Threading.Timer(_ =>
+    {
+        lock (World.Lock)
+            foreach (Session s in Live)
+            {
+                try { s.SendGrownMines(); }
+                catch (Exception e) { Console.WriteLine("tcp: " + e.Message); }
+            }
+    }, null, MineTick * 1000, MineTick * 1000);
+
+    // the character's held mines whose production grew since it was last sent
+    private void SendGrownMines()
+    {
+        if (Player == null) return;
+        foreach (MineHoleSimpleInfo mine in Player.Mines)
+        {
+            int sent;
+            mine.currentCanGetResources.TryGetValue(MineFruit(mine), out sent);
+            if (MineMade(mine) != sent) SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEUPDATE, mine);
+        }
     }
 
     private void SendMine(int operation, MineHoleSimpleInfo mine)
@@ -67,8 +109,12 @@ public partial class Session
         if (type.Get() == 1)
         {
             MineHoleSimpleInfo other;
-            lock (World.Lock) other = World.Characters().Where(a => a != Account).SelectMany(a => a.Player.Mines)
-                .FirstOrDefault(m => m.mineType.Get() == 1 && m.cardinfo.iteminfos.Count > 0);
+            lock (World.Lock)
+            {
+                List<MineHoleSimpleInfo> mines = World.Characters().Where(a => a != Account).SelectMany(a => a.Player.Mines)
+                    .Where(m => m.mineType.Get() == 1 && m.cardinfo.iteminfos.Count > 0).Concat(s_PublicMines).ToList();
+                other = mines.Count == 0 ? null : mines[Player.MineSearches++ % mines.Count];
+            }
             if (other != null) { found.Add(other); SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEADD, other); }
             int err = other == null ? EServerErrorType.GameObjectNotExist : 0;
             Send(ProtocolGame_METHOD.uMethodID_exploreMineResult, o => { EServerErrorType.Write(o, err); vectorMineHoleSimpleInfo.Write(o, found); });
@@ -78,19 +124,12 @@ public partial class Session
             : Player.Mines.Count >= VipRight("MineMaxNum") ? EServerErrorType.SERVER_MINE_CREATE_MINENUMISUP : 0;
         if (error == 0)
         {
-            MineHoleSimpleInfo mine = Wire.New<MineHoleSimpleInfo>();
-            lock (World.Lock) mine.mineID = s_NextMine++;
+            MineHoleSimpleInfo mine = NewMine(0, Player.MinesExplored++ % s_MineFruit.Length);
             mine.mineNumber = Player.Mines.Count;
-            mine.mineType.Set(0);
-            mine.mineLevel.Set(0);
-            mine.mineProduceType.Set(Player.MinesExplored++ % s_MineFruit.Length);
             mine.mineOwner = Account.Uid.ToString();
             mine.mineOwnerNick = Player.Nickname;
             mine.mineOwnerLevel = Player.Level;
             mine.portrait = Player.Portrait;
-            mine.minebirthTime = (int)Now;
-            mine.mineLeftTime = (int)Now + MineHours * 3600;
-            mine.mineProduceSpeed = MinePerHour;
             Player.Mines.Add(mine);
             found.Add(mine);
             SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEADD, mine);
@@ -139,6 +178,7 @@ public partial class Session
         if (mine != null)
         {
             Player.Mines.Remove(mine);
+            if (mine.mineType.Get() == 1) s_PublicMines.Add(NewMine(1, mine.mineProduceType.Get()));
             SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEDEL, mine);
         }
         Send(ProtocolGame_METHOD.uMethodID_abortMineResult, o => { o.WriteLong(mineID); EServerErrorType.Write(o, mine == null ? EServerErrorType.GameObjectNotExist : 0); });
@@ -157,22 +197,22 @@ public partial class Session
         lock (World.Lock)
         {
             m_MineOwner = World.Characters().FirstOrDefault(a => a != Account && a.Player.Mines.Any(m => m.mineID == mineID && m.mineType.Get() == 1));
-            m_MineTarget = m_MineOwner?.Player.Mines.First(m => m.mineID == mineID);
+            m_MineTarget = m_MineOwner?.Player.Mines.First(m => m.mineID == mineID) ?? s_PublicMines.FirstOrDefault(m => m.mineID == mineID);
         }
         Send(ProtocolGame_METHOD.uMethodID_CreateMineHolePvPGameResult, o => EServerErrorType.Write(o, m_MineTarget == null ? EServerErrorType.GameObjectNotExist : 0));
     }
 
-    // RequestMineHolePvPOpponent: the mine's holder with the cards that hold it
+    // RequestMineHolePvPOpponent: the mine's holder (as the mine names it) with the cards that hold it
     [Handles(ProtocolGame_METHOD.uMethodID_RequestMineHolePvPOpponent)]
     private void RequestMineHolePvPOpponent(Packet p)
     {
         if (Player == null) return;
         if (m_MineTarget == null) { Send(ProtocolGame_METHOD.uMethodID_RequestMineHolePvPOpponentFailed, o => EServerErrorType.Write(o, EServerErrorType.GameObjectNotExist)); return; }
         SPvPOpponentInfo info = Wire.New<SPvPOpponentInfo>();
-        info.account = m_MineOwner.Uid.ToString();
-        info.nickname = m_MineOwner.Player.Nickname;
-        info.level = m_MineOwner.Player.Level;
-        info.portrait = m_MineOwner.Player.Portrait;
+        info.account = m_MineTarget.mineOwner;
+        info.nickname = m_MineTarget.mineOwnerNick;
+        info.level = m_MineTarget.mineOwnerLevel;
+        info.portrait = m_MineTarget.portrait;
         foreach (SItemInfo card in m_MineTarget.cardinfo.iteminfos) info.defBag.iteminfos.Add(card);
         vectoPvPOpponentInfos list = new vectoPvPOpponentInfos();
         list.Add(info);
@@ -184,7 +224,7 @@ public partial class Session
     {
         string account = p.ReadString();
         if (Player == null) return;
-        int error = m_MineTarget == null || m_MineOwner.Uid.ToString() != account || !m_MineOwner.Player.Mines.Contains(m_MineTarget) ? EServerErrorType.GameObjectNotExist : 0;
+        int error = m_MineTarget == null || m_MineTarget.mineOwner != account || !(m_MineOwner?.Player.Mines ?? s_PublicMines).Contains(m_MineTarget) ? EServerErrorType.GameObjectNotExist : 0;
         m_MineFight = error == 0;
         Send(ProtocolGame_METHOD.uMethodID_StartMineHolePvPGameResult, o => EServerErrorType.Write(o, error));
     }
@@ -218,8 +258,8 @@ public partial class Session
     {
         if (m_MineTarget == null) return false;
         MineHoleSimpleInfo mine = m_MineTarget;
-        Player def = m_MineOwner.Player;
-        Session other = m_MineOwner.Session;
+        Player def = m_MineOwner?.Player;
+        Session other = m_MineOwner?.Session;
         bool win = result == 0;
         List<SItemInfo> cards = BattleCards ?? Player.Deck(1);
         SBattlefieldReport report = Wire.New<SBattlefieldReport>();
@@ -233,19 +273,20 @@ public partial class Session
             report.attackNickname = Player.Nickname;
             report.attackPortrait = Player.Portrait;
             foreach (SItemInfo card in cards) report.attackCards.Add(card);
-            report.defAccount = m_MineOwner.Uid.ToString();
-            report.defNickname = def.Nickname;
-            report.defPortrait = def.Portrait;
+            report.defAccount = mine.mineOwner;
+            report.defNickname = mine.mineOwnerNick;
+            report.defPortrait = mine.portrait;
             foreach (SItemInfo card in mine.cardinfo.iteminfos) report.defCards.Add(card);
             SBattlefieldReplyInfo info = Wire.New<SBattlefieldReplyInfo>();
             info.report = report;
             info.replayFile = replay;
             Player.Reports.Add(info);
-            def.Reports.Add(info);
-            if (win && def.Mines.Remove(mine))
+            def?.Reports.Add(info);
+            if (win && (def?.Mines ?? s_PublicMines).Remove(mine))
             {
                 int made = MineMade(mine);
                 if (made > 0) def.Grant(MineFruit(mine), made);
+                if (def == null) mine.mineLeftTime = (int)Now + MineHours * 3600;
                 mine.mineOwner = Account.Uid.ToString();
                 mine.mineOwnerNick = Player.Nickname;
                 mine.mineOwnerLevel = Player.Level;

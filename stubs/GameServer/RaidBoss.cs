@@ -1,13 +1,15 @@
 // Stand-in for the game's servers: the world boss (Raid.RaidBoss, in its rows' order). A boss has its card's HP
 // (card.General) and stays until it is killed or the day ends; the next row's boss then comes. An attack costs one of
 // the character's boss attacks (and the stronger one 50 gold); the battle starts the boss at the health it has left,
-// and a win (the boss killed) takes that health off. The stand-in does not replay a lost battle, so a loss takes off
-// nothing. The leaderboard ranks the characters by the boss health they took off.
+// and a win (the boss killed) takes that health off and mails its killer the drop of the boss's Drops it chose
+// (mail.Sheet1 Raid Boss Reward). The stand-in does not replay a lost battle, so a loss takes off nothing. The
+// leaderboard ranks the characters by the boss health they took off.
 using System.Linq;
 
 public partial class Player
 {
     public long BossDamage;
+    public int BossDrop;   // the boss's drop chosen (SetBossRewardIndex)
 }
 
 public static partial class World
@@ -140,6 +142,9 @@ public partial class Session
                 long damage = System.Math.Min(m_BossStartHP, World.BossLeftHP);
                 World.BossLeftHP -= damage;
                 Player.BossDamage += damage;
+                Table raid = Tables.Get("Raid.RaidBoss");
+                string[] row = raid.Rows[World.BossIndex % raid.Rows.Count];
+                SystemMail(Player, MailBoss, new[] { raid.Get(row, "MonsterId"), damage.ToString() }, Table.Pairs(raid.Get(row, "Drops").Replace('=', '|'))[Player.BossDrop]);
             }
         }
         Send(ProtocolBattle_METHOD.uMethodID_GameFinish, o =>
@@ -151,6 +156,14 @@ public partial class Session
             vectorRewardItems.Write(o, new vectorRewardItems());
         });
         return true;
+    }
+
+    // SetBossRewardIndex(index): the drop of the boss's Drops the character chose (Panel_SelectItem)
+    [Handles(ProtocolGame_METHOD.uMethodID_SetBossRewardIndex)]
+    private void SetBossRewardIndex(Packet p)
+    {
+        int index = p.ReadInt();
+        if (Player != null) Player.BossDrop = index;
     }
 
     // RequestBossLeaderboard(type, boss, from rank, to rank): the characters by the boss health they took off
