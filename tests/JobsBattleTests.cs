@@ -49,8 +49,9 @@ public class JobsBattleTests
         Assert.Contains("+5 XP", s_End);
         Assert.Contains("Ares", s_End);   // the first-clear reward
         Assert.Contains("== Home_Panel", s_Home);
-        Assert.Contains("27/32", s_Home);   // the stage's 5 energy
-        Assert.Contains("30", s_Home);   // 10 gold and the first clear's 20
+        Assert.Contains("Lv.2", s_Home);   // the stage's 5 exp: level 1's
+        Assert.Contains("34/34", s_Home);   // the stage's 5 energy spent, then level 2's energy
+        Assert.Contains("\n  40\n", s_Home);   // 10 gold, the first clear's 20 and level 2's 10
     }
 
     // pause shows GamePause_Dlg (a guest still in the tutorial steps, TutorialState <= 10, has no quit); resumed, the
@@ -79,7 +80,7 @@ public class JobsBattleTests
         Assert.Contains("== SweepMatchEnd_Dlg", swept);
         Assert.Contains("Sweep titie: 1", swept);
         string home = TestGame.Do(player, "click SweepMatchEnd_Dlg/m_CloseBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
-        Assert.Contains("\n  20\n", home);   // 30 gold less the ticket's 10
+        Assert.Contains("\n  30\n", home);   // 40 gold less the ticket's 10
     }
 }
 

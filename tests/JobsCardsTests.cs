@@ -69,7 +69,8 @@ public class JobsCardsTests
         Assert.Contains("[ffD000]10[-]/30", list);   // Zed's shards, all still there
     }
 
-    // Job 12: Brock's details, the upgrade tab; a small exp potion (100 exp) takes him past level 1 (cardlevel.basic 100)
+    // Job 12: Brock's details, the upgrade tab; a small exp potion (100 exp) takes him past levels 1, 2 and 3
+    // (cardlevel.basic 4, 16 and 36)
     [Fact]
     public void ExpPotionLevelsACardUp()
     {
@@ -77,11 +78,11 @@ public class JobsCardsTests
         Player player = Guest("ExpPotion4321", p => p.Grant(21001, 5), out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_UpgradeBtn");
         Assert.Contains("Lv.1", info);
-        Assert.Contains("Next level need exp: 100", info);
+        Assert.Contains("Next level need exp: 4", info);
         string up = TestGame.Do(player, "click m_ExpItemList0/m_ExpBtn", "wait 2");
-        Assert.Contains("Brock [ffffff]+ 1[-]\n  Lv.2", up.Substring(up.IndexOf("== CardLevelUpSuccess_Dlg")));
-        Assert.Contains("Next level need exp: 400", up);   // level 2's exp
-        Assert.Contains("Hp: [ffffff]1102[-]", up);       // was 682 (462 and his five pieces of equipment 220)
+        Assert.Contains("Brock [ffffff]+ 1[-]\n  Lv.4", up.Substring(up.IndexOf("== CardLevelUpSuccess_Dlg")));
+        Assert.Contains("Next level need exp: 20", up);   // level 4's 64 less the 44 left over
+        Assert.Contains("Hp: [ffffff]1942[-]", up);       // was 682 (462 and his five pieces of equipment 220)
     }
 
     // Job 13: Ares at level 10 with 5 evolve stones, 10 of his shards and 5000 coin (Evolvestone.Sheet1) evolves into Ares+

@@ -1,5 +1,4 @@
 extern alias server;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -115,20 +114,19 @@ public class JobsHomeTests
     }
 }
 
-// Job 34 with a guest of its own: a won stage's exp that crosses the level (playerlevel.level: 50 at level 1) raises it
-// on the server; after the match end (and its first-clear card) OK opens LevelUp_Dlg with the old and new level and hope.
+// Job 34 with a guest of its own: the first won stage's exp crosses the level (playerlevel.level: 5 at level 1) and raises
+// it on the server; after the match end (and its first-clear card) OK opens LevelUp_Dlg with the old and new level and hope.
 public class JobsHomeTestsLevelUp
 {
     [Fact]
     public void AWonStagesExpRaisesTheLevelAndLevelUpDlgShowsIt()
     {
         Player player = TestGame.AtHome("LevelUp34");
-        lock (server::World.Lock) server::World.Characters().First(a => a.Player.Nickname == "LevelUp34").Session.GainExp(45);
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_PVE);
         TestGame.Do(player, "wait 1", "click m_SmallPveItemList0", "wait 1", "click m_StartBtn", "wait 1", "click m_SkipBtn", "wait 1",
             "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn", "click m_CancelBtn", "wait 5");
         TestGame.Until(player, "[m_ChestBtn]", "click m_AutoBtn");
-        Assert.Contains("49/50", TestGame.Do(player, "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5"));
+        Assert.Contains("4/5", TestGame.Do(player, "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5"));
         string up = TestGame.Until(player, "== LevelUp_Dlg", "click MatchEnd_Dlg/m_OkButton", "wait 3", "click NewCard_Dlg/m_CloseBtn", "wait 1", "click MatchEnd_Dlg/m_OkButton");
         Assert.Contains("== LevelUp_Dlg\n  Lv.1\n  27\n  32\n  Lv.2\n  34\n  34\n", up.Replace("\r", ""));
     }

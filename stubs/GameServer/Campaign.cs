@@ -42,6 +42,7 @@ public partial class Session
         vectorPvPAttackCard cards;
         vectorPvPAttackCard.Read(p, out cards);
         if (Player == null) return;
+        RefillEnergy();
         Table maps = Tables.Get("maplist.basic");
         int error = StageError(map);
         int hope = error == 0 ? maps.Int(maps.Find(map), "Hope") : 0;
@@ -52,8 +53,7 @@ public partial class Session
             return;
         }
         Player.Energy -= hope;
-        Player pl = Player;
-        Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
+        SendEnergy();
         UseAttempt(map);
         BattleMap = map;
         BattleCards = cards.Cast<SPvPAttackCard>().Select(c => Player.Cards.FirstOrDefault(x => x.slot == (int)c.slot)).Where(c => c != null).ToList();

@@ -83,7 +83,8 @@ public partial class Session
         SendMoney();
         SVipInfo vip = new SVipInfo { vipLevel = pl.VipLevel, vipGold = pl.VipGold, vipMaxLevel = Tables.Get("VIP.Level").Rows.Count - 1 };
         Send(ProtocolGame_METHOD.uMethodID_UpdateVIPInfo, o => SVipInfo.Write(o, vip));
-        Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
+        RefillEnergy();
+        SendEnergy();
         SendLeftTimeMap();
         SendAchievements(true);
         Guild guild = MyGuild;
@@ -128,6 +129,7 @@ public partial class Session
     private void Ping(Packet p)
     {
         Send(ProtocolGame_METHOD.uMethodID_Pong, null);
+        if (Player != null && RefillEnergy()) SendEnergy();
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_SetPlayerTutorial)]
