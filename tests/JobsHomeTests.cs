@@ -1,4 +1,5 @@
 extern alias server;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
