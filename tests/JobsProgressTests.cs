@@ -131,8 +131,8 @@ public class JobsProgressTests
         Assert.Contains("[m_Receive]", list);
         string after = TestGame.Do(player, "click m_Receive", "wait 2");
         Assert.DoesNotContain("[m_Receive]", Screen(after, "DayMission_Dlg"));
-        Assert.Contains("  2500\n", after);   // coin 500 + 1000, and level 2's 1000 (playerlevel.level)
-        Assert.Equal(2, PlayerInfomation.Instance.Level);   // its 50 exp: all level 1 needs
+        Assert.Contains("  15000\n", after);   // coin 500 + 1000, and levels 2 to 7's 1000 to 3500 (playerlevel.level)
+        Assert.Equal(7, PlayerInfomation.Instance.Level);   // its 50 exp: levels 1 to 6 need 5 to 10
     }
 
     // Job 33: DailyReward_Dlg lists the month's rewards; day 1 is signed for in DailyRewardReceive_Dlg; day 2 cannot be

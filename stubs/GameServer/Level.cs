@@ -16,7 +16,7 @@ public partial class Session
 
     // the points come back since the last count; while the energy is full the next is due five minutes from now.
     // Whether any came back.
-    public bool RefillEnergy()
+    private bool RefillEnergy()
     {
         Player pl = Player;
         int energy = pl.Energy;
