@@ -149,7 +149,7 @@ public class JobsMineTests
         TestGame.Do(player, "click MineCardTips_Dlg/m_CloseBtn", "wait 1");
         server::World.Change(me, p => p.Mines[0].mineBeginCalcTime -= 3600);   // an hour later
         Assert.Contains("Produced: 10[hp1]", TestGame.Until(player, "Produced: 10", "wait 1"));   // sent as it grew
-        Assert.Contains("Leave this mine now and collect 10[hp1]?", TestGame.Do(player, "click Mine_Panel/m_QuitBtn", "wait 1"));
+        Assert.Contains("Leave this mine now and collect 10 [hp1]?", TestGame.Do(player, "click Mine_Panel/m_QuitBtn", "wait 1"));
         string left = TestGame.Do(player, "click m_OkBtn", "wait 1");
         Assert.Contains("Mines: 0/1", left);
         Assert.DoesNotContain("Blood Garden", left);
