@@ -277,13 +277,15 @@ public class JobsModesTests
         Assert.Contains(s_Name, board);
         Assert.Contains("[m_BossHurtsBtn] (on)", board);
         TestGame.Do(player, "click m_CloseBtn", "wait 1");
+        server::World.Change(s_Name, p => p.Gold = 30);
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
         TestGame.Until(player, "Damage: 700", "wait 1");
         string refused = TestGame.Do(player, "click m_EngageBtn1", "wait 1");
-        Assert.Contains("Buy more raid boss battles", refused);   // the day's attack used: buying more is offered instead
+        Assert.Contains("Buy more raid boss battles for 20 gold?", refused);   // the day's attack used: buying more is offered instead (conversionnum.change Type 3)
         Assert.DoesNotContain("TeamCardSet_Dlg", refused);
         Assert.Contains("Success.", TestGame.Do(player, "click Popup_Dlg/m_OkBtn", "wait 1"));
         Assert.Equal(1, PlayerInfomation.Instance.BossLeftNum);
+        Assert.Equal(10, PlayerInfomation.Instance.Gold);
         TestGame.Do(player, "click m_OkBtn", "click m_backBtn", "wait 1");
     }
 
