@@ -20,7 +20,7 @@ public class JobsBattleTests
     }
 
     static Player s_Player;
-    static string s_Stage, s_Battle, s_Won, s_End, s_Home;
+    static string s_Stage, s_Battle, s_Won, s_End, s_Home, s_Next;
 
     // a new guest who has played the first stage with the AI, and the screens on the way
     static Player Cleared()
@@ -33,6 +33,9 @@ public class JobsBattleTests
         s_Won = TestGame.Do(player, "click m_AutoBtn", "wait 40");
         s_End = TestGame.Do(player, "click m_ChestBtn", "wait 10", "click m_SkipBtn", "wait 5");
         s_Home = TestGame.Do(player, "click m_HomeButton", "wait 5");
+        Tap(player, Panel_Top.SceneMain_ItemType_PVE);
+        s_Next = TestGame.Do(player, "click m_SmallPveItemList1", "wait 1");   // no new login
+        TestGame.Do(player, "click PveSmallMapDetailInfo_Dlg/m_CloseBtn", "click m_BackBtn", "wait 1");
         return s_Player = player;
     }
 
@@ -51,6 +54,8 @@ public class JobsBattleTests
         Assert.Contains("== Home_Panel", s_Home);
         Assert.Contains("27/32", s_Home);   // the stage's 5 energy
         Assert.Contains("30", s_Home);   // 10 gold and the first clear's 20
+        Assert.Contains("Goblin Camp:Goblin Camp stage.", s_Next);   // the next stage open
+        Assert.DoesNotContain("Tip lock", s_Next);
     }
 
     // pause shows GamePause_Dlg (a guest still in the tutorial steps, TutorialState <= 10, has no quit); resumed, the
@@ -60,7 +65,7 @@ public class JobsBattleTests
     {
         Player player = Cleared();
         OpenFirstStage(player);
-        TestGame.Do(player, "click m_StartBtn", "wait 1", "click R99_E100_L99_I00", "click TeamCardSet_Dlg/m_OkBtn", "click m_CancelBtn", "wait 5");
+        TestGame.Do(player, "click m_StartBtn", "wait 1", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");   // the team kept
         string pause = TestGame.Do(player, "click m_PauseBtn", "wait 1");
         Assert.Contains("== GamePause_Dlg", pause);
         Assert.Contains("[m_ResumeBtn]", pause);
@@ -223,6 +228,10 @@ public class JobsModesTests
         Assert.Contains("+6 XP", TestGame.Until(player, "== MatchEnd_Dlg", "click m_ChestBtn"));
         string home = TestGame.Until(player, "== Home_Panel", "wait 3", "click m_SkipBtn", "wait 3", "click m_HomeButton");
         Assert.Contains("26/", home);   // the stage's 6 energy of the 32 a new character has
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Dungeon);
+        TestGame.Do(player, "wait 2");
+        Assert.Contains("Pve attack num: 2/3", TestGame.Do(player, "click 1_00_00/m_GoBtn", "wait 2"));   // the dungeon's attempt used
+        TestGame.Do(player, "click DungeonDetailInfo_Dlg/m_CloseBtn", "click m_BackBtn", "wait 1");
     }
 
     // a dungeon not open today (listed after the open ones, "2_" items, from the server's next openings) stays shut
@@ -284,7 +293,7 @@ public class JobsModesTests
     {
         Player player = AtLevel(15);
         server::Player account = server::World.ByNickname(s_Name);
-        server::Session.Push(account, s => { foreach (server::SItemInfo card in account.Cards) card.level = 40; s.SendBag(); });
+        server::Session.Push(account, s => { account.Grant(account.Cards[0].ID, 1); foreach (server::SItemInfo card in account.Cards) card.level = 40; s.SendBag(); });   // a hero got after login too
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Lostisland);
         Assert.Contains("Lost Island 1\n  0\n", TestGame.Until(player, "== HomeLostIsLand_Panel", "wait 1"));   // its stage and honor
         string enemies = TestGame.Do(player, "click m_AttackBtn", "wait 1");
@@ -293,6 +302,7 @@ public class JobsModesTests
         Assert.Contains("Orc", enemies);
         string team = TestGame.Do(player, "click LostIslandDetailInfo_Dlg/m_AttackBtn", "wait 1");
         Assert.Contains("× 3", team);   // the hero's island battles left
+        Assert.DoesNotContain("× 0", team);
         PickHero(player, team);
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
         Assert.Contains("Honor", TestGame.Until(player, "×300", "wait 2", "click m_AutoBtn"));

@@ -38,8 +38,8 @@ public static class TestGame
         Until(player, "== ServerList_Dlg", "click m_StartUpBtn", "click m_GuestLoginBtn");
         Until(player, "== FirstLogin_Panel", "click 1");
         Until(player, "== Ingame_Panel", "type m_Input " + name, "click m_SendBtn");
-        Until(player, "[m_ChestBtn]", "click m_PlayerItems0/m_Btn", "click m_AutoBtn");
-        Until(player, "== Plot_Dlg", "click m_ChestBtn");
+        // the tutorial battle has no Auto: its heroes are summoned by hand
+        Until(player, "== Plot_Dlg", "click m_PlayerItems0/m_Btn", "wait 3", "click m_PlayerItems1/m_Btn", "wait 3", "click m_PlayerItems2/m_Btn");
         Until(player, "== Home_Panel", "click m_SkipBtn");
         player.Wait(0.5f);   // the home screen's scripts start (the lobby's buildings are tapped through them)
         return player;

@@ -62,7 +62,7 @@ public partial class Session
             exp = StageWon(BattleMap);
             stars = 3;
         }
-        if (win) Player.Cleared.Add(BattleMap);
+        if (win && Player.Cleared.Add(BattleMap)) SendMission(BattleMap);
         Table maps = Tables.Get("maplist.basic");
         if (win && maps.Int(maps.Find(BattleMap), "MapTypeSub") == EMapType.eMapType_simplePvE) TrackMission(TrackCampaign);
         if (win && maps.Int(maps.Find(BattleMap), "MapTypeSub") == EMapType.eMapType_Event) TrackMission(TrackDungeon);

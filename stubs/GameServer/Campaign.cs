@@ -1,7 +1,9 @@
 // Stand-in for the game's servers: the PvE campaign (maplist.basic): a stage opens when the stage before it
 // (the one whose NextMapId it is) is cleared, costs its Hope in energy and, where AttackNum is set, one of its
-// attempts of the day; a win gives three stars and the Hope as exp. Sweeping a three-star stage costs a sweep
-// ticket, or without one the ticket's price (Props.General) in gold, and pays the stage's coin drop and exp.
+// attempts of the day (a dungeon's attempts are its base map's, by mapswitch AttackTime, as the client counts them);
+// a win gives three stars and the Hope as exp, and a stage first won is the client's new progress of its kind.
+// Sweeping a three-star stage costs a sweep ticket, or without one the ticket's price (Props.General) in gold, and
+// pays the stage's coin drop and exp.
 using System.Linq;
 
 public partial class Session
@@ -17,19 +19,51 @@ public partial class Session
         string[] before = maps.Rows.FirstOrDefault(r => maps.Int(r, "NextMapId") == map);
         if (before != null && !Player.Cleared.Contains(maps.Int(before, "Id"))) return ErrNotCleared;
         if (!DungeonOpen(map)) return ErrNotCleared;
-        int attempts = maps.Int(row, "AttackNum");
+        int attempts;
         int used;
-        Player.PveCounts.TryGetValue(map, out used);
+        Player.PveCounts.TryGetValue(AttemptMap(map, out attempts), out used);
         if (attempts > 0 && used >= attempts) return ErrNoAttempts;
         return 0;
     }
 
+    // the map whose attempts a stage uses and how many a day has (MapBaseDetailInfoItem.InitInfoAttackNum): a timed
+    // dungeon's by its mapswitch AttackTime, another dungeon's by its base map's AttackNum, else the stage's own
+    private static int AttemptMap(int map, out int attempts)
+    {
+        Table maps = Tables.Get("maplist.basic"), timed = Tables.Get("mapswitch.Sheet1");
+        string[] row = maps.Find(map);
+        int baseMap = maps.Int(row, "BaseMapID");
+        string[] dungeon = timed.Find(baseMap);
+        attempts = dungeon != null ? timed.Int(dungeon, "AttackTime") : 0;
+        if (attempts != 0) return baseMap;
+        if (maps.Int(row, "MapTypeSub") != EMapType.eMapType_Event)
+        {
+            attempts = maps.Int(row, "AttackNum");
+            return map;
+        }
+        attempts = maps.Int(maps.Find(baseMap), "AttackNum");
+        return baseMap;
+    }
+
     private void UseAttempt(int map)
     {
+        int attempts;
         int used;
-        Player.PveCounts.TryGetValue(map, out used);
-        Player.PveCounts[map] = used + 1;
+        int counted = AttemptMap(map, out attempts);
+        Player.PveCounts.TryGetValue(counted, out used);
+        Player.PveCounts[counted] = used + 1;
         GetPveMapCountInfo(null);
+    }
+
+    // a stage first won: the last stage cleared of its kind (UpdateUserMission), a dungeon's as UpdateMapLevelInfo
+    private void SendMission(int map)
+    {
+        Table maps = Tables.Get("maplist.basic");
+        int type = maps.Int(maps.Find(map), "MapTypeSub");
+        if (type == EMapType.eMapType_Event) SendDungeonLevels();
+        if (type != EMapType.eMapType_simplePvE && type != EMapType.eMapType_hardPvE && type != EMapType.eMapType_nightmare) return;
+        int mission = Player.Highest(type);
+        Send(ProtocolGame_METHOD.uMethodID_UpdateUserMission, o => { o.WriteInt(mission); EMapType.Write(o, new EMapType(type)); });
     }
 
     // CreateMissionGame(mapID, friend card, attack cards): the battle of that stage with those cards
@@ -97,7 +131,7 @@ public partial class Session
             int coin = maps.Int(maps.Find(map), "DropRewardCoin");
             if (coin > 0) drops.Add(new SRewardItem { itemID = 99999, count = coin });
             foreach (SRewardItem item in drops) Player.Grant(item.itemID, item.count);
-            Player.Exp += maps.Int(maps.Find(map), "Hope");
+            GainExp(maps.Int(maps.Find(map), "Hope"));
             SendMoney();
             SendBag();
         }

@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the timed dungeons (mapswitch.Sheet1). A dungeon of Timetype 1 is open on the
 // weekdays listed in Specifictime (1 Monday .. 7 Sunday, UTC) until the day ends; the client hears which are open
-// (with their end) and which open next (with their start) as On_UpdateMapOpenInfo.
+// (with their end) and which open next (with their start) as On_UpdateMapOpenInfo, and the last stage cleared of each
+// dungeon as On_UpdateMapLevelInfo.
 using System.Linq;
 
 public partial class Session
@@ -22,6 +23,18 @@ public partial class Session
         string[] row = maps.Find(map);
         string[] dungeon = row == null ? null : timed.Find(maps.Int(row, "BaseMapID"));
         return dungeon == null || OpenDays(dungeon).Contains(Weekday(Now));
+    }
+
+    // each dungeon's last stage cleared (by its base map): the stage after it opens
+    public void SendDungeonLevels()
+    {
+        Table maps = Tables.Get("maplist.basic");
+        mapIntInt levels = new mapIntInt();
+        foreach (int map in Player.Cleared.Where(id => maps.Int(maps.Find(id), "MapTypeSub") == EMapType.eMapType_Event).OrderBy(id => id))
+        {
+            levels[maps.Int(maps.Find(map), "BaseMapID")] = map;
+        }
+        Send(ProtocolGame_METHOD.uMethodID_UpdateMapLevelInfo, o => mapIntInt.Write(o, levels));
     }
 
     [Handles(ProtocolGame_METHOD.uMethodID_RequestMapInfoData)]

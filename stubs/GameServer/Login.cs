@@ -92,6 +92,7 @@ public partial class Session
         SendReports();
         SendSkillPoint();
         SendIsland();
+        SendDungeonLevels();
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
         d.ID = Account.Uid;

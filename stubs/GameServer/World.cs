@@ -66,6 +66,7 @@ public partial class Player
         card.level = 1;
         card.count = 1;
         card.property.Add(new SItemAttributeInfo { attrID = 16, attrVal = 1 });   // a new card has one star (CardStar.cardstar)
+        card.property.Add(new SItemAttributeInfo { attrID = Session.IslandBattlesAttr, attrVal = Session.IslandBattles });   // and all its island battles
         for (int i = 1; i <= 7; ++i)
         {
             int skill = cards.Int(row, "Skill" + i);

@@ -442,7 +442,13 @@ public class Panel_MatchEnd : MonoBehaviour
 
 	private void againDelegate(GameObject obj)
 	{
-        UIManager.LoadScene("Menu_Battle");
+        // the stage asked for again with the deck of the battle lost: On_CreateMissionGameOK loads the battle scene
+        DeckInfo deck = new DeckInfo();
+        for (int i = 0; i < PlayerInfomation.Instance.PreBattleDeck.Count; i++)
+        {
+            deck.CardSlot.Add(i, PlayerInfomation.Instance.PreBattleDeck[i]);
+        }
+        CardTool.RequestPVEBattle(PlayerInfomation.Instance.MapID, deck);
 	}
 
     private void OnEndNewCard()

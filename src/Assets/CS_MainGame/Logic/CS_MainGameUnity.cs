@@ -167,6 +167,7 @@ public class MainGameUnity : MonoBehaviour
     {
         game.StartRecord();
         game.CreatePVEGame(mycard, friendCard, _mapID);
+        IsTutorial = _mapID == 10000;
 
         m_RewardList = new Dictionary<int, int>();
         //添加金币
