@@ -65,7 +65,7 @@ public class JobsBattleTests
     {
         Player player = Cleared();
         OpenFirstStage(player);
-        TestGame.Do(player, "click m_StartBtn", "wait 1", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");   // the team kept
+        TestGame.Do(player, "click m_NormalBtn", "wait 1", "click m_StartBtn", "wait 1", "click TeamCardSet_Dlg/m_OkBtn", "wait 5");   // the team kept
         string pause = TestGame.Do(player, "click m_PauseBtn", "wait 1");
         Assert.Contains("== GamePause_Dlg", pause);
         Assert.Contains("[m_ResumeBtn]", pause);
@@ -79,7 +79,9 @@ public class JobsBattleTests
     public void Sweep_AClearedStageIsSweptForTheTicketsPriceInGold()
     {
         Player player = Cleared();
-        string swept = OpenFirstStage(player) + TestGame.Do(player, "click m_SweepBtn", "wait 3");
+        string hard = OpenFirstStage(player);
+        Assert.Contains("Hill Path (Hard)", hard);   // opened by the stage won, and shown first
+        string swept = hard + TestGame.Do(player, "click m_NormalBtn", "wait 1", "click m_SweepBtn", "wait 3");
         Assert.Contains("\n  1/9\n", swept);   // the chapter's stars: one for each stage and difficulty won
         Assert.Contains("== SweepMatchEnd_Dlg", swept);
         Assert.Contains("Sweep titie: 1", swept);
