@@ -95,6 +95,7 @@ public partial class Session
         SendSkillPoint();
         SendIsland();
         Send(ProtocolGame_METHOD.uMethodID_UpdatePushNotificationNum, o => vectorInt.Write(o, pl.Pushes));
+        SendDungeonLevels();
 
         SAccountDetailInfo d = Wire.New<SAccountDetailInfo>();
         d.ID = Account.Uid;
