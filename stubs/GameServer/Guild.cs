@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: the guilds of all accounts (jobs 36-39): list, search, create, join and the
-// leader's answer, the guild's data, description, quit and disband, history, members' jobs, donations.
+// leader's answer, the guild's data, description, quit and disband, history, members' jobs, donations, and the energy
+// members send each other (_config SendEnergyHopeNum, once a day to each; taken within a day, GetEnergyMax takings a day).
 // A member's id is the account's uid (SAccountInfo.ID, the client's CharacterID).
 using System;
 using System.Collections.Generic;
