@@ -24,6 +24,10 @@ public class JobsEquipmentTests
         screen = TestGame.Do(player, "click m_SellBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
         Assert.Contains((coin + count * 20).ToString(), screen);
         Assert.DoesNotContain("Small Exp Potion", screen);
+        server::Session.Grant(account, 3004001, 1);
+        server::Session.Grant(account, 3005001, 1);   // two heroes' shards: selling one selects the other, on the All tab
+        screen = TestGame.Do(player, "click m_BackBtn", "wait 1", "click m_BackpackCB", "wait 2", "click m_SellBtn", "wait 1", "click Popup_Dlg/m_OkBtn", "wait 2");
+        Assert.Contains("[m_AllBtn] (on)", screen);
     }
 
     // Job 17: a card's equipment levels up for coin (100 from level 1, 200 from level 2, 300 from 3) up to the
