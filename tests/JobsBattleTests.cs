@@ -175,9 +175,9 @@ public class JobsStarRewardTests
         string claimed = TestGame.Do(player, "click m_RightBtn", "wait 2");
         Assert.Contains("\n  600\n", claimed);   // 500 coin and the chest's 100
         Assert.Contains("3/9", claimed);
-        Assert.Contains("already get reward", TestGame.Do(player, "click m_BtnList0", "wait 1"));
+        Assert.Contains("You have claimed this reward.", TestGame.Do(player, "click m_BtnList0", "wait 1"));
         string locked = TestGame.Do(player, "click m_BGBackBtn", "click m_BtnList1", "wait 1");
-        Assert.Contains("you need get start: 6", locked);
+        Assert.Contains("Collect 6 stars to claim this reward.", locked);
         Assert.Contains("[m_RightBtn] (disabled)", locked);
         TestGame.Do(player, "click m_BGBackBtn", "click m_BackBtn", "wait 1");
     }
