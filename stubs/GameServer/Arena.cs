@@ -138,16 +138,22 @@ public partial class Session
     private bool StartArenaFight()
     {
         if (m_PvpTarget == null) return false;
+        SendStartPvP(m_PvpTarget.Player, m_PvpTarget.Player.Deck(5));
+        return true;
+    }
+
+    // the StartPvP of a fight: the attack cards (the battle's, else the main deck) against the defender's cards
+    private void SendStartPvP(Player defender, System.Collections.IEnumerable defence)
+    {
         vectorAgentInfos self = new vectorAgentInfos(), enemy = new vectorAgentInfos();
         foreach (SItemInfo card in BattleCards ?? Player.Deck(1)) self.Add(Player.Agent(card));
-        foreach (SItemInfo card in m_PvpTarget.Player.Deck(5)) enemy.Add(m_PvpTarget.Player.Agent(card));
+        foreach (SItemInfo card in defence) enemy.Add(defender.Agent(card));
         Send(ProtocolBattle_METHOD.uMethodID_StartPvP, o =>
         {
             vectorAgentInfos.Write(o, self);
             vectorAgentInfos.Write(o, enemy);
             SAllBattleData.Write(o, Wire.New<SAllBattleData>());
         });
-        return true;
     }
 
     // FinishBattle of an arena fight: a win over a better rank swaps the ranks; both sides get the report and its replay

@@ -241,15 +241,7 @@ public partial class Session
     private bool StartMineFight()
     {
         if (m_MineTarget == null) return false;
-        vectorAgentInfos self = new vectorAgentInfos(), enemy = new vectorAgentInfos();
-        foreach (SItemInfo card in BattleCards ?? Player.Deck(1)) self.Add(Player.Agent(card));
-        foreach (SItemInfo card in m_MineTarget.cardinfo.iteminfos) enemy.Add(m_MineOwner.Player.Agent(card));
-        Send(ProtocolBattle_METHOD.uMethodID_StartPvP, o =>
-        {
-            vectorAgentInfos.Write(o, self);
-            vectorAgentInfos.Write(o, enemy);
-            SAllBattleData.Write(o, Wire.New<SAllBattleData>());
-        });
+        SendStartPvP(m_MineOwner?.Player, m_MineTarget.cardinfo.iteminfos);
         return true;
     }
 
