@@ -162,7 +162,7 @@ public class JobsLockedModesTests
 }
 
 // Job 20, the star chests: a chapter's stars (its stages won, as the server holds them) open its chests, each
-// claimed once; a chest needing more stars cannot be claimed.
+// claimed once; a chest needing more stars cannot be claimed; the chapter won, its stages still open.
 public class JobsStarRewardTests
 {
     [Fact]
@@ -175,6 +175,7 @@ public class JobsStarRewardTests
         {
             foreach (int map in new[] { 10101, 10102, 10103 }) account.MapStars[map] = 3;
             s.Send(server::ProtocolGame_METHOD.uMethodID_SendMapStarInfo, o => server::mapIntInt.Write(o, account.MapStars));
+            s.Send(server::ProtocolGame_METHOD.uMethodID_UpdateUserMission, o => { o.WriteInt(10103); server::EMapType.Write(o, new server::EMapType(1)); });
         });
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_PVE);
@@ -188,7 +189,9 @@ public class JobsStarRewardTests
         string locked = TestGame.Do(player, "click m_BGBackBtn", "click m_BtnList1", "wait 1");
         Assert.Contains("Collect 6 stars to claim this reward.", locked);
         Assert.Contains("[m_RightBtn] (disabled)", locked);
-        TestGame.Do(player, "click m_BGBackBtn", "click m_BackBtn", "wait 1");
+        // the chapter's last stage won, its stages still open: Orc Fort leads on to the next chapter's first stage
+        Assert.Contains("== PveSmallMapDetailInfo_Dlg", TestGame.Do(player, "click m_BGBackBtn", "click m_SmallPveItemList0", "wait 1"));
+        TestGame.Do(player, "click PveSmallMapDetailInfo_Dlg/m_CloseBtn", "click m_BackBtn", "wait 1");
     }
 }
 
