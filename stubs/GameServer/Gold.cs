@@ -119,7 +119,7 @@ public partial class Session
         if (result == EServerErrorType.EST_NO_ERROR)
         {
             Player.Energy += Player.MaxEnergy;
-            Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)Player.Energy); o.WriteUint((uint)Player.MaxEnergy); o.WriteUint64((ulong)Player.EnergyTime); });
+            SendEnergy();
         }
         Send(ProtocolGame_METHOD.uMethodID_BuyHopeResult, o => EServerErrorType.Write(o, result));
     }

@@ -502,7 +502,7 @@ public partial class Session
     private void SendEnergyTaken()
     {
         Player pl = Player;
-        Send(ProtocolGame_METHOD.uMethodID_UpdateUserEnergy, o => { o.WriteUint((uint)pl.Energy); o.WriteUint((uint)pl.MaxEnergy); o.WriteUint64((ulong)pl.EnergyTime); });
+        SendEnergy();
         Send(ProtocolGame_METHOD.uMethodID_UpdateFriendEnergyGetNum, o => o.WriteInt(pl.EnergyTaken));
     }
 
