@@ -24,7 +24,7 @@ public class JobsProgressTests
 
     // Job 28: the level board ranks the characters the server holds; a row opens the card tips with that player's team;
     // the combat board ranks by team strength; the arena, guild, contribution and mine boards rank every character (the
-    // guild board every guild), not only the player's own row.
+    // guild board every guild, a row opening the guild's tips), not only the player's own row.
     [Fact]
     public void LeaderboardRanksThePlayersAndShowsARankedPlayersTeam()
     {
@@ -43,6 +43,8 @@ public class JobsProgressTests
         lock (server::World.Lock) server::Session.NewGuild(other, "Board28", 1);
         Assert.Contains("[item1]", Screen(TestGame.Do(player, "click m_PVPRankBtn", "wait 2"), "LeaderBoard_Panel"));
         Assert.Contains("Board28", Screen(TestGame.Do(player, "click m_GuildRankBtn", "wait 2"), "LeaderBoard_Panel"));
+        Assert.Contains("Leader: ", Screen(TestGame.Do(player, "click item0", "wait 2"), "LeaderboardGuildTips_Dlg"));   // a guild row: its leader
+        TestGame.Do(player, "click LeaderboardGuildTips_Dlg/m_CloseBtn", "wait 1");
         Assert.Contains("QLeader2", Screen(TestGame.Do(player, "click m_GuildContrbuteBtn", "wait 2"), "LeaderBoard_Panel"));
         Assert.Contains("[item1]", Screen(TestGame.Do(player, "click m_MineLootBtn", "wait 2"), "LeaderBoard_Panel"));
         Assert.Contains("[item1]", Screen(TestGame.Do(player, "click m_MineCollectionBtn", "wait 2"), "LeaderBoard_Panel"));

@@ -83,7 +83,7 @@ public partial class Session
         Send(LeaderboardResponse, o => { o.WriteInt(type); LeaderboardBaseInfo.Write(o, self); vecLeaderboardBaseInfo.Write(o, list); });
     }
 
-    // a ranked character's details for the tips dialogs: guild name (none kept), PvP rank (none kept) and defence team
+    // a ranked character's details for the tips dialogs (a guild's for the guild board): guild name (none kept), PvP rank (none kept) and defence team
     [Handles(LeaderboardDataRequest)]
     private void LeaderboardData(Packet p)
     {
@@ -91,6 +91,19 @@ public partial class Session
         int type = p.ReadInt();
         p.ReadString();
         if (Player == null) return;
+        Guild g = type == ELeaderboardType.ELeaderboardType_Guild ? s_Guilds.FirstOrDefault(x => x.Id == pid) : null;
+        if (g != null)
+        {
+            // a guild's row: its name, and p1 the leader, p2 the members (Panel_LeaderboardGuildTips reads three General)
+            string leader = g.Jobs.First(kv => kv.Value == EGuildJobType.leader).Key.Player.Nickname;
+            Send(LeaderboardDataResponse, o =>
+            {
+                o.WriteLong(pid); o.WriteInt(type); o.WriteString(g.Name); o.WriteInt(0);
+                SDefCardArrayInfo.Write(o, Wire.New<SDefCardArrayInfo>());
+                o.WriteString("{\"p1\":\"" + leader + "\",\"p2\":\"" + g.Jobs.Count + "\",\"p3\":\"\"}");
+            });
+            return;
+        }
         Account a = World.ByUid(pid.ToString());
         if (a == null || a.Player == null)
         {
