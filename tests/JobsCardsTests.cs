@@ -172,7 +172,7 @@ public class JobsCardsTests
         string fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
         Assert.Contains("10.00[00ff00](25.00)[-]", fed);
         Assert.Contains("  ATK: [ffffff]116[-]", fed);
-        fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
+        fed = TestGame.Do(player, "click m_DevilFruitItem0/m_ExpBtn", "wait 2", "click m_DevilFruitItem0/m_ExpBtn", "wait 2", "click m_DevilFruitItem0/m_ExpBtn", "wait 2");
         Assert.Contains("25.00[00ff00](25.00)[-]", fed);   // no further than the cap
         Assert.Contains("  ATK: [ffffff]131[-]", fed);
     }
