@@ -12,10 +12,8 @@ public class StartTests
         Assert.Contains("== FirstLogin_Panel", TestGame.Until(player, "== FirstLogin_Panel", "click 1"));
         Assert.Contains("The name is too short.", TestGame.Do(player, "type m_Input ab", "click m_SendBtn"));
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "click m_OkBtn", "type m_Input NewHero", "click m_SendBtn"));
-        // the tutorial battle: no Auto, no Pause; the heroes are summoned by hand and the win goes straight to the story
-        string battle = TestGame.Do(player, "wait 1");
-        Assert.DoesNotContain("[m_AutoBtn]", battle);
-        TestGame.Until(player, "== Plot_Dlg", "click m_PlayerItems0/m_Btn", "wait 3", "click m_PlayerItems1/m_Btn", "wait 3", "click m_PlayerItems2/m_Btn");
+        Assert.DoesNotContain("[m_AutoBtn]", TestGame.Do(player, "wait 1"));   // the tutorial battle: no Auto
+        Assert.Contains("== Plot_Dlg", TestGame.WinTutorial(player));
         string home = TestGame.Until(player, "== Home_Panel", "click m_SkipBtn");
         Assert.Contains("NewHero", home);
         Assert.Contains("Lv.1", home);

@@ -38,11 +38,16 @@ public static class TestGame
         Until(player, "== ServerList_Dlg", "click m_StartUpBtn", "click m_GuestLoginBtn");
         Until(player, "== FirstLogin_Panel", "click 1");
         Until(player, "== Ingame_Panel", "type m_Input " + name, "click m_SendBtn");
-        // the tutorial battle has no Auto: its heroes are summoned by hand
-        Until(player, "== Plot_Dlg", "click m_PlayerItems0/m_Btn", "wait 3", "click m_PlayerItems1/m_Btn", "wait 3", "click m_PlayerItems2/m_Btn");
+        WinTutorial(player);
         Until(player, "== Home_Panel", "click m_SkipBtn");
         player.Wait(0.5f);   // the home screen's scripts start (the lobby's buildings are tapped through them)
         return player;
+    }
+
+    // The tutorial battle has no Auto: its heroes are summoned by hand, and the win goes straight to the story (Plot_Dlg).
+    public static string WinTutorial(Player player)
+    {
+        return Until(player, "== Plot_Dlg", "click m_PlayerItems0/m_Btn", "wait 3", "click m_PlayerItems1/m_Btn", "wait 3", "click m_PlayerItems2/m_Btn");
     }
 
     // A tap on a lobby building, as the player's tap: through MoveUI and the lobby camera's raycast.

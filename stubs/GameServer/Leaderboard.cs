@@ -83,7 +83,8 @@ public partial class Session
         Send(LeaderboardResponse, o => { o.WriteInt(type); LeaderboardBaseInfo.Write(o, self); vecLeaderboardBaseInfo.Write(o, list); });
     }
 
-    // a ranked character's details for the tips dialogs (a guild's for the guild board): guild name (none kept), PvP rank (none kept) and defence team
+    // a ranked character's details for the tips dialogs: guild name (none kept), PvP rank (none kept) and defence team;
+    // a guild board row's are the guild's
     [Handles(LeaderboardDataRequest)]
     private void LeaderboardData(Packet p)
     {
