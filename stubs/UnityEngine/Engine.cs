@@ -34,13 +34,7 @@ namespace UnityEngine
             s_InFrame = true;
             try
             {
-                foreach (MonoBehaviour mb in s_Behaviours.ToArray())
-                {
-                    if (!Live(mb) || mb.m_Started) continue;
-                    mb.m_Started = true;
-                    IEnumerator r = Call(mb, "Start", null) as IEnumerator;
-                    if (r != null) StartCoroutine(mb, r, null);
-                }
+                StartNew();
                 foreach (MonoBehaviour mb in s_Behaviours.ToArray())
                     if (mb.m_Started && Live(mb)) Call(mb, "Update", null);
                 foreach (Coroutine c in s_Coroutines.ToArray())
@@ -66,6 +60,21 @@ namespace UnityEngine
             s_Coroutines.RemoveAll(c => c.m_Done);
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
             s_Objects.RemoveAll(g => g.m_Destroyed);
+            // what this frame made or loaded has started before the frame is shown, as in Unity
+            s_InFrame = true;
+            try { StartNew(); }
+            finally { s_InFrame = false; }
+        }
+
+        static void StartNew()
+        {
+            foreach (MonoBehaviour mb in s_Behaviours.ToArray())
+            {
+                if (!Live(mb) || mb.m_Started) continue;
+                mb.m_Started = true;
+                IEnumerator r = Call(mb, "Start", null) as IEnumerator;
+                if (r != null) StartCoroutine(mb, r, null);
+            }
         }
 
         static bool Live(MonoBehaviour mb) { return !mb.m_Destroyed && mb.m_Enabled && mb.m_Awoken && mb.m_GameObject.activeInHierarchy; }
