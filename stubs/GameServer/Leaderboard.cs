@@ -93,32 +93,31 @@ public partial class Session
         p.ReadString();
         if (Player == null) return;
         Guild g = type == ELeaderboardType.ELeaderboardType_Guild ? s_Guilds.FirstOrDefault(x => x.Id == pid) : null;
-        if (g != null)
-        {
-            // a guild's row: its name, and p1 the leader, p2 the members (Panel_LeaderboardGuildTips reads three General)
-            string leader = g.Jobs.First(kv => kv.Value == EGuildJobType.leader).Key.Player.Nickname;
-            Send(LeaderboardDataResponse, o =>
-            {
-                o.WriteLong(pid); o.WriteInt(type); o.WriteString(g.Name); o.WriteInt(0);
-                SDefCardArrayInfo.Write(o, Wire.New<SDefCardArrayInfo>());
-                o.WriteString("{\"p1\":\"" + leader + "\",\"p2\":\"" + g.Jobs.Count + "\",\"p3\":\"\"}");
-            });
-            return;
-        }
-        Account a = World.ByUid(pid.ToString());
-        if (a == null || a.Player == null)
+        Account a = g == null ? World.ByUid(pid.ToString()) : null;
+        if (g == null && (a == null || a.Player == null))
         {
             Send(LeaderboardDataFailed, o => { o.WriteInt(type); EServerErrorType.Write(o, EServerErrorType.GameObjectNotExist); });
             return;
         }
         SDefCardArrayInfo team = Wire.New<SDefCardArrayInfo>();
-        foreach (SItemInfo card in a.Player.Deck(5)) team.iteminfos.Add(card);
-        string param = BoardParam(a, type);
+        string name = string.Empty, param;
+        if (g != null)
+        {
+            // a guild's row: its name, and p1 the leader, p2 the members (Panel_LeaderboardGuildTips reads three General)
+            string leader = g.Jobs.First(kv => kv.Value == EGuildJobType.leader).Key.Player.Nickname;
+            name = g.Name;
+            param = "{\"p1\":\"" + leader + "\",\"p2\":\"" + g.Jobs.Count + "\",\"p3\":\"\"}";
+        }
+        else
+        {
+            foreach (SItemInfo card in a.Player.Deck(5)) team.iteminfos.Add(card);
+            param = BoardParam(a, type);
+        }
         Send(LeaderboardDataResponse, o =>
         {
             o.WriteLong(pid);
             o.WriteInt(type);
-            o.WriteString(string.Empty);
+            o.WriteString(name);
             o.WriteInt(0);
             SDefCardArrayInfo.Write(o, team);
             o.WriteString(param);
