@@ -19,8 +19,19 @@ public class JobsBattleTests
         return TestGame.Do(player, "click m_SmallPveItemList0", "wait 1");
     }
 
+    // a stage of the first chapter (its item's button) played on Auto with the team kept: the screens from its chest
+    // (won) to the match end, then home
+    static string Win(Player player, string stage)
+    {
+        Tap(player, Panel_Top.SceneMain_ItemType_PVE);
+        TestGame.Do(player, "click " + stage, "wait 1", "click m_StartBtn", "wait 1", "click m_SkipBtn", "wait 1", "click TeamCardSet_Dlg/m_OkBtn", "wait 2", "click m_AutoBtn");
+        string end = TestGame.Until(player, "[m_ChestBtn]") + TestGame.Until(player, "== MatchEnd_Dlg", "click m_ChestBtn");
+        TestGame.Until(player, "== Home_Panel", "wait 5", "click m_SkipBtn", "wait 5", "click m_HomeButton");
+        return end;
+    }
+
     static Player s_Player;
-    static string s_Stage, s_Battle, s_Won, s_End, s_Home, s_Next;
+    static string s_Stage, s_Battle, s_Won, s_End, s_Home, s_Next, s_Fort, s_Lobby;
 
     // a new guest who has played the first stage with the AI, and the screens on the way
     static Player Cleared()
@@ -36,6 +47,11 @@ public class JobsBattleTests
         Tap(player, Panel_Top.SceneMain_ItemType_PVE);
         s_Next = TestGame.Do(player, "click m_SmallPveItemList1", "wait 1");   // no new login
         TestGame.Do(player, "click PveSmallMapDetailInfo_Dlg/m_CloseBtn", "click m_BackBtn", "wait 1");
+        Win(player, "m_SmallPveItemList1");
+        Win(player, "m_SmallPveItemList1");   // once more for Orc Fort's level 3
+        s_Fort = Win(player, "m_SmallPveItemList2");   // the chapter's last stage won: back home, the lobby's buildings still open
+        s_Lobby = Tap(player, Panel_Top.SceneMain_ItemType_PVE);
+        TestGame.Do(player, "click m_BackBtn", "wait 1");
         return s_Player = player;
     }
 
@@ -50,13 +66,19 @@ public class JobsBattleTests
         Assert.Contains("[m_ChestBtn]", s_Won);   // won: the chest
         Assert.Contains("== MatchEnd_Dlg", s_End);
         Assert.Contains("+5 XP", s_End);
-        Assert.Contains("Ares", s_End);   // the first-clear reward
+        Assert.Contains("Ares", s_End);   // the first-clear reward: the guest has him already, so his shards come
+        server::Player account = server::World.ByNickname("Ob" + System.Environment.ProcessId);
+        Assert.Single(account.Cards, c => c.ID == 1001001);
+        Assert.Contains(account.Cards, c => c.ID == 3001001 && c.count == 30);   // as many as make him (Merge.Cardmerge)
         Assert.Contains("== Home_Panel", s_Home);
         Assert.Contains("Lv.2", s_Home);   // the stage's 5 exp: level 1's
         Assert.Contains("34/34", s_Home);   // the stage's 5 energy spent, then level 2's energy
         Assert.Contains("\n  40\n", s_Home);   // 10 gold, the first clear's 20 and level 2's 10
         Assert.Contains("Goblin Camp:Goblin Camp stage.", s_Next);   // the next stage open
         Assert.DoesNotContain("Clear Hill Path first.", s_Next);
+        Assert.Contains("[m_ChestBtn]", s_Fort);   // Orc Fort won
+        Assert.Contains("+6 XP", s_Fort);
+        Assert.Contains("== HomePve_Panel", s_Lobby);
     }
 
     // pause shows GamePause_Dlg (a guest still in the tutorial steps, TutorialState <= 10, has no quit); resumed, the
@@ -82,13 +104,14 @@ public class JobsBattleTests
         Player player = Cleared();
         string hard = OpenFirstStage(player);
         Assert.Contains("Hill Path (Hard)", hard);   // opened by the stage won, and shown first
+        int gold = PlayerInfomation.Instance.Gold, level = PlayerInfomation.Instance.Level;
         string swept = hard + TestGame.Do(player, "click m_NormalBtn", "wait 1", "click m_SweepBtn", "wait 3");
-        Assert.Contains("\n  1/9\n", swept);   // the chapter's stars: one for each stage and difficulty won
+        Assert.Contains("\n  3/9\n", swept);   // the chapter's stars: one for each stage and difficulty won
         Assert.Contains("== SweepMatchEnd_Dlg", swept);
         Assert.Contains("Sweep 1", swept);
         Assert.Contains("Coin\n  ×100", swept);   // the sweep's reward: the stage's coin
         string home = TestGame.Do(player, "click SweepMatchEnd_Dlg/m_CloseBtn", "click m_CloseBtn", "click m_BackBtn", "wait 1");
-        Assert.Contains("\n  30\n", home);   // 40 gold less the ticket's 10
+        Assert.Contains("\n  " + (gold - 10 + 10 * (PlayerInfomation.Instance.Level - level)) + "\n", home);   // less the ticket's 10; 10 a level the sweep's exp gained
     }
 }
 
@@ -303,14 +326,14 @@ public class JobsModesTests
         TestGame.Do(player, "click m_OkBtn", "click m_backBtn", "wait 1");
     }
 
-    // the island's stage reached and its enemies; the attack deck (its hero raised to level 40 on the server) wins the
-    // stage with the AI, the island moves on a stage and pays its honor; a reset (VIP 1) brings it back to the first
+    // the island's stage reached and its enemies; the attack deck (the four level-1 heroes held) wins the stage with the
+    // AI, the island moves on a stage and pays its honor; a reset (VIP 1) brings it back to the first
     [Fact]
     public void LostIsland_AStageIsWonWithTheAttackDeckAndTheIslandReset()
     {
         Player player = AtLevel(15);
         server::Player account = server::World.ByNickname(s_Name);
-        server::Session.Push(account, s => { account.Grant(account.Cards[0].ID, 1); foreach (server::SItemInfo card in account.Cards) card.level = 40; s.SendBag(); });   // a hero got after login too
+        server::Session.Push(account, s => { account.Grant(1005001, 1); s.SendBag(); });   // a hero got after login too (Zed)
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Lostisland);
         Assert.Contains("Lost Island 1\n  0\n", TestGame.Until(player, "== HomeLostIsLand_Panel", "wait 1"));   // its stage and honor
         string enemies = TestGame.Do(player, "click m_AttackBtn", "wait 1");
@@ -320,7 +343,8 @@ public class JobsModesTests
         string team = TestGame.Do(player, "click LostIslandDetailInfo_Dlg/m_AttackBtn", "wait 1");
         Assert.Contains("× 3", team);   // the hero's island battles left
         Assert.DoesNotContain("× 0", team);
-        PickHero(player, team);
+        foreach (System.Text.RegularExpressions.Match hero in System.Text.RegularExpressions.Regex.Matches(team, @"\[(R\d+_E\d+_L\d+_I\d+)\]")) TestGame.Do(player, "click " + hero.Groups[1].Value);
+        TestGame.Do(player, "click TeamCardSet_Dlg/m_OkBtn");
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));
         Assert.Contains("Honor", TestGame.Until(player, "×300", "wait 2", "click m_AutoBtn"));
         string home = TestGame.Do(player, "click m_OkButton", "wait 2", "click m_OkButton", "wait 5");

@@ -88,7 +88,7 @@ public class JobsEquipmentTests
         Assert.Contains("[ff0000]" + (shards - 2) + "[-]/4", screen);
         Assert.Equal(1, account.Cards.First(c => c.ID == 1003001).equipmentMap[5].equipStar);
         screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 2");
-        Assert.Contains("That no longer exists.", screen);
+        Assert.Contains("Not enough shards.", screen);
     }
 
     // Job 17: level up all from the card's screen: each piece a level at a time while the coin lasts

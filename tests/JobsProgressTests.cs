@@ -33,7 +33,7 @@ public class JobsProgressTests
         Assert.Contains("[item0]", board);
         Assert.Contains("QLeader1", board);
         string tips = Screen(TestGame.Do(player, "click item0", "wait 2"), "LeaderboardCardTips_Dlg");
-        Assert.Contains("Rank: 0", tips);
+        Assert.Matches(@"Rank: [1-9]\d*\n", tips);   // the arena rank
         Assert.Contains("Ares", tips);
         string combat = Screen(TestGame.Do(player, "click LeaderboardCardTips_Dlg/m_CloseBtn", "click m_CombatRankBtn", "wait 2"), "LeaderBoard_Panel");
         Assert.Contains("Hero power", combat);
@@ -42,6 +42,10 @@ public class JobsProgressTests
         server::World.CreatePlayer(other, "QLeader2");
         lock (server::World.Lock) server::Session.NewGuild(other, "Board28", 1);
         Assert.Contains("[item1]", Screen(TestGame.Do(player, "click m_PVPRankBtn", "wait 2"), "LeaderBoard_Panel"));
+        string arena = Screen(TestGame.Do(player, "click item0", "wait 2"), "LeaderboardCardTips_Dlg");   // the arena tips: wins and power
+        Assert.Contains("Wins: " + server::World.Characters().First(a => a.Player.PvpRank == 1).Player.PvpWins + "\n", arena);
+        Assert.Matches(@"Power: [1-9]\d*\n", arena);
+        TestGame.Do(player, "click LeaderboardCardTips_Dlg/m_CloseBtn", "wait 1");
         Assert.Contains("Board28", Screen(TestGame.Do(player, "click m_GuildRankBtn", "wait 2"), "LeaderBoard_Panel"));
         Assert.Contains("Leader: ", Screen(TestGame.Do(player, "click item0", "wait 2"), "LeaderboardGuildTips_Dlg"));   // a guild row: its leader
         TestGame.Do(player, "click LeaderboardGuildTips_Dlg/m_CloseBtn", "wait 1");

@@ -181,11 +181,14 @@ public class JobsMineTests
             p.Mines.Add(mine);
         }
         Player player = TestGame.AtHome(me);
-        server::World.Change(me, p => { p.Level = 18; foreach (server::SItemInfo card in p.Cards) card.level = 20; });
+        server::World.Change(me, p => { p.Level = 18; p.Coin = 999; foreach (server::SItemInfo card in p.Cards) card.level = 20; });
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Mine);
-        string found = TestGame.Do(player, "wait 1", "click m_SearchBtn", "wait 1");
+        Assert.Contains("Not enough coins.", TestGame.Do(player, "wait 1", "click m_SearchBtn", "wait 1"));   // a search costs 1000
+        server::World.Change(me, p => p.Coin = 2500);
+        string found = TestGame.Do(player, "click m_OkBtn", "click m_SearchBtn", "wait 1");
         Assert.Contains("[m_AttackBtn]", found);
+        Assert.Equal(1500, PlayerInfomation.Instance.Coin);   // the new money sent
         string tips = TestGame.Do(player, "click m_AttackBtn", "wait 1");
         Assert.Contains(rival, tips);
         Assert.Contains("Brock", tips);   // the card holding it

@@ -52,6 +52,7 @@ public class JobsShopTests
         TestGame.Do(player, "click m_OkBtn");
         string tips = TestGame.Do(player, "click m_VipBtn", "wait 2", "click 01", "wait 1");
         Assert.Contains("== BuyItemTips_Dlg", tips);
+        Assert.DoesNotContain("Was:", tips);   // no discount: no former price
         int tickets = SweepTickets("Shopper8");
         string bought = TestGame.Do(player, "click m_BuyBtn", "wait 2");
         Assert.Contains("Success!", bought);

@@ -10,7 +10,8 @@ public partial class Session
     public const byte BagCard = 2, BagBank = 3;
     public const int SkillPointMax = 10;               // the skill points a player holds at most; one comes back each SkillRevertTime
     private const int ErrCardLevel = 123;              // the client then tells the card's level is too low to evolve
-    private const int ErrNoSkillPoint = 40, ErrMaxLevel = 41, ErrNoShards = 42;   // shown as "Error (n)"
+    private const int ErrNoSkillPoint = 40, ErrMaxLevel = 41;   // shown as "Error (n)"
+    private const int ErrNoShards = EServerErrorType.EST_NOT_ENOUGH_SHARD;
     private const byte AttrExp = 6, AttrStar = 16;     // CardInfo: SItemInfo.property ids; 1-5 the devil-fruit boosts (HP ATK DEF MATK MDEF)
     private const int CardMaxLevel = 60;               // GameEnum.CardMaxLevel
 

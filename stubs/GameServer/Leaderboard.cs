@@ -83,7 +83,7 @@ public partial class Session
         Send(LeaderboardResponse, o => { o.WriteInt(type); LeaderboardBaseInfo.Write(o, self); vecLeaderboardBaseInfo.Write(o, list); });
     }
 
-    // a ranked character's details for the tips dialogs: guild name (none kept), PvP rank (none kept) and defence team;
+    // a ranked character's details for the tips dialogs: guild name (none kept), PvP rank and defence team;
     // a guild board row's are the guild's
     [Handles(LeaderboardDataRequest)]
     private void LeaderboardData(Packet p)
@@ -101,6 +101,7 @@ public partial class Session
         }
         SDefCardArrayInfo team = Wire.New<SDefCardArrayInfo>();
         string name = string.Empty, param;
+        int pvpRank = 0;
         if (g != null)
         {
             // a guild's row: its name, and p1 the leader, p2 the members (Panel_LeaderboardGuildTips reads three General)
@@ -111,14 +112,17 @@ public partial class Session
         else
         {
             foreach (SItemInfo card in a.Player.Deck(5)) team.iteminfos.Add(card);
-            param = BoardParam(a, type);
+            pvpRank = Rank(a.Player);
+            // the arena board's tips read p1 the wins and p2 the power (the combat board's value)
+            param = type != ELeaderboardType.ELeaderboardType_Pvp ? BoardParam(a, type)
+                : "{\"p1\":\"" + a.Player.PvpWins + "\",\"p2\":\"" + BoardValue(a, ELeaderboardType.ELeaderboardType_Combat) + "\"}";
         }
         Send(LeaderboardDataResponse, o =>
         {
             o.WriteLong(pid);
             o.WriteInt(type);
             o.WriteString(name);
-            o.WriteInt(0);
+            o.WriteInt(pvpRank);
             SDefCardArrayInfo.Write(o, team);
             o.WriteString(param);
         });

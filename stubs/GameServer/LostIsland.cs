@@ -1,9 +1,9 @@
 // Stand-in for the game's servers: Lost Island (maplist stages of base map 70000, in NextMapId order). The character
 // attacks the stage it has reached with the attack deck it set; the stage's enemies are its waves' monsters
-// (battles.Basic) as cards of the monsters' levels. A win moves it on to the next stage and pays the stage's coin
-// drop in honor, the island's money (Props 100003). Each hero fights IslandBattles island battles (card attribute 15
-// tells the client how many are left); a reset (as many a day as VIP.NewVip LsReset allows, priced by
-// conversionnum.change of type ResetIsland) brings it back to the first stage.
+// (battles.Basic) as cards of the monsters' levels, each summoned once. A win moves it on to the next stage and pays
+// the stage's coin drop in honor, the island's money (Props 100003). Each hero fights IslandBattles island battles
+// (card attribute 15 tells the client how many are left, and how often the battle summons it); a reset (as many a day
+// as VIP.NewVip LsReset allows, priced by conversionnum.change of type ResetIsland) brings it back to the first stage.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -65,6 +65,7 @@ public partial class Session
                 SItemInfo card = Wire.New<SItemInfo>();
                 card.ID = monsters.Int(m, "CardID");
                 card.level = monsters.Int(m, "Level");
+                card.property.Add(new SItemAttributeInfo { attrID = IslandBattlesAttr, attrVal = 1 });   // once, as in a wave
                 enemies.Add(card);
             }
         }

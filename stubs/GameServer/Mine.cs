@@ -21,6 +21,7 @@ public partial class Player
 public partial class Session
 {
     public const int MineHours = 8, MinePerHour = 10, MineTick = 10;
+    private const uint SearchCost = 1000;   // a search for a mine to attack: the client's price (Panel_Mine)
     private static long s_NextMine = 1;
     private static readonly int[][] s_MineFruit = { new[] { 20001, 20006, 20011 }, new[] { 20002, 20007, 20012 },
         new[] { 20003, 20008, 20013 }, new[] { 20004, 20009, 20014 }, new[] { 20005, 20010, 20015 } };
@@ -109,13 +110,18 @@ public partial class Session
         if (type.Get() == 1)
         {
             MineHoleSimpleInfo other;
+            if (Player.Coin < SearchCost)
+            {
+                Send(ProtocolGame_METHOD.uMethodID_exploreMineResult, o => { EServerErrorType.Write(o, EServerErrorType.EST_NOT_ENOUGH_COIN); vectorMineHoleSimpleInfo.Write(o, found); });
+                return;
+            }
             lock (World.Lock)
             {
                 List<MineHoleSimpleInfo> mines = World.Characters().Where(a => a != Account).SelectMany(a => a.Player.Mines)
                     .Where(m => m.mineType.Get() == 1 && m.cardinfo.iteminfos.Count > 0).Concat(s_PublicMines).ToList();
                 other = mines.Count == 0 ? null : mines[Player.MineSearches++ % mines.Count];
             }
-            if (other != null) { found.Add(other); SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEADD, other); }
+            if (other != null) { Pay(SearchCost); found.Add(other); SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEADD, other); }
             int err = other == null ? EServerErrorType.GameObjectNotExist : 0;
             Send(ProtocolGame_METHOD.uMethodID_exploreMineResult, o => { EServerErrorType.Write(o, err); vectorMineHoleSimpleInfo.Write(o, found); });
             return;

@@ -91,7 +91,12 @@ public partial class Player
         string[] row = props.Find(id);
         if (row != null && props.Int(row, "ItemType") == 1)
         {
-            for (int i = 0; i < count; ++i) AddCard(id);
+            // a hero already held comes as the shards that make him (Merge.Cardmerge)
+            Table merge = Tables.Get("Merge.Cardmerge");
+            string[] shards = merge.Find(props.Int(row, "MergeId"));
+            for (int i = 0; i < count; ++i)
+                if (shards != null && Cards.Any(x => x.ID == id)) Grant(props.Int(row, "MergeId"), merge.Int(shards, "MergeMaxNum"));
+                else AddCard(id);
             return;
         }
         int type = row == null ? 0 : props.Int(row, "ItemType");

@@ -20,6 +20,7 @@ public class EServerErrorType
 /**/ public const int EST_NOT_ENOUGH_LIVENESS = 14;
 /**/ public const int EST_NOT_ENOUGH_GUILDEXP = 15;
 /**/ public const int EST_LEVEL_LIMIT = 16;
+/**/ public const int EST_NOT_ENOUGH_SHARD = 42;
 /**/ public const int EST_NAME_EXIST = 52;
 /**/ public const int ESET_Game_GoldNotEnough = 37;  //37 = 钻石不足
 
@@ -39,7 +40,8 @@ public class EServerErrorType
 		{ SERVER_MINE_CREATE_MINENUMISUP, "SERVER_MINE_CREATE_MINENUMISUP" }, { ESET_Game_GoldNotEnough, "ESET_Game_GoldNotEnough" },
 		{ EST_NOT_ENOUGH_HONOR, "EST_NOT_ENOUGH_HONOR" }, { EST_NOT_ENOUGH_ARENACOIN, "EST_NOT_ENOUGH_ARENACOIN" },
 		{ EST_NOT_ENOUGH_DEDICATE, "EST_NOT_ENOUGH_DEDICATE" }, { EST_NOT_ENOUGH_LIVENESS, "EST_NOT_ENOUGH_LIVENESS" },
-		{ EST_NOT_ENOUGH_GUILDEXP, "EST_NOT_ENOUGH_GUILDEXP" }, { EST_LEVEL_LIMIT, "EST_LEVEL_LIMIT" }, { EST_NAME_EXIST, "EST_NAME_EXIST" } };
+		{ EST_NOT_ENOUGH_GUILDEXP, "EST_NOT_ENOUGH_GUILDEXP" }, { EST_LEVEL_LIMIT, "EST_LEVEL_LIMIT" },
+		{ EST_NOT_ENOUGH_SHARD, "EST_NOT_ENOUGH_SHARD" }, { EST_NAME_EXIST, "EST_NAME_EXIST" } };
 
 	int _value;
 	public EServerErrorType ()
