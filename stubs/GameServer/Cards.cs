@@ -11,7 +11,6 @@ public partial class Session
     public const int SkillPointMax = 10;               // the skill points a player holds at most; one comes back each SkillRevertTime
     private const int ErrCardLevel = 123;              // the client then tells the card's level is too low to evolve
     private const int ErrNoSkillPoint = 40, ErrMaxLevel = 41;   // shown as "Error (n)"
-    private const int ErrNoShards = EServerErrorType.EST_NOT_ENOUGH_SHARD;
     private const byte AttrExp = 6, AttrStar = 16;     // CardInfo: SItemInfo.property ids; 1-5 the devil-fruit boosts (HP ATK DEF MATK MDEF)
     private const int CardMaxLevel = 60;               // GameEnum.CardMaxLevel
 
@@ -117,7 +116,7 @@ public partial class Session
         string[] row = shards == null ? null : merge.Find(shards.ID);
         int result = EServerErrorType.EST_NO_ERROR;
         if (row == null || merge.Int(row, "Makes") == shards.ID) result = EServerErrorType.GameObjectNotExist;
-        else if (shards.count < merge.Int(row, "MergeMaxNum")) result = ErrNoShards;
+        else if (shards.count < merge.Int(row, "MergeMaxNum")) result = EServerErrorType.EST_NOT_ENOUGH_SHARD;
         uint newSlot = 0;
         if (result == EServerErrorType.EST_NO_ERROR)
         {
@@ -226,7 +225,7 @@ public partial class Session
         int result = EServerErrorType.EST_NO_ERROR;
         if (row == null || stars.Find(Attr(card, AttrStar) + 1) == null) result = ErrMaxLevel;
         else if (shards == null || Tables.Get("Props.General").Int(Tables.Get("Props.General").Find(card.ID), "MergeId") != shards.ID
-            || shards.count < stars.Int(row, "NeedShard")) result = ErrNoShards;
+            || shards.count < stars.Int(row, "NeedShard")) result = EServerErrorType.EST_NOT_ENOUGH_SHARD;
         if (result == EServerErrorType.EST_NO_ERROR)
         {
             SetAttr(card, AttrStar, Attr(card, AttrStar) + 1);

@@ -193,7 +193,7 @@ public partial class Session
         else
         {
             need = Table.Pairs(stars[equip.equipStar].Replace(',', '|'));
-            if (need.Any(kv => Player.Count(kv.Key) < kv.Value)) result = ErrNoShards;
+            if (need.Any(kv => Player.Count(kv.Key) < kv.Value)) result = EServerErrorType.EST_NOT_ENOUGH_SHARD;
         }
         if (result == EServerErrorType.EST_NO_ERROR)
         {

@@ -109,20 +109,16 @@ public partial class Session
         vectorMineHoleSimpleInfo found = new vectorMineHoleSimpleInfo();
         if (type.Get() == 1)
         {
-            MineHoleSimpleInfo other;
-            if (Player.Coin < SearchCost)
-            {
-                Send(ProtocolGame_METHOD.uMethodID_exploreMineResult, o => { EServerErrorType.Write(o, EServerErrorType.EST_NOT_ENOUGH_COIN); vectorMineHoleSimpleInfo.Write(o, found); });
-                return;
-            }
-            lock (World.Lock)
+            MineHoleSimpleInfo other = null;
+            bool afford = Player.Coin >= SearchCost;
+            if (afford) lock (World.Lock)
             {
                 List<MineHoleSimpleInfo> mines = World.Characters().Where(a => a != Account).SelectMany(a => a.Player.Mines)
                     .Where(m => m.mineType.Get() == 1 && m.cardinfo.iteminfos.Count > 0).Concat(s_PublicMines).ToList();
                 other = mines.Count == 0 ? null : mines[Player.MineSearches++ % mines.Count];
             }
             if (other != null) { Pay(SearchCost); found.Add(other); SendMine(mineOperateType_SUB.MINEOPERATETYPE_MINEADD, other); }
-            int err = other == null ? EServerErrorType.GameObjectNotExist : 0;
+            int err = !afford ? EServerErrorType.EST_NOT_ENOUGH_COIN : other == null ? EServerErrorType.GameObjectNotExist : 0;
             Send(ProtocolGame_METHOD.uMethodID_exploreMineResult, o => { EServerErrorType.Write(o, err); vectorMineHoleSimpleInfo.Write(o, found); });
             return;
         }

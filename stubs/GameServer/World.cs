@@ -93,9 +93,10 @@ public partial class Player
         {
             // a hero already held comes as the shards that make him (Merge.Cardmerge)
             Table merge = Tables.Get("Merge.Cardmerge");
-            string[] shards = merge.Find(props.Int(row, "MergeId"));
+            int shardID = props.Int(row, "MergeId");
+            string[] shards = merge.Find(shardID);
             for (int i = 0; i < count; ++i)
-                if (shards != null && Cards.Any(x => x.ID == id)) Grant(props.Int(row, "MergeId"), merge.Int(shards, "MergeMaxNum"));
+                if (shards != null && Cards.Any(x => x.ID == id)) Grant(shardID, merge.Int(shards, "MergeMaxNum"));
                 else AddCard(id);
             return;
         }
