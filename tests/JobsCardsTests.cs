@@ -70,12 +70,12 @@ public class JobsCardsTests
     }
 
     // Job 12: Brock's details, the upgrade tab; a small exp potion (100 exp) takes him past levels 1, 2 and 3
-    // (cardlevel.basic 4, 16 and 36)
+    // (cardlevel.basic 4, 16 and 36), and two big ones (2000) past level 10 (level n asks 4n²) for a player at level 18
     [Fact]
     public void ExpPotionLevelsACardUp()
     {
         string list;
-        Player player = Guest("ExpPotion4321", p => p.Grant(21001, 5), out list);
+        Player player = Guest("ExpPotion4321", p => { p.Level = 18; p.Grant(21001, 5); p.Grant(21002, 2); }, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Brock"), "wait 2", "click m_UpgradeBtn");
         Assert.Contains("Lv.1", info);
         Assert.Contains("EXP to next level: 4", info);
@@ -83,6 +83,10 @@ public class JobsCardsTests
         Assert.Contains("Brock [ffffff]+ 1[-]\n  Lv.4", up.Substring(up.IndexOf("== CardLevelUpSuccess_Dlg")));
         Assert.Contains("EXP to next level: 20", up);   // level 4's 64 less the 44 left over
         Assert.Contains("HP: [ffffff]1942[-]", up);       // was 682 (462 and his five pieces of equipment 220)
+        up = TestGame.Do(player, "click CardLevelUpSuccess_Dlg/m_CloseBtn", "click m_ExpItemList1/m_ExpBtn", "wait 2", "click CardLevelUpSuccess_Dlg/m_CloseBtn",
+            "click m_ExpItemList1/m_ExpBtn", "wait 2");
+        Assert.Contains("Brock [ffffff]+ 1[-]\n  Lv.12", up.Substring(up.IndexOf("== CardLevelUpSuccess_Dlg")));
+        Assert.Contains("EXP to next level: 500", up);   // level 12's 576 less the 76 left over
         string advance = TestGame.Do(player, "click CardLevelUpSuccess_Dlg/m_CloseBtn", "click HomeCardInfo_Panel/m_AdvanceBtn");
         Assert.Contains("  [m_AdvanceBtn]\n", advance);   // the tab only: he has no next form to advance to
     }

@@ -39,7 +39,11 @@ public class JobsEquipmentTests
         Player player = TestGame.AtHome("Nequip12");
         server::Player account = server::World.ByNickname("Nequip12");
         server::Session.Push(account, s => { account.Level = 5; s.SendExp(); });
-        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99997405_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2");
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99999334_00_00", "wait 2");
+        Assert.Contains("Dodge: [ffffff]10.0 %[-]", screen);   // Brock's 0.05 in card.General and his five pieces' 0.01 each
+        Assert.Contains("Crit: [ffffff]10.0 %[-]", screen);
+        Assert.Contains("Power: 665", screen);   // each term above zero: the defence term divides by 1 - 0.1
+        screen = TestGame.Do(player, "click m_EquipmentHolderList0", "wait 2");
         Assert.Contains("== HomeEquipment_Panel", screen);
         Assert.Contains("Iron Sword", screen);
         Assert.Contains("Dodge\n  1.0 %", screen);   // Equipment.basic: 0.01 a piece
@@ -64,7 +68,7 @@ public class JobsEquipmentTests
         Player player = TestGame.AtHome("Nevolve1");
         server::Player account = server::World.ByNickname("Nevolve1");
         server::Session.Push(account, s => { account.Level = 10; account.Grant(99999, 10000); account.Grant(611000, 5); s.SendExp(); s.SendMoney(); s.SendBag(); });
-        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99997405_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99999334_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
             "click m_Upgrade5Btn", "wait 2");
         Assert.Contains("Lv.10", screen);
         screen = TestGame.Do(player, "click HomeEquipment_Panel/m_EvolveBtn", "click m_HomeEquipmentEvolveItem/m_EvolveBtn", "wait 4");
@@ -81,7 +85,7 @@ public class JobsEquipmentTests
         server::Player account = server::World.ByNickname("Nstar123");
         server::Session.Grant(account, 611000, 2);
         int shards = account.Count(611000);
-        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99997405_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99999334_00_00", "wait 2", "click m_EquipmentHolderList0", "wait 2",
             "click HomeEquipment_Panel/m_UpgradeStarBtn");
         Assert.Contains("  " + shards + "/2", screen);
         screen = TestGame.Do(player, "click m_HomeEquipmentUpgradeStarItem/m_UpgradeStarBtn", "wait 4");
@@ -99,14 +103,14 @@ public class JobsEquipmentTests
         Player player = TestGame.AtHome("Nall1234");
         server::Player account = server::World.ByNickname("Nall1234");
         server::Session.Push(account, s => { account.Level = 5; s.SendExp(); });
-        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99997405_00_00", "wait 2", "click m_UpgradeAllBtn", "wait 2");
+        string screen = TestGame.Do(player, "wait 1", "click m_HeroCB", "wait 2", "click 99999334_00_00", "wait 2", "click m_UpgradeAllBtn", "wait 2");
         Assert.Equal(0u, account.Coin);
         Assert.Equal(5, System.Text.RegularExpressions.Regex.Matches(screen, "Lv.2").Count);
     }
 
     // Job 19: the arena's defence deck (PVPTeamItem, TeamCardSet_Dlg): taking a card out and confirming saves the
     // deck on the server, and the team power drops, also after a new start; the best-power button (m_Auto) puts the
-    // strongest cards back.
+    // strongest cards back. A Kira held is offered too (attack type 1).
     // The arena is a lobby building: the player has no command to touch one, so the test raises the touch's event.
     [Fact]
     public void DefenceDeckIsSavedOnTheServer()
@@ -117,12 +121,12 @@ public class JobsEquipmentTests
         TestGame.Do(player, "wait 1");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         string screen = TestGame.Do(player, "wait 2");
-        Assert.Contains("Team power: 8068", screen);
+        Assert.Contains("Team power: 2069", screen);
         screen = TestGame.Do(player, "click m_ReplaceBtn", "wait 2");
         Assert.Contains("== TeamCardSet_Dlg", screen);
         Assert.Contains("[R99_E100_L99_I02]", screen);   // the team dialog lists the three heroes
         screen = TestGame.Do(player, "click m_CardList0", "wait 1", "click m_DefOKBtn", "wait 2");
-        Assert.Contains("Team power: 5474", screen);
+        Assert.Contains("Team power: 1404", screen);
         Assert.DoesNotContain("Brock", screen);
         Assert.Equal(2, account.Deck(5).Count);
 
@@ -132,10 +136,12 @@ public class JobsEquipmentTests
         TestGame.Do(player, "click m_StartUpBtn", "wait 1", "click m_ContinueBtn", "wait 2", "click 1", "wait 5");
         TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_Arena);
         screen = TestGame.Do(player, "wait 2");
-        Assert.Contains("Team power: 5474", screen);
+        Assert.Contains("Team power: 1404", screen);
         screen = TestGame.Do(player, "click m_Auto", "wait 2");
-        Assert.Contains("Team power: 8068", screen);
+        Assert.Contains("Team power: 2069", screen);
         Assert.Equal(3, account.Deck(5).Count);
+        server::Session.Grant(account, 1004001, 1);   // Kira
+        Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(TestGame.Do(player, "click m_ReplaceBtn", "wait 2"), @"\[R\d+_E\d+_L\d+_I0\d\]").Count);
     }
 
     // Job 41: a new guest at the guild's level makes a guild and lends a card on its hire tab (the card set dialog

@@ -5,7 +5,7 @@ namespace LogicModule
 {
     // Makes the agents of a battle, numbered in the order they are made: card units from their CardData row at
     // the card's level (X + XBase per level above 1) with the card's skills, monsters from MonsterData,
-    // and the teams' bases.
+    // and the teams' bases. A card's CRT and DODGE, fractions in card.General, become whole percents (Agent.Hurt rolls 0-99).
     public class PlayerCreator
     {
         public const int BaseHealth = 3000;
@@ -69,8 +69,8 @@ namespace LogicModule
         {
             Agent ag = new Agent(m_Game, m_NextId++, cardId, teamId, new b2Vec2(x, y));
             ag.element = card.Element;
-            ag.crit = (int)card.CRT;
-            ag.dodge = (int)card.DODGE;
+            ag.crit = (int)Math.Round(card.CRT * 100);
+            ag.dodge = (int)Math.Round(card.DODGE * 100);
             ag.range = card.AttackRange * 100;
             ag.interval = Math.Max(1, card.AttackInterval);
             ag.speed = Agent.MoveSpeed;
