@@ -67,7 +67,10 @@ public class Player
                 Engine.PressKey(KeyCode.Escape);
                 break;
             case "wait":
-                Wait(words.Length > 1 ? float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) : 1f);
+                float seconds = 1f;
+                if (words.Length > 1 && !float.TryParse(words[1], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
+                    System.Globalization.CultureInfo.InvariantCulture, out seconds)) return "usage: wait SECONDS";
+                Wait(seconds);
                 return "";
             case "quit":
                 Application.Quit();

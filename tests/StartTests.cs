@@ -13,6 +13,7 @@ public class StartTests
         Assert.Contains("The name is too short.", TestGame.Do(player, "type m_Input ab", "click m_SendBtn"));
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "click m_OkBtn", "type m_Input NewHero", "click m_SendBtn"));
         Assert.DoesNotContain("[m_AutoBtn]", TestGame.Do(player, "wait 1"));   // the tutorial battle: no Auto
+        Assert.Equal("usage: wait SECONDS", player.Run("wait 1s"));   // a wait that is not a number is refused, and the player goes on
         Assert.Contains("== Plot_Dlg", TestGame.WinTutorial(player));
         string home = TestGame.Until(player, "== Home_Panel", "click m_SkipBtn");
         Assert.Contains("NewHero", home);
