@@ -295,6 +295,10 @@ public class JobsModesTests
         Assert.Contains("== BossInfo_Panel", info);
         Assert.Contains("[ffcc33]700[-]/700", info);   // the boss card's HP (card.General)
         Assert.Contains("My rank: 0", info);
+        Assert.Contains("Total damage:", TestGame.Do(player, "click m_RankButton", "wait 2"));   // the boss damage board, no one on it yet: the own row
+        TestGame.Do(player, "click m_CloseBtn", "wait 1");
+        TestGame.TapBuilding(Panel_Top.SceneMain_ItemType_RaidBoss);
+        info = TestGame.Until(player, "Damage: 0", "wait 1");
         string boss = info.Contains("Dragon") ? "Dragon" : "Titan";
         PickHero(player, TestGame.Do(player, "click m_EngageBtn1", "wait 1"));
         Assert.Contains("== Ingame_Panel", TestGame.Until(player, "== Ingame_Panel", "wait 1"));

@@ -10,7 +10,7 @@ using System.Linq;
 public partial class Session
 {
     private const int LeaderboardRequest = 819878479, LeaderboardDataRequest = 1802747470;   // ProtocolLeaderboard_METHOD
-    private const int LeaderboardResponse = 1144961316, LeaderboardFailed = 618242567, LeaderboardDataResponse = 605144001, LeaderboardDataFailed = 1269842022;
+    private const int LeaderboardResponse = 1144961316, LeaderboardDataResponse = 605144001, LeaderboardDataFailed = 1269842022;
     private const int LeaderboardTop = 30;
 
     private static long BoardValue(Account a, int type)
@@ -63,12 +63,6 @@ public partial class Session
         p.ReadString();
         if (Player == null) return;
         List<Account> ranked = Ranked(type);
-        if (ranked.Count == 0 && type == ELeaderboardType.ELeaderboardType_BossDamage)
-        {
-            // the client reads the boss board's first row for the top damage: an empty board is refused instead
-            Send(LeaderboardFailed, o => { o.WriteInt(type); EServerErrorType.Write(o, EServerErrorType.GameObjectNotExist); });
-            return;
-        }
         vecLeaderboardBaseInfo list = new vecLeaderboardBaseInfo();
         for (int i = 0; i < ranked.Count && i < LeaderboardTop; ++i) list.Add(BoardRow(ranked[i], i + 1, type));
         int mine = ranked.IndexOf(Account);

@@ -307,12 +307,15 @@ public class Panel_LeaderBoard : MonoBehaviour {
                 list[i].Param = j.ToString();
             }
 
-            JSONObject jsonObject = JSONConvert.DeserializeObject(list[0].Param);
-            JSONObject j1 = JSONConvert.DeserializeObject(Self.Param);
-            JSONObject j2 = new JSONObject();
-            j2.Add("p1", j1["p1"].ToString());
-            j2.Add("p2", jsonObject["p1"].ToString());
-            Self.Param = j2.ToString();
+            if (list.Count > 0)
+            {
+                JSONObject jsonObject = JSONConvert.DeserializeObject(list[0].Param);
+                JSONObject j1 = JSONConvert.DeserializeObject(Self.Param);
+                JSONObject j2 = new JSONObject();
+                j2.Add("p1", j1["p1"].ToString());
+                j2.Add("p2", jsonObject["p1"].ToString());
+                Self.Param = j2.ToString();
+            }
 
             if (!m_BossList.ContainsKey(m_BossID))
             {
