@@ -352,6 +352,12 @@ public class LobbyCardDevilFruit : MonoBehaviour
 
     private void onClickExpItem(CardItem_ExpItem _Item)
     {
+        if (OnClickIndex > 0 && m_BaseUseItemInfo != null && m_BaseUseItemInfo.ID != _Item.Info.ID)
+        {
+            RequestTool.Request_UseDevilFruit(m_CardInfo, CollectionDevilFruit());
+            OnClearClick();
+        }
+
         OnClickFlag = true;
         OnClickLastTime = Time.realtimeSinceStartup;
         OnClickIndex++;
