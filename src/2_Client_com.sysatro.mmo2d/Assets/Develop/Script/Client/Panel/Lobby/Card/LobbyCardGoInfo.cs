@@ -58,6 +58,7 @@ public class LobbyCardGoInfo : MonoBehaviour
 	{
         if (!DataManager.Instance.SearchMaterialData.ContainsKey(m_ID))
         {
+            m_Index = 0;
             InitInfoClearItem();
             return;
         }
