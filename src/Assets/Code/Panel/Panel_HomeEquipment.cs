@@ -44,7 +44,7 @@ public class Panel_HomeEquipment : MonoBehaviour
 
     #region Awake
 
-    void AWake()
+    void Awake()
     {
         OpenScalePanel();
     }
