@@ -122,6 +122,7 @@ public class AchievementManager
 			achievements.Clear();
 			achievements = null;
 		}
+		inited = false;
 		Init();
 	}
 
