@@ -39,6 +39,7 @@ public class Panel_LoadUI : MonoBehaviour
 	public void Show(bool flag)
 	{
         Debug.LogError("Show:11111__" + flag);
+		StopAllCoroutines();
 		if(flag)
 		{
 			NGUITools.SetActive(gameObject,true);
