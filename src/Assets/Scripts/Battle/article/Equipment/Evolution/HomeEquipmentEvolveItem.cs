@@ -123,7 +123,7 @@ public class HomeEquipmentEvolveItem : MonoBehaviour
 		{
 			this.m_CostMoney.text = PlayerInfoDataTool.InittxtFormatMoney(0, new SmallIconType(1));
 		}
-		this.Hide(!isMaxEvolove);
+		this.Hide(isMaxEvolove);
 	}
 
 	private void EvolveDelegate(GameObject _Obj)
