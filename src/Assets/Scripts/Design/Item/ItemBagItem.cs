@@ -111,7 +111,7 @@ public class ItemBagItem : MonoBehaviour
                 ItemSlpitDelegate(item);
             }
 
-            if (m_Type == Bag_All_Type || m_Type == Bag_CardSlit_Type)
+            if (m_Type == Bag_All_Type || (m_Type == Bag_Item_Type && !IsMaterialType(baseItem)) || (m_Type == Bag_Material_Type && IsMaterialType(baseItem)))
             {
                 item.gameObject.SetActive(true);
             }
