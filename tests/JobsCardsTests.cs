@@ -104,6 +104,8 @@ public class JobsCardsTests
         }, out list);
         string info = TestGame.Do(player, "click " + ButtonOf(list, "Ares"), "wait 2", "click HomeCardInfo_Panel/m_AdvanceBtn");
         Assert.Contains("20500", info);
+        Assert.DoesNotContain("Evolve Stone", TestGame.Do(player, "click m_RightBtn", "wait 2"));   // the next hero has no next form: none of Ares's materials
+        TestGame.Do(player, "click m_LeftBtn", "wait 2");
         string evolved = TestGame.Do(player, "click m_TAdvanceObj/m_AdvanceBtn", "wait 5");
         Assert.Contains("Ares+ [ffffff]+ 2[-]", evolved.Substring(evolved.IndexOf("== HomeCardInfo_Panel")));
         string dialog = evolved.Substring(evolved.IndexOf("== CardEvolveSuccess_Dlg"));

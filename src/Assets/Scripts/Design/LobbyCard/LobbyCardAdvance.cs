@@ -67,6 +67,11 @@ public class LobbyCardAdvance : MonoBehaviour
 
         if (InitInfoMax() == false)
         {
+            for (int i = 0; i < m_MaterialList.Count; i++)
+            {
+                m_MaterialList[i].MakeEmpty();
+            }
+            m_AdvanceBtn.isEnabled = false;
             return;
         }
 
