@@ -382,7 +382,7 @@ public class LobbyCardShow : MonoBehaviour {
 				} else {
 					m_DemonsCapturedList.Remove(_Item);
 					_Item.transform.parent = null;
-					Destroy(_Item);
+					Destroy(_Item.gameObject);
 				}
 			}
 		}
