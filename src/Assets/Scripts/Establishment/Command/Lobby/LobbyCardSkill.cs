@@ -146,7 +146,7 @@ public class LobbyCardSkill : MonoBehaviour {
 			k += 1;
 		}
 		// 多余的
-		for (int i=k; i<_Data.Skill.Length; ++i) {
+		for (int i=k; i<m_SkillList.Count; ++i) {
 			m_SkillList[i].Set(m_CardInfo, -1);
 		}
 	}
