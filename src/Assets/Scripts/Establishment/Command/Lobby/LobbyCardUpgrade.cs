@@ -239,6 +239,11 @@ public class LobbyCardUpgrade : MonoBehaviour {
 	/// </summary>
 	/// <param name="_Item">Item.</param>
 	private void onClickExpItem(CardItem_ExpItem _Item) {
+		if (m_BaseUseItemInfo != null && m_BaseUseItemInfo != _Item.Info && OnClickIndex > 0) {
+			// 切换道具时先发送上一个道具的累加
+			RequestTool.Request_CardUpgrade(m_BaseUseItemInfo, OnClickIndex, m_CardInfo);
+			OnClearClick();
+		}
 		OnClickFlag = true;
 		OnClickLastTime = Time.realtimeSinceStartup;
 		OnClickIndex += 1;
