@@ -15,6 +15,7 @@ public class ModelUICamera : MonoBehaviour{
     private const int m_CameraSize = 3; 
 
     private static int nCount = 0;
+    private int m_Slot;
 
     void Awake()
     {
@@ -89,7 +90,7 @@ public class ModelUICamera : MonoBehaviour{
             m_Texture.Release();
         }
 
-        if (nCount > 0)
+        if (nCount > 0 && m_Slot == nCount - 1)
             nCount--;
     }
 
@@ -220,6 +221,7 @@ public class ModelUICamera : MonoBehaviour{
         tObj.transform.localPosition = Vector3.up * 1000 + Vector3.up * 200 * nCount;
         ModelUICamera _obj = tObj.AddComponent<ModelUICamera>();
         _obj.SetModel(_model_id);
+        _obj.m_Slot = nCount;
         nCount++;
         return _obj;
     }
