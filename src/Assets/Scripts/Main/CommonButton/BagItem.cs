@@ -91,6 +91,7 @@ public class BagItem : MonoBehaviour
 		foreach(NGUITexture v in m_NGUITexture)
 		{
 			v.shader = Shader.Find("Unlit/Transparent Colored");
+			v.color = Color.white;
 		}
 	}
 }
