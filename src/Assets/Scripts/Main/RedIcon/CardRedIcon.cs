@@ -54,6 +54,10 @@ public class CardRedIcon : MonoBehaviour
 		{
 			m_Obj.SetActive(ResetFlag(_List));
 		}
+		else if(m_type == CardRedIconType.Upgrade_Evolve_Skill)
+		{
+			m_Obj.SetActive(ResetFlag(_List));
+		}
 		else
 		{
 			m_Obj.SetActive(false);
