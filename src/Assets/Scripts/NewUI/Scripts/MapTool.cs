@@ -23,6 +23,8 @@ public class MapTool {
                 return IsUnlock_Big_LostIsland(_MapID); //是否拜访过龙王
             }else if(_MapTypeSub == (int)eMapTypeSub.Guild) {
                 return IsUnLock_Map_Guild(_MapID);
+            }else if(_MapTypeSub == (int)eMapTypeSub.Nightmare) {
+                return IsUnLock_Map_Nightmare(_MapID);
             }else{
                 return false;
             }
