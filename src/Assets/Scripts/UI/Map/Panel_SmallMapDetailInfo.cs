@@ -210,7 +210,7 @@ public class Panel_SmallMapDetailInfo : MonoBehaviour
         m_EnabledHardBtn.gameObject.SetActive(false);
         m_LimitBtn.gameObject.SetActive(false);
         m_EnabledLimitBtn.gameObject.SetActive(false);
-        return false;
+        return true;
     }
 
     /// <summary>
