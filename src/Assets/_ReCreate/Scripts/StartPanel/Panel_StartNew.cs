@@ -277,9 +277,12 @@ public class Panel_StartNew : MonoBehaviour
 
     private void RequestLogin()
     {
-        m_UserNameInput.Save();
-        m_PasswordInput.Save();
-        m_ServerIPInput.Save();
+        if (m_SaveSetting.isChecked)
+        {
+            m_UserNameInput.Save();
+            m_PasswordInput.Save();
+            m_ServerIPInput.Save();
+        }
         PlayerInfomation.Instance.IsGuest = false;
         PlayerPrefs.Save();
         PlayerInfomation.Instance.UserName = m_UserNameInput.text;
