@@ -113,6 +113,10 @@ public class BossInfoItem : MonoBehaviour
 
     private void InitInfoModelUI(int _ModelUI)
     {
+        if(m_ModelUICamera != null)
+        {
+            Destroy(m_ModelUICamera.gameObject);
+        }
         m_ModelUICamera = ModelUICamera.Create(_ModelUI);
         m_ModelUICamera.SetHolder(m_BossTexture);
     }
@@ -198,7 +202,7 @@ public class BossInfoItem : MonoBehaviour
     void ChangeDelegate(GameObject _Obj)
     {
         MonsterData mondata = IsValidMonster();
-        if(mondata == null)
+        if(mondata == null || !DataManager.Instance.RaidBossData.ContainsKey(mondata.Id))
         {
             return;
         }
