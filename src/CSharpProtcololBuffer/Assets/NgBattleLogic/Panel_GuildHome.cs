@@ -32,14 +32,14 @@ public class Panel_GuildHome : MonoBehaviour
 
         m_IntroModifyBtn.AddClickDelegate(MakeClanIntroDelegate);
         m_DonateBtn.AddClickDelegate(DonateDelegate);
-        m_FurnanceBtn.AddClickDelegate(FurnanceBtnDelegate);
-        m_BattlesBtn.AddClickDelegate(BattlesBtnDelegate);
+        m_FurnanceBtn.AddPreResponder(FurnanceBtnDelegate);
+        m_BattlesBtn.AddPreResponder(BattlesBtnDelegate);
         m_AuctionBtn.AddClickDelegate(AuctionBtnDelegate);
         m_LeaderBoardBtn.AddClickDelegate(LeaderBoardBtnDelegate);
         m_DismissBtn.AddClickDelegate(DismissDelegate);
         m_ShopBtn.AddPreResponder(PreShopDelegate);
         m_ExitBtn.AddClickDelegate(ExitDelegate);
-        m_BossBtn.AddClickDelegate(BossDelegate);
+        m_BossBtn.AddPreResponder(BossDelegate);
         m_LevelUpBtn.AddClickDelegate(levelUpDelegate);
 
         MenuObject.Instance.onClanUpdate += On_ClanInfoUpdate;
