@@ -68,8 +68,8 @@ public class BaseBagItem : MonoBehaviour
         ItemName = info.CardName;
         if (m_BaseItemName != null)
             m_BaseItemName.text = info.CardName;
-        if (m_BaseItemNum != null && info.Count != 0)
-            m_BaseItemNum.text = string.Format("×{0}", info.Count);
+        if (m_BaseItemNum != null && ItemNum != 0)
+            m_BaseItemNum.text = string.Format("×{0}", ItemNum);
     }
 
     private void InitInfo_BagInfo()
