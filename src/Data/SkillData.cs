@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 public class SkillData : BaseData
 {
@@ -20,6 +21,8 @@ public class SkillData : BaseData
         Des = data.Des.Replace("\\n", "\n");
 
         Set(data);
+
+        _id = Id;
     }
     public int Id { get; private set; }
     public string Name { get; private set; }
@@ -73,9 +76,9 @@ public class SkillData : BaseData
         SkillType = int.Parse(itemInfoList[7]);
         SubType = int.Parse(itemInfoList[8]);
         SkillAttribute = int.Parse(itemInfoList[9]);
-        Param1 = float.Parse(itemInfoList[10]);
+        Param1 = float.Parse(itemInfoList[10], CultureInfo.InvariantCulture);
         Param1Add = int.Parse(itemInfoList[11]);
-        Param2 = float.Parse(itemInfoList[12]);
+        Param2 = float.Parse(itemInfoList[12], CultureInfo.InvariantCulture);
         Time = int.Parse(itemInfoList[13]);
 
         UpgradeCost = new List<int>();
@@ -85,7 +88,7 @@ public class SkillData : BaseData
 
         EffectActiveType = int.Parse(itemInfoList[15]);
         EffectType = int.Parse(itemInfoList[16]);
-        EffectParam = float.Parse(itemInfoList[17]);
+        EffectParam = float.Parse(itemInfoList[17], CultureInfo.InvariantCulture);
         EffectTime = int.Parse(itemInfoList[18]);
         ElementType = int.Parse(itemInfoList[19]);
 
