@@ -207,7 +207,7 @@ public class Panel_Mine : MonoBehaviour {
         }
         else if (Result == OperationResponse.Update)
         {
-            if (pInfo.mineID == m_Info.mineID)
+            if (m_Info != null && pInfo.mineID == m_Info.mineID)
             {
                 m_Info = pInfo;
                 for (int i = 0; i < m_MineList.Count; i++)
@@ -246,7 +246,7 @@ public class Panel_Mine : MonoBehaviour {
         {
             for(int i = 0;i< m_MineList.Count;i++)
             {
-                if(m_MineList[i].GetInfo().mineID == m_Info.mineID)
+                if(m_MineList[i].GetInfo().mineID == pInfo.mineID)
                 {
                     m_MineList[i].gameObject.transform.parent = null;
                     Destroy(m_MineList[i].gameObject);
