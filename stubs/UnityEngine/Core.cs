@@ -148,6 +148,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, methodName, new object[0]); }
         public Coroutine StartCoroutine(string methodName, object value) { return Engine.StartCoroutine(this, methodName, new object[] { value }); }
         public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.m_Done = true; }
         public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
         public static void print(object message) { Debug.Log(message); }
     }

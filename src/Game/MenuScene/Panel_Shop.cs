@@ -59,6 +59,7 @@ public class Panel_Shop : MonoBehaviour {
 
     private bool isRefresh = true;
     private long RaidRefreshtime;
+    private Coroutine m_InitShopCoroutine;
     // Use this for initialization
     void Start()
     {
@@ -123,7 +124,8 @@ public class Panel_Shop : MonoBehaviour {
         NGUITools.SetActive(m_RefreshBtn.gameObject, ShopTypeData.IsRefresh == 0 ? false : true);
         mNextRefreshTime = (int)Datas.NextRefreshTime;
         mRefreshNeedGold = ShopTypeData.RefreshCostCount;
-        StartCoroutine(InitShopData(Datas.Items));
+        if (m_InitShopCoroutine != null) { StopCoroutine(m_InitShopCoroutine); }
+        m_InitShopCoroutine = StartCoroutine(InitShopData(Datas.Items));
     }
 
     void OnShopBuy(EShopType Type, int id)
@@ -427,7 +429,8 @@ public class Panel_Shop : MonoBehaviour {
             NGUITools.SetActive(m_RefreshBtn.gameObject, ShopTypeData.IsRefresh == 0 ? false : true);
             mNextRefreshTime = (int)shopdata.NextRefreshTime;
             mRefreshNeedGold = ShopTypeData.RefreshCostCount;
-            StartCoroutine(InitShopData(shopdata.Items));
+            if (m_InitShopCoroutine != null) { StopCoroutine(m_InitShopCoroutine); }
+            m_InitShopCoroutine = StartCoroutine(InitShopData(shopdata.Items));
         }
         else
         {
