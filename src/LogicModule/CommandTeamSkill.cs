@@ -64,6 +64,7 @@ namespace LogicModule
             if (skillLevel < 5)
             {
                 skillLevel++;
+                skillData = DataManager.Instance.SkillData[id + skillLevel - 1];
                 costEnergy = skillData.CostEnergy;
                 cooldownMax = skillData.Cooldown;
             }
