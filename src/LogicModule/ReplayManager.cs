@@ -502,7 +502,7 @@ namespace LogicModule
                 List<Frame> cmdList = replayMap[frameID];
                 foreach (Frame cmd in cmdList)
                 {
-                    Team team = game.teams[cmd.TeamID];
+                    Team team = (cmd.cType == eContrlType.TurnAI || cmd.cType == eContrlType.Summon) ? game.teams[cmd.TeamID] : null;
                     switch (cmd.cType)
                     {
                         case eContrlType.TurnAI:
