@@ -124,7 +124,7 @@ public class Panel_FirstLogin : MonoBehaviour
 
     private void On_LoginOK()
     {
-        if(m_InputInviteFriend != null && m_InputInviteFriend.text == string.Empty)
+        if(m_InputInviteFriend == null || m_InputInviteFriend.text == string.Empty)
         {
             On_InputOK();
         }else
