@@ -55,7 +55,7 @@ internal partial class SessionGameClient : ProtocolGame_ICallbackReceiver
     {
         LogManager.Log_Debug("On_GuildMemberUpdate_Lv" + MemberId + "MemberLv" + MemberLv);
 
-        if (PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
+        if (PlayerInfomation.Instance.Clan != null && PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
         {
             PlayerInfomation.Instance.Clan.MemberList[MemberId].MemberLevel = MemberLv;
 
@@ -75,7 +75,7 @@ internal partial class SessionGameClient : ProtocolGame_ICallbackReceiver
     {
         LogManager.Log_Debug("On_GuildMemberUpdate_Dedicate" + MemberId + "MemberDedicate" + MemberDedicate);
        
-        if (PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
+        if (PlayerInfomation.Instance.Clan != null && PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
         {
             PlayerInfomation.Instance.Clan.MemberList[MemberId].MemberDedicate = MemberDedicate;
             if (PlayerInfomation.Instance.Clan != null && MemberId == PlayerInfomation.Instance.CharacterID)
@@ -93,7 +93,7 @@ internal partial class SessionGameClient : ProtocolGame_ICallbackReceiver
     public void On_GuildMemberUpdate_Job(long MemberId, EGuildJobType MemberJob)
     {
         LogManager.Log_Debug("On_GuildMemberUpdate_Job" + MemberId + "MemberJob" + MemberJob);
-        if (PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
+        if (PlayerInfomation.Instance.Clan != null && PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
         {
             PlayerInfomation.Instance.Clan.MemberList[MemberId].MemberJob = MemberJob;
             if (PlayerInfomation.Instance.Clan != null && MemberId == PlayerInfomation.Instance.CharacterID)
@@ -779,7 +779,7 @@ MenuObject.Instance.On_NoEnoughCoin();
 
     public void On_updatemineOwnerStatus(EServerErrorType result)
     {
-        PanelManagerCtrl.ShowWait();
+        PanelManagerCtrl.HideWait();
         PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(result), null);
     }
 
