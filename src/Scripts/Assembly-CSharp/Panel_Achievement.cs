@@ -93,11 +93,12 @@ public class Panel_Achievement : MonoBehaviour
         {
             if (m_AchievementList[i].GetAchievementData().Id ==  AchievementID)
             {
-                TweenPosition.Begin(m_AchievementList[i].gameObject, 0.2f, new Vector3(-1900, m_AchievementList[i].gameObject.transform.localPosition.y, 0));
+                AchievementItem tItem = m_AchievementList[i];
+                TweenPosition.Begin(tItem.gameObject, 0.2f, new Vector3(-1900, tItem.gameObject.transform.localPosition.y, 0));
                 yield return new WaitForSeconds(0.2f);
-                m_AchievementList[i].gameObject.transform.parent = null;
-                Destroy(m_AchievementList[i].gameObject);
-                m_AchievementList.RemoveAt(i);
+                tItem.gameObject.transform.parent = null;
+                Destroy(tItem.gameObject);
+                m_AchievementList.Remove(tItem);
                 break;
             }
         }
