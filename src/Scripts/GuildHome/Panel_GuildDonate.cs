@@ -45,7 +45,7 @@ public class Panel_GuildDonate : MonoBehaviour
     void UpdateState()
     {
         DateTime time = new DateTime(1970, 1, 1).AddSeconds(PlayerInfomation.Instance.Clan.MyDonateTime);
-        if (time.Date == DateTime.Now.Date)
+        if (time.Date == SyncTime.GetSystemTime().Date)
         {
             PlayerInfomation.Instance.GuildDonateLeftNum = 0;
         }
