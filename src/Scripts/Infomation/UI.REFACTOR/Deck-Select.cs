@@ -93,6 +93,7 @@ public class CardSelectPanel : MonoBehaviour
             if (idx < m_Items.Count)
             {
                 m_Items[idx].Set(info);
+                m_Items[idx].gameObject.SetActive(CardAttackType.ContainsKey(info.Data.Element) && CardTool.IsCardType(info, m_CardType));
             }
             else
             {
