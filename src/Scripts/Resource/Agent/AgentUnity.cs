@@ -166,7 +166,7 @@ public class AgentUnity : MonoBehaviour
                     return;
                 }
             }
-            m_SkillVFXPrefab.Add(_ag.baseSkill.skillId, VFXManager.Instance.bulletVFX[_ag.baseSkill.skillId]);
+            m_SkillVFXPrefab.Add(_ag.baseSkill.skillId, VFXManager.Instance.bulletVFX[0]);
             transform.position = MainGameUnity.instance.clientPosition(_ag.position);
             if (DataManager.Instance.CardData[_ag.cardId].LinkType == 0)
             {
