@@ -27,7 +27,8 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
+        Dictionary<string, float> m_Floats = new Dictionary<string, float>();
+        internal Material Copy() { Material m = (Material)CloneAsset(); m.m_Floats = new Dictionary<string, float>(m_Floats); return m; }
         public float GetFloat(string propertyName) { float v; m_Floats.TryGetValue(propertyName, out v); return v; }
         public void SetFloat(string propertyName, float value) { m_Floats[propertyName] = value; }
     }
@@ -53,7 +54,17 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material[] m_Materials = new Material[0];
-        public Material[] sharedMaterials { get { return m_Materials; } set { m_Materials = value; } }
+        bool m_OwnMaterials;
+        public Material[] sharedMaterials { get { return m_Materials; } set { m_Materials = value; m_OwnMaterials = false; } }
+        // this renderer's own copies, made on first use
+        public Material[] materials
+        {
+            get
+            {
+                if (!m_OwnMaterials) { m_Materials = Array.ConvertAll(m_Materials, m => m == null ? null : m.Copy()); m_OwnMaterials = true; }
+                return m_Materials;
+            }
+        }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
     public class MeshRenderer : Renderer { }

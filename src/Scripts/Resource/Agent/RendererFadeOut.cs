@@ -16,7 +16,7 @@ public class RendererFadeOut : MonoBehaviour
         float alpha = timeToFadeOut > 0f ? Mathf.Clamp01(1f - m_Elapsed / timeToFadeOut) : 0f;
         foreach (Renderer r in GetComponentsInChildren<Renderer>())
         {
-            foreach (Material m in r.sharedMaterials)
+            foreach (Material m in r.materials)
             {
                 if (m != null)
                 {
