@@ -86,7 +86,7 @@ namespace UnityEngine
 
     public class ParticleEmitter : Component { public bool emit { get; set; } }
     public class ParticleSystem : Component { public bool enableEmission { get; set; } }
-    public class AudioSource : Behaviour { }
+    public class AudioSource : Behaviour { public float volume { get; set; } = 1f; }
 
     public class Light : Behaviour
     {

@@ -31,6 +31,10 @@ public class SoundManager : MonoBehaviour
         set
         {
             m_MusicVolume = value;
+            if (m_Music != null)
+            {
+                m_Music.volume = value;
+            }
             if (value > 0f)
             {
                 m_OldMusicVolume = value;
@@ -67,6 +71,7 @@ public class SoundManager : MonoBehaviour
         }
         StopMusic();
         m_Music = Play(name, gameObject, loop);
+        m_Music.volume = m_MusicVolume;
     }
 
     public void StopMusic()
