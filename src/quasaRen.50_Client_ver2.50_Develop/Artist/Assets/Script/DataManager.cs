@@ -400,7 +400,7 @@ public class DataManager
         {
             CardData[_data.Key].Set(_data.Value);
         }
-        bool _newBattle = false;
+        HashSet<int> _clearedBattles = new HashSet<int>();
         foreach (KeyValuePair<int, SBattlesData> _data in allBattleData.battleDataMap)
         {
             //wave info
@@ -408,10 +408,9 @@ public class DataManager
             {
                 BattleData[_data.Value.CombatID] = new BattleData(_data.Value.CombatID);
             }
-            if (!_newBattle)
+            if (_clearedBattles.Add(_data.Value.CombatID))
             {
                 BattleData[_data.Value.CombatID].Waves.Clear();
-                _newBattle = true;
             }
             BattleWaveData[_data.Key] = new BattleWaveData(_data.Value);
             BattleData[_data.Value.CombatID].Waves.Add(_data.Key);
