@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;
 using System.Reflection;
 using System.Linq;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -137,7 +138,7 @@ public class DataSet
                 {
                     List<int> _intList = new List<int>();
 
-                    for (int i = _info.attr.offset; i <= _info.attr.offsetEnd  && i < _lst.Length; i++)
+                    for (int i = _info.attr.offset; i <= _info.attr.offsetEnd  && i < _lst.Length; i += _info.attr.step)
                     {
                         string number = _lst[i];
                         if (number == string.Empty)
@@ -199,7 +200,7 @@ public class DataSet
                         {
                             number = "0";
                         }
-                        _info.prop.SetValue(_ds, float.Parse(number), null);
+                        _info.prop.SetValue(_ds, float.Parse(number, CultureInfo.InvariantCulture), null);
                     };
             }
             else if (item.PropertyType == typeof(bool))    // bool
@@ -250,7 +251,7 @@ public class DataSet
                         {
                             number = "0";
                         }
-                        _dict[i - _info.attr.offset] = float.Parse(number);
+                        _dict[i - _info.attr.offset] = float.Parse(number, CultureInfo.InvariantCulture);
                     }
                     _info.prop.SetValue(_ds, _dict, null);
                 };
