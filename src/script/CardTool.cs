@@ -183,7 +183,7 @@ public class CardTool
             UseItemInfo Info = KV.Value;
             if (Info.ItemType == 22)
             {
-                UseItemInfoDict.Add(Info.ID, Slot);
+                UseItemInfoDict[Info.ID] = Slot;
             }
         }
 
