@@ -139,6 +139,7 @@ public class CardItem : MonoBehaviour
         foreach (NGUITexture texture in textures)
         {
             texture.shader = Shader.Find("Unlit/Transparent Colored");
+            texture.color = Color.white;
         }
     }
 
