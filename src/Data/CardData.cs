@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System;
 
 public class CardData : BaseData
@@ -87,19 +88,19 @@ public class CardData : BaseData
         AttackRange = int.Parse(itemInfoList[7]);
         AttackInterval = int.Parse(itemInfoList[8]);
 
-        HP          = float.Parse(itemInfoList[9]);
-        ATK         = float.Parse(itemInfoList[10]);
-        DEF         = float.Parse(itemInfoList[11]);
-        MATK        = float.Parse(itemInfoList[12]);
-        MDEF        = float.Parse(itemInfoList[13]);
-        CRT         = float.Parse(itemInfoList[14]);
-        DODGE       = float.Parse(itemInfoList[15]);
+        HP          = float.Parse(itemInfoList[9], CultureInfo.InvariantCulture);
+        ATK         = float.Parse(itemInfoList[10], CultureInfo.InvariantCulture);
+        DEF         = float.Parse(itemInfoList[11], CultureInfo.InvariantCulture);
+        MATK        = float.Parse(itemInfoList[12], CultureInfo.InvariantCulture);
+        MDEF        = float.Parse(itemInfoList[13], CultureInfo.InvariantCulture);
+        CRT         = float.Parse(itemInfoList[14], CultureInfo.InvariantCulture);
+        DODGE       = float.Parse(itemInfoList[15], CultureInfo.InvariantCulture);
 
-        HPBase      = float.Parse(itemInfoList[16]);
-        ATKBase     = float.Parse(itemInfoList[17]);
-        DEFBase     = float.Parse(itemInfoList[18]);
-        MATKBase    = float.Parse(itemInfoList[19]);
-        MDEFBase    = float.Parse(itemInfoList[20]);
+        HPBase      = float.Parse(itemInfoList[16], CultureInfo.InvariantCulture);
+        ATKBase     = float.Parse(itemInfoList[17], CultureInfo.InvariantCulture);
+        DEFBase     = float.Parse(itemInfoList[18], CultureInfo.InvariantCulture);
+        MATKBase    = float.Parse(itemInfoList[19], CultureInfo.InvariantCulture);
+        MDEFBase    = float.Parse(itemInfoList[20], CultureInfo.InvariantCulture);
 
         Attribute = new Dictionary<int, float>();
         if (itemInfoList[21].Length > 0)
@@ -108,7 +109,7 @@ public class CardData : BaseData
             for (int i = 0; i < tmpVal.Length; i += 2)
             {
                 int key = int.Parse(tmpVal[i]);
-                float val = float.Parse(tmpVal[i + 1]);
+                float val = float.Parse(tmpVal[i + 1], CultureInfo.InvariantCulture);
                 Attribute[key] = val;
             }
         }

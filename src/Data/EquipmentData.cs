@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System;
 
 public class EquipmentData : BaseData
@@ -51,19 +52,19 @@ public class EquipmentData : BaseData
         EquipType = EParse(itemInfoList[3]);
         Rarity = EParse(itemInfoList[4]);
 
-        HP = float.Parse(itemInfoList[5]);
-        ATK = float.Parse(itemInfoList[6]);
-        DEF = float.Parse(itemInfoList[7]);
-        MATK = float.Parse(itemInfoList[8]);
-        MDEF = float.Parse(itemInfoList[9]);
-        CRT = float.Parse(itemInfoList[10]);
-        DODGE = float.Parse(itemInfoList[11]);
+        HP = float.Parse(itemInfoList[5], CultureInfo.InvariantCulture);
+        ATK = float.Parse(itemInfoList[6], CultureInfo.InvariantCulture);
+        DEF = float.Parse(itemInfoList[7], CultureInfo.InvariantCulture);
+        MATK = float.Parse(itemInfoList[8], CultureInfo.InvariantCulture);
+        MDEF = float.Parse(itemInfoList[9], CultureInfo.InvariantCulture);
+        CRT = float.Parse(itemInfoList[10], CultureInfo.InvariantCulture);
+        DODGE = float.Parse(itemInfoList[11], CultureInfo.InvariantCulture);
 
-        HPBase = float.Parse(itemInfoList[12]);
-        ATKBase = float.Parse(itemInfoList[13]);
-        DEFBase = float.Parse(itemInfoList[14]);
-        MATKBase = float.Parse(itemInfoList[15]);
-        MDEFBase = float.Parse(itemInfoList[16]);
+        HPBase = float.Parse(itemInfoList[12], CultureInfo.InvariantCulture);
+        ATKBase = float.Parse(itemInfoList[13], CultureInfo.InvariantCulture);
+        DEFBase = float.Parse(itemInfoList[14], CultureInfo.InvariantCulture);
+        MATKBase = float.Parse(itemInfoList[15], CultureInfo.InvariantCulture);
+        MDEFBase = float.Parse(itemInfoList[16], CultureInfo.InvariantCulture);
 
         Attribute = new Dictionary<int, float>();
         if (itemInfoList[17].Length > 0)
@@ -72,7 +73,7 @@ public class EquipmentData : BaseData
             for (int i = 0; i < tmpVal.Length; i += 2)
             {
                 int key = int.Parse(tmpVal[i]);
-                float val = float.Parse(tmpVal[i + 1]);
+                float val = float.Parse(tmpVal[i + 1], CultureInfo.InvariantCulture);
                 Attribute[key] = val;
             }
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System;
 
 public class ModelData : BaseData
@@ -40,7 +41,7 @@ public class ModelData : BaseData
         PersonalGroup = itemInfoList[2];
         PublicGroup = itemInfoList[3];
 
-        ModelSize = float.Parse(itemInfoList[4]);
+        ModelSize = float.Parse(itemInfoList[4], CultureInfo.InvariantCulture);
 
         AnimData = new List<AnimationData>();
         for (int i = 0; i < 5; ++i)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 public class MonsterData : BaseData
 {
@@ -68,7 +69,7 @@ public class MonsterData : BaseData
         CardName = itemInfoList[2];
         Level = int.Parse(itemInfoList[3]);
 
-        Size = float.Parse(itemInfoList[4]);
+        Size = float.Parse(itemInfoList[4], CultureInfo.InvariantCulture);
         if (Size == 0)
             Size = 1.0f;
 
