@@ -121,7 +121,7 @@ public class HomeEquipmentUpgradeStarItem : MonoBehaviour
 	{
 		bool isMaxStar = this.m_EquipmentInfo.IsMaxStar;
 		this.m_UpgradeStarBtn.isEnabled = !isMaxStar;
-		this.Hide(!isMaxStar);
+		this.Hide(isMaxStar);
 	}
 
 	private void UpgradeStarDelegate(GameObject _Obj)
