@@ -184,7 +184,7 @@ public class JobsLockedModesTests
     }
 }
 
-// Job 20, the star chests: a chapter's stars (its stages won, as the server holds them) open its chests, each
+// The star chests: a chapter's stars (its stages won, as the server holds them) open its chests, each
 // claimed once; a chest needing more stars cannot be claimed; the chapter won, its stages still open.
 public class JobsStarRewardTests
 {

@@ -32,7 +32,7 @@ public class JobsCardsTests
         return button.Substring(1, button.IndexOf(']') - 1);
     }
 
-    // Job 11: the hero list shows the cards held and the shards of the others, filters by position, and composes a card
+    // The hero list shows the cards held and the shards of the others, filters by position, and composes a card
     // of enough shards
     [Fact]
     public void HeroListFiltersAndComposesACardOfItsShards()
@@ -55,7 +55,7 @@ public class JobsCardsTests
         Assert.Contains("Kira [ffffff]+ 1[-]", composed.Substring(0, composed.IndexOf("== NewCard_Dlg")));
     }
 
-    // Job 11, too few shards: the item opens the card's details instead, and the shards stay
+    // Too few shards: the item opens the card's details instead, and the shards stay
     [Fact]
     public void TooFewShardsComposeNothing()
     {
@@ -69,7 +69,7 @@ public class JobsCardsTests
         Assert.Contains("[ffD000]10[-]/30", list);   // Zed's shards, all still there
     }
 
-    // Job 12: Brock's details, the upgrade tab; a small exp potion (100 exp) takes him past levels 1, 2 and 3
+    // Brock's details, the upgrade tab; a small exp potion (100 exp) takes him past levels 1, 2 and 3
     // (cardlevel.basic 4, 16 and 36), and two big ones (2000) past level 10 (level n asks 4n²) for a player at level 18
     [Fact]
     public void ExpPotionLevelsACardUp()
@@ -91,7 +91,7 @@ public class JobsCardsTests
         Assert.Contains("  [m_AdvanceBtn]\n", advance);   // the tab only: he has no next form to advance to
     }
 
-    // Job 13: Ares at level 10 with 5 evolve stones, 10 of his shards and 5000 coin (Evolvestone.Sheet1) evolves into Ares+
+    // Ares at level 10 with 5 evolve stones, 10 of his shards and 5000 coin (Evolvestone.Sheet1) evolves into Ares+
     [Fact]
     public void EvolveTurnsTheCardIntoItsNextForm()
     {
@@ -113,7 +113,7 @@ public class JobsCardsTests
         Assert.Contains("15500", evolved);   // 5000 coin
     }
 
-    // Job 13, the star: Luna's 10 shards (CardStar.cardstar star 1) raise her to two stars
+    // The star: Luna's 10 shards (CardStar.cardstar star 1) raise her to two stars
     [Fact]
     public void ShardsRaiseTheCardsStar()
     {
@@ -132,7 +132,7 @@ public class JobsCardsTests
         Assert.Contains("HP: [ffffff]1328[-]", star);   // star 2's PowerUp 1.1 on her own 1000 (and equipment's 228)
     }
 
-    // Job 14: Luna at level 5 levels her first skill with a skill point and coin
+    // Luna at level 5 levels her first skill with a skill point and coin
     [Fact]
     public void SkillPointLevelsASkillUp()
     {
@@ -147,7 +147,7 @@ public class JobsCardsTests
         Assert.Contains("20400", up);   // skill.Basic UpgradeCost of her first skill: 100 coin
     }
 
-    // Job 14, without skill points: the server refuses and the skill stays
+    // Without skill points: the server refuses and the skill stays
     [Fact]
     public void NoSkillPointsNoSkillLevel()
     {
@@ -166,7 +166,7 @@ public class JobsCardsTests
         Assert.Contains("20500", refused);
     }
 
-    // Job 15: red fruits (+10 ATK each) raise Brock's ATK boost up to its cap at level 1 (100 x 0.25)
+    // Red fruits (+10 ATK each) raise Brock's ATK boost up to its cap at level 1 (100 x 0.25)
     [Fact]
     public void DevilFruitsRaiseAnAttributeUpToItsCap()
     {
@@ -183,7 +183,7 @@ public class JobsCardsTests
         Assert.Contains("  ATK: [ffffff]131[-]", fed);
     }
 
-    // Job 16: where to get Brock's shards: the find-way dialog lists the sources of searchmaterail.basic and opens one;
+    // Where to get Brock's shards: the find-way dialog lists the sources of searchmaterail.basic and opens one;
     // a fruit the guest has none of shows its tooltip
     [Fact]
     public void FindWayListsWhereShardsComeFromAndOpensThem()

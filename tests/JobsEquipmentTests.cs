@@ -2,11 +2,11 @@ extern alias server;
 using System.Linq;
 using Xunit;
 
-// Issue N: equipment (job 17), the backpack (job 18), teams (job 19) and hired cards (job 41), each through the
+// Equipment, the backpack, teams and hired cards, each through the
 // player and the server stand-in from a new guest on the home screen.
 public class JobsEquipmentTests
 {
-    // Job 18: the backpack lists what the account holds; selling a stack pays its price (20 a small exp potion)
+    // The backpack lists what the account holds; selling a stack pays its price (20 a small exp potion)
     // times the count in coin.
     [Fact]
     public void BackpackSellsAnItemForCoin()
@@ -30,7 +30,7 @@ public class JobsEquipmentTests
         Assert.Contains("[m_AllBtn] (on)", screen);
     }
 
-    // Job 17: a card's equipment levels up for coin (100 from level 1, 200 from level 2, 300 from 3) up to the
+    // A card's equipment levels up for coin (100 from level 1, 200 from level 2, 300 from 3) up to the
     // player's level; auto level-up goes as far as the coin allows, and is refused with its message when none is left,
     // or past the player's level.
     [Fact]
@@ -60,7 +60,7 @@ public class JobsEquipmentTests
         Assert.Contains(TestGame.Refusal(EServerErrorType.EST_LEVEL_LIMIT), TestGame.Do(player, "click m_UpgradeBtn", "wait 2"));   // no further than the player's level
     }
 
-    // Job 17: at its limit level (10) with five Iron Sword Shards and 2000 coin, the Iron Sword evolves into the
+    // At its limit level (10) with five Iron Sword Shards and 2000 coin, the Iron Sword evolves into the
     // Steel Sword, shown in EquipmentEvolveSuccess_Dlg.
     [Fact]
     public void EquipmentEvolvesWithItsMaterials()
@@ -76,7 +76,7 @@ public class JobsEquipmentTests
         Assert.Contains("Steel Sword", screen);
     }
 
-    // Job 17: a star takes the next entry of StarMaterial (two Iron Sword Shards for the first, four for the second);
+    // A star takes the next entry of StarMaterial (two Iron Sword Shards for the first, four for the second);
     // without enough the server refuses it.
     [Fact]
     public void EquipmentStarTakesItsMaterials()
@@ -95,7 +95,7 @@ public class JobsEquipmentTests
         Assert.Contains("Not enough shards.", screen);
     }
 
-    // Job 17: level up all from the card's screen: each piece a level at a time while the coin lasts
+    // Level up all from the card's screen: each piece a level at a time while the coin lasts
     // (five pieces at 100 each from level 1 take the 500 coin).
     [Fact]
     public void AllEquipmentOfACardLevelsUp()
@@ -108,7 +108,7 @@ public class JobsEquipmentTests
         Assert.Equal(5, System.Text.RegularExpressions.Regex.Matches(screen, "Lv.2").Count);
     }
 
-    // Job 19: the arena's defence deck (PVPTeamItem, TeamCardSet_Dlg): taking a card out and confirming saves the
+    // The arena's defence deck (PVPTeamItem, TeamCardSet_Dlg): taking a card out and confirming saves the
     // deck on the server, and the team power drops, also after a new start; the best-power button (m_Auto) puts the
     // strongest cards back. A Kira held is offered too (attack type 1).
     // The arena is a lobby building: the player has no command to touch one, so the test raises the touch's event.
@@ -144,7 +144,7 @@ public class JobsEquipmentTests
         Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(TestGame.Do(player, "click m_ReplaceBtn", "wait 2"), @"\[R\d+_E\d+_L\d+_I0\d\]").Count);
     }
 
-    // Job 41: a new guest at the guild's level makes a guild and lends a card on its hire tab (the card set dialog
+    // A new guest at the guild's level makes a guild and lends a card on its hire tab (the card set dialog
     // lists the cards of elements 0 and 1: the three heroes). Recalled at once, it is refused with its message and nothing is paid;
     // recalled an hour later it brings two half hours' time money (its level x 10 coin each on the server stand-in),
     // shown in EmployAccumMoney_Dlg and paid in coin.

@@ -40,7 +40,7 @@ public class JobsGuildTests
     }
 
     [Fact]
-    public void Job36_EntryJoinAndCreate()
+    public void EntryJoinAndCreate()
     {
         Player p = TestGame.AtHome("Guild36a");
         Assert.Contains("Guilds open at level 16.", TapGuildBuilding(p, "Guilds open at level 16."));
@@ -90,7 +90,7 @@ public class JobsGuildTests
     }
 
     [Fact]
-    public void Job37_GuildHomeDescriptionHistoryAndDisband()
+    public void GuildHomeDescriptionHistoryAndDisband()
     {
         Player p = GuildLeader("Guild37a", "Home37");
         string screen = TestGame.Do(p, "show");
@@ -129,7 +129,7 @@ public class JobsGuildTests
     }
 
     [Fact]
-    public void Job38_MembersApplicantsHandOverAndQuit()
+    public void MembersApplicantsHandOverAndQuit()
     {
         Player p = GuildLeader("Guild38a", "Home38");
         Applicant("Guild38b");
@@ -177,7 +177,7 @@ public class JobsGuildTests
     }
 
     [Fact]
-    public void Job39_DonateLevelUpAndLivenessBoxes()
+    public void DonateLevelUpAndLivenessBoxes()
     {
         Player p = GuildLeader("Guild39a", "Home39");
         string screen = TestGame.Do(p, "click m_DonateBtn", "wait 1");
@@ -213,7 +213,7 @@ public class JobsGuildTests
     // The guild shop is Shop_Panel's guild tab (EST_DMons), opened from the lobby's shop building; it sells for the
     // member's contribution, which a donation gives.
     [Fact]
-    public void Job39_GuildShopSellsForContribution()
+    public void GuildShopSellsForContribution()
     {
         Player p = GuildLeader("Guild39s", "Shop39");
         lock (server::World.Lock) Me.Player.Gold += 100;
@@ -238,7 +238,7 @@ public class JobsGuildTests
     // No first-commit screen sends the guild 'myst' war's requests: the test sends its GetInfo as a screen would,
     // and the answer comes back through the wired receiver to its MenuObject event (or the error popup).
     [Fact]
-    public void Job40_GuildMystReceiverIsWired()
+    public void GuildMystReceiverIsWired()
     {
         Player p = GuildLevelGuest("Guild40a");
         GuildMyst_FightInfo got = null;

@@ -20,7 +20,7 @@ public class JobsHomeTests
         return s_Player;
     }
 
-    // Job 5: the home screen and the top bar show the player; a top-bar tab opens its screen and back returns home.
+    // The home screen and the top bar show the player; a top-bar tab opens its screen and back returns home.
     [Fact]
     public void HomeAndTopBarShowThePlayerAndOpenTheirScreens()
     {
@@ -36,7 +36,7 @@ public class JobsHomeTests
         Assert.Contains("== Home_Panel", TestGame.Until(player, "== Home_Panel", "click HomeRoleLobby_Panel/m_BackBtn"));
     }
 
-    // Job 6: the VIP screen shows the progress, the recharge list of charge.android and, paged, the privileges;
+    // The VIP screen shows the progress, the recharge list of charge.android and, paged, the privileges;
     // a purchase goes to the billing stand-in, which leaves it unpaid: no gold, no success message. A recharge paid
     // elsewhere raises the VIP level: VipUpgrade_Dlg lists the new privileges.
     [Fact]
@@ -62,7 +62,7 @@ public class JobsHomeTests
         Assert.DoesNotContain("== VipUpgrade_Dlg", TestGame.Do(player, "click VipUpgrade_Dlg/m_CloseBtn", "wait 1"));
     }
 
-    // Job 34 (its lists): the level-up and online reward lists the server sends after login reach the player model,
+    // The level-up and online reward lists the server sends after login reach the player model,
     // each level reward still to reach at level 1 and each online reward still to earn.
     [Fact]
     public void LevelUpAndOnlineRewardListsReachThePlayerModel()
@@ -75,7 +75,7 @@ public class JobsHomeTests
         Assert.False(PlayerInfomation.Instance.OnlineRewardInfo.rewardinfo[1].OnlineOneRewardInfoSimple.getflag);
     }
 
-    // Job 7: the touchstone turns 10 gold into 1000 coin; hope is bought back for 20 gold through the VIP helper's
+    // The touchstone turns 10 gold into 1000 coin; hope is bought back for 20 gold through the VIP helper's
     // confirmation.
     [Fact]
     public void TouchstoneTurnsGoldIntoCoinAndHopeIsBoughtBack()
@@ -101,7 +101,7 @@ public class JobsHomeTests
         Assert.Equal(10, PlayerInfomation.Instance.Gold);
     }
 
-    // Job 7, refused: without enough gold the server refuses and the screen says so; the coin stays (a guest of its own).
+    // Refused: without enough gold the server refuses and the screen says so; the coin stays (a guest of its own).
     [Fact]
     public void TouchstoneIsRefusedWithoutEnoughGold()
     {
@@ -119,7 +119,7 @@ public class JobsHomeTests
     }
 }
 
-// Job 34 with a guest of its own: the first won stage's exp crosses the level (playerlevel.level: 5 at level 1) and raises
+// The first won stage's exp crosses the level (playerlevel.level: 5 at level 1) and raises
 // it on the server; after the match end (and its first-clear card) OK opens LevelUp_Dlg with the old and new level and hope.
 public class JobsHomeTestsLevelUp
 {
@@ -137,7 +137,7 @@ public class JobsHomeTestsLevelUp
     }
 }
 
-// Job 47 with a guest of its own: the More menu on the top bar, the options kept in the PlayerPrefs file, the
+// The More menu on the top bar, the options kept in the PlayerPrefs file, the
 // support links handed to the system browser, the notifications the server may push (kept with the character), and quit.
 public class JobsHomeTestsOptions
 {

@@ -22,7 +22,7 @@ public class JobsProgressTests
         lock (server::World.Lock) act(server::World.Characters().First(a => a.Player.Nickname == nickname).Session);
     }
 
-    // Job 28: the level board ranks the characters the server holds; a row opens the card tips with that player's team;
+    // The level board ranks the characters the server holds; a row opens the card tips with that player's team;
     // the combat board ranks by team strength; the arena, guild, contribution and mine boards rank every character (the
     // guild board every guild, a row opening the guild's tips), not only the player's own row.
     [Fact]
@@ -54,7 +54,7 @@ public class JobsProgressTests
         Assert.Contains("[item1]", Screen(TestGame.Do(player, "click m_MineCollectionBtn", "wait 2"), "LeaderBoard_Panel"));
     }
 
-    // Job 29: the welcome gift mail (mail.Sheet1 "Gift") opens in MailDetail_Dlg; taking it puts the potion into the bag
+    // The welcome gift mail (mail.Sheet1 "Gift") opens in MailDetail_Dlg; taking it puts the potion into the bag
     // and the mail leaves the list. The mailbox opens from the lobby's mail building.
     [Fact]
     public void MailAttachmentIsTakenIntoTheBag()
@@ -84,7 +84,7 @@ public class JobsProgressTests
         Assert.DoesNotContain("You received", Screen(after, "HomeMail_Dlg"));
     }
 
-    // Job 30: Achievement_Dlg shows the server's progress ("Own 5 heroes" counts the hero cards, not their shards); when
+    // Achievement_Dlg shows the server's progress ("Own 5 heroes" counts the hero cards, not their shards); when
     // the coin reaches 10000 "Own 10000 coins" completes and its gold is taken.
     [Fact]
     public void AchievementCompletesAndItsRewardIsTaken()
@@ -105,7 +105,7 @@ public class JobsProgressTests
         Assert.Contains("  40\n", after);   // gold 10 + 30
     }
 
-    // Job 31: a new player enters the inviter's code (the character id PlayerInformation_Dlg shows) when naming the
+    // A new player enters the inviter's code (the character id PlayerInformation_Dlg shows) when naming the
     // character; the inviter's Invite_Dlg then counts 1/1 and its gold is taken. A wrong code is refused.
     [Fact]
     public void InviteCodeCountsForTheInviterWhoTakesTheReward()
@@ -132,7 +132,7 @@ public class JobsProgressTests
         Assert.Contains("  60\n", TestGame.Do(back, "click m_GetBtn", "wait 2"));   // gold 10 + 50
     }
 
-    // Job 32: DayMission_Dlg lists the day's missions with progress; after three campaign wins (as the battle server
+    // DayMission_Dlg lists the day's missions with progress; after three campaign wins (as the battle server
     // counts them) the first is finished and its coin and exp are taken.
     [Fact]
     public void DailyMissionIsFinishedAndClaimed()
@@ -152,7 +152,7 @@ public class JobsProgressTests
         Assert.Equal(7, PlayerInfomation.Instance.Level);   // its 50 exp: levels 1 to 6 need 5 to 10
     }
 
-    // Job 33: DailyReward_Dlg lists the month's rewards; day 1 is signed for in DailyRewardReceive_Dlg and its shards
+    // DailyReward_Dlg lists the month's rewards; day 1 is signed for in DailyRewardReceive_Dlg and its shards
     // shown as new; day 2 cannot be taken the same day.
     [Fact]
     public void DailySignInTakesTheDaysRewardOnce()

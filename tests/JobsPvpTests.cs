@@ -119,7 +119,7 @@ public class JobsPvpTests
     }
 }
 
-// Job 27 (mines): a guest raised to the mines' level finds a mine, holds it with a card, and an hour later collects its
+// A guest raised to the mines' level finds a mine, holds it with a card, and an hour later collects its
 // fruit and leaves it; a second mine is refused while the first is not held. Another character's public mine is
 // found, won in a battle and reported, then one of the world's held by nobody; an invitation to share one is accepted
 // with a card.

@@ -2,7 +2,7 @@ extern alias server;
 using System.Linq;
 using Xunit;
 
-// Issue L: the shop, quick-buy, luck draw and the events hub, each from the home screen to its result on screen,
+// The shop, quick-buy, luck draw and the events hub, each from the home screen to its result on screen,
 // through the player and the server stand-in.
 public class JobsShopTests
 {
@@ -23,7 +23,7 @@ public class JobsShopTests
         lock (server::World.Lock) return server::World.ByNickname(nickname).Items.Where(i => i.ID == 9999).Sum(i => i.count);
     }
 
-    // Job 8: the shop opens from the spending event's Go on its VIP tab (list from the server, built from the shop
+    // The shop opens from the spending event's Go on its VIP tab (list from the server, built from the shop
     // tables); a VIP item is refused below its VIP level; the lost-island tab's refresh is refused without gold, then
     // restocks for 20 gold, and its item is refused without honor, then sold for the honor Lost Island pays; after a
     // recharge the VIP item is bought: gold taken, one fewer left, the item in the bag.
@@ -61,7 +61,7 @@ public class JobsShopTests
         Assert.Equal(tickets + 10, SweepTickets("Shopper8"));
     }
 
-    // Job 9: in the card level-up screen a small exp potion the bag lacks opens BuyItem_Dlg; its count buttons set how
+    // In the card level-up screen a small exp potion the bag lacks opens BuyItem_Dlg; its count buttons set how
     // many (no more than the gold pays for at 10 each); the confirmed purchase takes the gold and brings that many,
     // shown on the level-up tab.
     [Fact]
@@ -80,7 +80,7 @@ public class JobsShopTests
         Assert.Equal(4, PlayerInfomation.Instance.ItemBagData.Values.Where(i => i.ID == 21001).Sum(i => i.Count));
     }
 
-    // Job 9, refused: with no gold the dialog still offers one, and the server refuses it
+    // Refused: with no gold the dialog still offers one, and the server refuses it
     [Fact]
     public void QuickBuyIsRefusedWithoutEnoughGold()
     {
@@ -106,7 +106,7 @@ public class JobsShopTests
         return player;
     }
 
-    // Job 10: the luck draw opens from the summoning event's Go with its bags and free draws; the free coin draw plays
+    // The luck draw opens from the summoning event's Go with its bags and free draws; the free coin draw plays
     // the summon effect, then shows what the server drew (a hero or shards) and adds it; the free count goes down and its
     // timer starts; a ten-draw for gold is refused without the gold.
     [Fact]
@@ -141,7 +141,7 @@ public class JobsShopTests
         }
     }
 
-    // Job 35: the events hub lists the events the server runs; the month card shows its daily moneys; the event shop
+    // The events hub lists the events the server runs; the month card shows its daily moneys; the event shop
     // refuses without enough gold, then sells (gold taken, the count bought up), and sells for the arena's coin; the
     // gold-spending event's step is claimed (its coins added).
     [Fact]

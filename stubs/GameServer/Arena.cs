@@ -5,7 +5,7 @@
 // fight against a better rank swaps the two ranks. A rank earns arena money (mpvp) by the hour (no table ships: the
 // stand-in pays 110 less ten a rank, at least 10), kept until claimed; a won fight that takes a better rank is
 // rewarded by mail (mail.Sheet1 Arena Reward) with an hour's arena money of the new rank. Each fight leaves a report,
-// with the replay the client sent, for both sides (job 26).
+// with the replay the client sent, for both sides.
 using System;
 using System.Collections.Generic;
 using System.Linq;

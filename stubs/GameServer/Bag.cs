@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the backpack (job 18). Selling takes the whole stack of each slot named for
+// Stand-in for the game's servers: the backpack. Selling takes the whole stack of each slot named for
 // its Props.General price times the count, paid in coin.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the cards (jobs 11-15): compose a card of its shards, level it up with exp items,
+// Stand-in for the game's servers: the cards: compose a card of its shards, level it up with exp items,
 // evolve it and raise its star, level its skills with skill points, feed it devil fruits. Each answer is computed
 // from the account's cards and items and the shipped tables; the changed items go out before the answer.
 using System;

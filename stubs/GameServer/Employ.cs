@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: hired cards (job 41). A guild member lends cards of the card bag (as many as
+// Stand-in for the game's servers: hired cards. A guild member lends cards of the card bag (as many as
 // VIP.NewVip EmployeMaxNum allows), seen by the guild's other members, and recalls one after half an hour at the
 // earliest, collecting in coin what it earned: its hire money so far and its time money. No table ships the prices:
 // a lent card earns its level x 10 coin each half hour and costs its level x 100 to hire. What a member has to do with

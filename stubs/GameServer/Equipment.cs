@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: a card's equipment (job 17). Each card wears the five pieces Equipmentcard.Sheet1
+// Stand-in for the game's servers: a card's equipment. Each card wears the five pieces Equipmentcard.Sheet1
 // gives its series, on parts 5-9. Levelling costs coin (Equipmentevolve LevelupMoney times the level's
 // Equipmentevolve.levelup Money) and stops at the player's level; evolving and stars take the materials and coin
 // of Equipmentevolve.Sheet1 from the bags.

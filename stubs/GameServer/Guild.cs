@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the guilds of all accounts (jobs 36-39): list, search, create, join and the
+// Stand-in for the game's servers: the guilds of all accounts: list, search, create, join and the
 // leader's answer, the guild's data, description, quit and disband, history, members' jobs, donations, and the energy
 // members send each other (_config SendEnergyHopeNum, once a day to each; taken within a day, GetEnergyMax takings a day).
 // A member's id is the account's uid (SAccountInfo.ID, the client's CharacterID).
@@ -550,7 +550,7 @@ public partial class Session
     }
 }
 
-// Job 40: the guild requests sent at login, and the guild 'myst' war's own message set. No guild boss, expedition or
+// The guild requests sent at login, and the guild 'myst' war's own message set. No guild boss, expedition or
 // myst war is kept: the answers say so.
 public partial class Session
 {

@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the character's own mines (job 27). Exploring finds a private mine (the blood
+// Stand-in for the game's servers: the character's own mines. Exploring finds a private mine (the blood
 // garden; as many as VIP.NewVip MineMaxNum) of the first level, whose fruit kind (CardTool.GetDevilID: level and produce type) follows the count of
 // mines explored; a deck placed on it (linktoCardArray with the mine's id) starts it producing that devil fruit, by
 // the hour for the mine's time (no table ships: the stand-in gives 10 an hour for 8 hours). Collecting pays what it
@@ -313,7 +313,7 @@ public partial class Session
     }
 }
 
-// Mine sharing (job 27): the holder of a public mine invites guild members by name; an invitation accepted with a
+// Mine sharing: the holder of a public mine invites guild members by name; an invitation accepted with a
 // card makes the invitee the mine's assistant, with that card beside the holder's.
 public partial class Player
 {

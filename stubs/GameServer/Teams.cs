@@ -1,4 +1,4 @@
-// Stand-in for the game's servers: the decks (job 19). Decks 1-4 attack, 5 defends (GameEnum.DefTeamID); a deck
+// Stand-in for the game's servers: the decks. Decks 1-4 attack, 5 defends (GameEnum.DefTeamID); a deck
 // holds up to TeamMaxNum cards of the card bag, each once, one of them the captain. Saved on the account, so the
 // next login's SendCardArrayInfo shows them again.
 using System.Collections.Generic;
