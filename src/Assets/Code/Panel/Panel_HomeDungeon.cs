@@ -81,7 +81,7 @@ public class Panel_HomeDungeon : MonoBehaviour
         }
 
         openMapList.Sort(sortMapTime);
-        for (int i = 0, iamx = openMapList.Count; i < iamx; i++)
+        for (int i = 0, imax = openMapList.Count; i < imax; i++)
         {
             int mapID = openMapList[i][0];
             int endTime = openMapList[i][1];
@@ -115,7 +115,7 @@ public class Panel_HomeDungeon : MonoBehaviour
 
         nextOpenMapList.Sort(sortMapTime);
 
-        for (int i = 0, iamx = nextOpenMapList.Count; i < iamx; i++)
+        for (int i = 0, imax = nextOpenMapList.Count; i < imax; i++)
         {
             int mapID = nextOpenMapList[i][0];
             int endTime = nextOpenMapList[i][1];

@@ -116,11 +116,11 @@ public class SkillItem : MonoBehaviour
             ClearSkillInfo();
             return;
         }
-        SkillData tmptmpSkillData = DataManager.Instance.SkillData[m_TmpSkillID];
+        SkillData tmpSkillData = DataManager.Instance.SkillData[m_TmpSkillID];
         m_SkillCost.text = PlayerInfoDataTool.InittxtFormatMoney(m_CardInfo.SkillCost(m_SkillData.Id), new SmallIconType(1));
-        m_SkillNameLab.text = string.Format("{0}", tmptmpSkillData.Name);
-        m_SkillDesLab.text = string.Format("{0}", tmptmpSkillData.Des);
-        m_SkillLvLab.text = string.Format(StringLoc.Loc("UI_LV"), tmptmpSkillData.Level);
+        m_SkillNameLab.text = string.Format("{0}", tmpSkillData.Name);
+        m_SkillDesLab.text = string.Format("{0}", tmpSkillData.Des);
+        m_SkillLvLab.text = string.Format(StringLoc.Loc("UI_LV"), tmpSkillData.Level);
 
         ResetBtnState();
     }

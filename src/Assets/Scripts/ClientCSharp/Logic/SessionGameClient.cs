@@ -107,10 +107,10 @@ namespace ClientCSharp.Logic
             LogManager.Log_Debug("On_SendmapCompletedAchievement");
             foreach (var achievement in completedAchievement)
             {
-                Int32 strrr =  achievement.Key;  
-                if (PlayerInfomation.Instance.AchievementRewardFlag.ContainsKey(strrr))
+                Int32 achievementID =  achievement.Key;  
+                if (PlayerInfomation.Instance.AchievementRewardFlag.ContainsKey(achievementID))
                 {
-                    PlayerInfomation.Instance.AchievementRewardFlag[strrr] = achievement.Value.rewardflag;
+                    PlayerInfomation.Instance.AchievementRewardFlag[achievementID] = achievement.Value.rewardflag;
                 }
                 else
                 {
@@ -126,14 +126,14 @@ namespace ClientCSharp.Logic
             LogManager.Log_Debug("On_SendmapCriteriaProgress");
             foreach (var criteria in mapCriteriaProgress)
             {
-                Int32 strrr =  criteria.Key; 
-                if (PlayerInfomation.Instance.AchievementProgress.ContainsKey(strrr))
+                Int32 criteriaID =  criteria.Key; 
+                if (PlayerInfomation.Instance.AchievementProgress.ContainsKey(criteriaID))
                 {
-                    PlayerInfomation.Instance.AchievementProgress[strrr] = criteria.Value;
+                    PlayerInfomation.Instance.AchievementProgress[criteriaID] = criteria.Value;
                 }
                 else
                 {
-                    PlayerInfomation.Instance.AchievementProgress.Add((Int32)strrr,criteria.Value);
+                    PlayerInfomation.Instance.AchievementProgress.Add(criteriaID,criteria.Value);
                 }
             }
             AchievementManager.OnInitCriteriaProgress(mapCriteriaProgress);
@@ -618,10 +618,10 @@ namespace ClientCSharp.Logic
         {
             LogManager.Log_Debug("On_UpdateFirstCharge");
             PlayerInfomation.Instance.firstRechardData.Clear();
-            foreach (var vectoridj in firstRechardData)
+            foreach (var entry in firstRechardData)
             {
-                int key = vectoridj.Key;
-                int value = vectoridj.Value;
+                int key = entry.Key;
+                int value = entry.Value;
 
                 PlayerInfomation.Instance.firstRechardData.Add(key, value);
             }

@@ -215,7 +215,7 @@ public class Panel_Top : MonoBehaviour
 
     }
 
-    void tabHeroDelegate(GameObject _obbj)
+    void tabHeroDelegate(GameObject _obj)
     {
         if (PanelManagerCtrl.CurrentPanel.gameObject.name != "HomeBag_Panel" &&
             PanelManagerCtrl.CurrentPanel.gameObject.name != "HomeRoleLobby_Panel")
@@ -236,7 +236,7 @@ public class Panel_Top : MonoBehaviour
         }
     }
 
-    void tabBackpackDelegate(GameObject _obbj)
+    void tabBackpackDelegate(GameObject _obj)
     {
         if (PanelManagerCtrl.CurrentPanel.gameObject.name != "HomeBag_Panel" &&
             PanelManagerCtrl.CurrentPanel.gameObject.name != "HomeRoleLobby_Panel")
