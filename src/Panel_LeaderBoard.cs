@@ -205,40 +205,40 @@ public class Panel_LeaderBoard : MonoBehaviour {
         AllSelect();
         switch (type.Get())
         {
-            case (int)ELeaderboardType.ELeaderboardType_Level:
+            case ELeaderboardType.ELeaderboardType_Level:
                 SelectBtn(m_LevelRankBtn, true);
                 LevelRankBtnDelegate(m_LevelRankBtn.gameObject);
                 break;
-            case (int)ELeaderboardType.ELeaderboardType_Pvp:
+            case ELeaderboardType.ELeaderboardType_Pvp:
                 SelectBtn(m_PVPRankBtn, true);
                 PVPRankBtnDelegate(null);
                 break;
-            case (int)ELeaderboardType.ELeaderboardType_Gold:
+            case ELeaderboardType.ELeaderboardType_Gold:
                 SelectBtn(m_GoldBuyRankBtn, true);
                 GoldBuyRankDelegate(null);
                 break;
-            case (int)ELeaderboardType.ELeaderboardType_Combat:
+            case ELeaderboardType.ELeaderboardType_Combat:
                 SelectBtn(m_CombatRankBtn, true);
                 CombatRankDelegate(null);
                 break;
-            case (int)ELeaderboardType.ELeaderboardType_Guild:
+            case ELeaderboardType.ELeaderboardType_Guild:
                 SelectBtn(m_GuildRankBtn, true);
                 GuildRankDelegate(null);
                 break;
-            case (int)ELeaderboardType.ELeaderboardType_Dedication:
+            case ELeaderboardType.ELeaderboardType_Dedication:
                 SelectBtn(m_GuildContrbuteBtn, true);
                 GuildContrbuteDelegate(null);
                 break;
-            case (int)ELeaderboardType.ELeaderboardType_BossDamage:
+            case ELeaderboardType.ELeaderboardType_BossDamage:
                 SelectBtn(m_BossHurtsBtn, true);
                 RaidBossList(m_PlayerHurtsGrid.gameObject, m_BossHurtsList);
                 PlayerHurtsDelegate(null);
                 break;
-            case (int)ELeaderboardType.ELeaderboardType_Loot:
+            case ELeaderboardType.ELeaderboardType_Loot:
                 SelectBtn(m_MineLootBtn, true);
                 LootDelegate(null);
                 break;
-            case (int)ELeaderboardType.ELeaderboardType_Collect:
+            case ELeaderboardType.ELeaderboardType_Collect:
                 SelectBtn(m_MineCollectionBtn, true);
                 CollectionDelegate(null);
                 break;
@@ -295,7 +295,7 @@ public class Panel_LeaderBoard : MonoBehaviour {
         });
 
         // 如果是boss伤害排行，则服务器给过来的伤害数据就是总伤害数据，不需要其他处理了
-        if (Type.Get() == (int)ELeaderboardType.ELeaderboardType_BossDamage)
+        if (Type.Get() == ELeaderboardType.ELeaderboardType_BossDamage)
         {
             for (int i = 0; i < list.Count; i++)
             {
@@ -399,7 +399,7 @@ public class Panel_LeaderBoard : MonoBehaviour {
         }
 
 
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_BossDamage)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_BossDamage)
         {
             if (!m_BossPlayerInfoDic.ContainsKey(m_BossID))
             {
@@ -527,7 +527,7 @@ public class Panel_LeaderBoard : MonoBehaviour {
         m_CurRankItem = item;
 
         LeaderboardPlayerInfo info = null;
-        if (m_CurType.Get() != (int)ELeaderboardType.ELeaderboardType_BossDamage)
+        if (m_CurType.Get() != ELeaderboardType.ELeaderboardType_BossDamage)
         {
             info = GetLeaderboardPlayerInfo(m_CurType, item.GetInfo().Id);
         }
@@ -653,47 +653,47 @@ public class Panel_LeaderBoard : MonoBehaviour {
         switch (type)
         {
             // 玩家等级
-            case (int)ELeaderboardType.ELeaderboardType_Level:
+            case ELeaderboardType.ELeaderboardType_Level:
                 PanelManagerCtrl.ShowDialog("LeaderboardCardTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardCardTips>("LeaderboardCardTips_Dlg").Set(m_CurType.Get(), info);
                 break;
             // 竞技场
-            case (int)ELeaderboardType.ELeaderboardType_Pvp:
+            case ELeaderboardType.ELeaderboardType_Pvp:
                 PanelManagerCtrl.ShowDialog("LeaderboardCardTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardCardTips>("LeaderboardCardTips_Dlg").Set(m_CurType.Get(), info);
                 break;
             // 充值
-            case (int)ELeaderboardType.ELeaderboardType_Gold:
+            case ELeaderboardType.ELeaderboardType_Gold:
                 PanelManagerCtrl.ShowDialog("LeaderboardBaseTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardBaseTips>("LeaderboardBaseTips_Dlg").Set(m_CurType.Get(), info);
                 break;
             // 战斗力
-            case (int)ELeaderboardType.ELeaderboardType_Combat:
+            case ELeaderboardType.ELeaderboardType_Combat:
                 PanelManagerCtrl.ShowDialog("LeaderboardCardTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardCardTips>("LeaderboardCardTips_Dlg").Set(m_CurType.Get(), info);
                 break;
             // 公会
-            case (int)ELeaderboardType.ELeaderboardType_Guild:
+            case ELeaderboardType.ELeaderboardType_Guild:
                 PanelManagerCtrl.ShowDialog("LeaderboardGuildTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardGuildTips>("LeaderboardGuildTips_Dlg").Set(m_CurType.Get(), info);
                 break;
             // 公会贡献
-            case (int)ELeaderboardType.ELeaderboardType_Dedication:
+            case ELeaderboardType.ELeaderboardType_Dedication:
                 PanelManagerCtrl.ShowDialog("LeaderboardBaseTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardBaseTips>("LeaderboardBaseTips_Dlg").Set(m_CurType.Get(), info);
                 break;
             // 世界Boss输出
-            case (int)ELeaderboardType.ELeaderboardType_BossDamage:
+            case ELeaderboardType.ELeaderboardType_BossDamage:
                 PanelManagerCtrl.ShowDialog("LeaderboardCardTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardCardTips>("LeaderboardCardTips_Dlg").Set(m_CurType.Get(), info);
                 break;
             // 掠夺最多
-            case (int)ELeaderboardType.ELeaderboardType_Loot:
+            case ELeaderboardType.ELeaderboardType_Loot:
                 PanelManagerCtrl.ShowDialog("LeaderboardBaseTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardBaseTips>("LeaderboardBaseTips_Dlg").Set(m_CurType.Get(), info);
                 break;
             // 保护最多
-            case (int)ELeaderboardType.ELeaderboardType_Collect:
+            case ELeaderboardType.ELeaderboardType_Collect:
                 PanelManagerCtrl.ShowDialog("LeaderboardBaseTips_Dlg");
                 PanelManagerCtrl.GetDialogComponent<Panel_LeaderboardBaseTips>("LeaderboardBaseTips_Dlg").Set(m_CurType.Get(), info);
                 break;
@@ -718,72 +718,72 @@ public class Panel_LeaderBoard : MonoBehaviour {
 
     void LevelRankBtnDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_Level)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_Level)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_Level);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_Level);
         SendInfoListRequest();
         ShowBtnList(3);
     }
 
     void PVPRankBtnDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_Pvp)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_Pvp)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_Pvp);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_Pvp);
         SendInfoListRequest();
         ShowBtnList(3);
     }
 
     void CombatRankDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_Combat)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_Combat)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_Combat);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_Combat);
         SendInfoListRequest();
         ShowBtnList(3);
     }
 
     void GoldBuyRankDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_Gold)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_Gold)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_Gold);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_Gold);
         SendInfoListRequest();
         ShowBtnList(3);
     }
 
     void GuildRankDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_Guild)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_Guild)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_Guild);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_Guild);
         SendInfoListRequest();
         ShowBtnList(3);
     }
 
     void GuildContrbuteDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_Dedication)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_Dedication)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_Dedication);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_Dedication);
         if (m_GuildDataList.Count > 0 && m_GuildSelfData != null)
         {
             InitRankList(m_CurType.Get(), m_GuildDataList);
@@ -853,13 +853,13 @@ public class Panel_LeaderBoard : MonoBehaviour {
             dic.Add(info.Id, playInfo);
         }
 
-        if (m_PlayerInfoDic.ContainsKey((int)ELeaderboardType.ELeaderboardType_Dedication))
+        if (m_PlayerInfoDic.ContainsKey(ELeaderboardType.ELeaderboardType_Dedication))
         {
-            m_PlayerInfoDic[(int)ELeaderboardType.ELeaderboardType_Dedication] = dic;
+            m_PlayerInfoDic[ELeaderboardType.ELeaderboardType_Dedication] = dic;
         }
         else
         {
-            m_PlayerInfoDic.Add((int)ELeaderboardType.ELeaderboardType_Dedication, dic);
+            m_PlayerInfoDic.Add(ELeaderboardType.ELeaderboardType_Dedication, dic);
         }
 
 
@@ -895,12 +895,12 @@ public class Panel_LeaderBoard : MonoBehaviour {
 
     void PlayerHurtsDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_BossDamage)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_BossDamage)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_BossDamage);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_BossDamage);
 
         NGUITools.SetActive(m_PlayerHurtsGrid.gameObject, true);
         m_PlayerHurtsGrid.Reposition();
@@ -937,24 +937,24 @@ public class Panel_LeaderBoard : MonoBehaviour {
 
     void LootDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_Loot)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_Loot)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_Loot);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_Loot);
         SendInfoListRequest();
         ShowBtnList(3);
     }
 
     void CollectionDelegate(GameObject tObj)
     {
-        if (m_CurType.Get() == (int)ELeaderboardType.ELeaderboardType_Collect)
+        if (m_CurType.Get() == ELeaderboardType.ELeaderboardType_Collect)
         {
             return;
         }
 
-        m_CurType.Set((int)ELeaderboardType.ELeaderboardType_Collect);
+        m_CurType.Set(ELeaderboardType.ELeaderboardType_Collect);
         SendInfoListRequest();
         ShowBtnList(3);
     }

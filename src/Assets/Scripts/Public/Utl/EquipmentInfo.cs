@@ -1388,7 +1388,7 @@ public class ChatMessage
         portrait = senderInfo.portrait;
         msg = chatMsg;
 
-        if (chatType.Get() == (int)EChatType.BossSystem)
+        if (chatType.Get() == EChatType.BossSystem)
         {
             JSONObject json = JSONConvert.DeserializeObject(chatMsg);
             string name = string.Empty;
@@ -1404,7 +1404,7 @@ public class ChatMessage
 
     public ChatMessage(string ReceiverName,string chatMsg,int chatSource=0)
     {
-        type = (int)EChatType.PrivateChat;
+        type = EChatType.PrivateChat;
         Receiver = ReceiverName;
         msg = chatMsg;
         timeStr = string.Format("{0:00}:{1:00}:{2:00}", DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
@@ -1429,15 +1429,15 @@ public class ChatMessage
         {
             switch(type)
             {
-                case (int)EChatType.NormalChat:
+                case EChatType.NormalChat:
                     return Color.white;
-                case (int)EChatType.GuildChat:
+                case EChatType.GuildChat:
                     return Color.green;
-                case (int)EChatType.PrivateChat:
+                case EChatType.PrivateChat:
                     return new Color(0.84313726f, 0f, 0.84313726f);
-                case (int)EChatType.WorldChat:
+                case EChatType.WorldChat:
                     return Color.yellow;
-                case (int)EChatType.BossSystem:
+                case EChatType.BossSystem:
                     return Color.green;
                 default:
                     return Color.white;
