@@ -186,7 +186,7 @@ public partial class Session
                 def.PvpRank = mine;
                 report.attackrank = mine - theirs;
                 report.defrank = theirs - mine;
-                SystemMail(Player, MailArena, new[] { theirs.ToString() }, new KeyValuePair<int, int>(100004, RewardPerHour(theirs)));
+                SystemMail(Player, MailArena, new[] { theirs.ToString() }, new KeyValuePair<int, int>(ArenaCoin, RewardPerHour(theirs)));
             }
             SBattlefieldReplyInfo info = Wire.New<SBattlefieldReplyInfo>();
             info.report = report;

@@ -31,7 +31,7 @@ public partial class Session
         vectorInt slots;
         vectorInt.Read(p, out slots);
         if (Player == null) return;
-        vectorItemInfos bag = bagID == 2 ? Player.Cards : bagID == 3 ? Player.Items : null;
+        vectorItemInfos bag = bagID == CardBag ? Player.Cards : bagID == 3 ? Player.Items : null;
         Table props = Tables.Get("Props.General");
         SItemInfo[] sold = bag == null ? new SItemInfo[0] : bag.Where(x => slots.Contains(x.slot)).ToArray();
         if (sold.Length == 0 || sold.Length != slots.Count)

@@ -11,7 +11,7 @@ public partial class Session
         Player pl = Player;
         SBagGroup bags = new SBagGroup
         {
-            cardbag = new SBagInfo { bagID = 2, capacity = Player.CardBagCapacity, iteminfos = pl.Cards },
+            cardbag = new SBagInfo { bagID = CardBag, capacity = Player.CardBagCapacity, iteminfos = pl.Cards },
             bankbag = new SBagInfo { bagID = 3, capacity = Player.BankCapacity, iteminfos = pl.Items },
             realEquipbag = new SBagInfo { bagID = 4, capacity = Player.EquipBagCapacity, iteminfos = pl.Equipment },
         };
