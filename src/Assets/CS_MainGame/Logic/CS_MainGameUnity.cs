@@ -175,7 +175,7 @@ public class MainGameUnity : MonoBehaviour
         foreach (SRewardItem item in rewardList)
         {
             int itemid = item.itemID;
-            if (!(itemid > 99998 && itemid < 100022))
+            if (!(itemid > ECurrencyItemID.eMin && itemid < ECurrencyItemID.eMax))
             {
                 UseItemData data = DataManager.Instance.ItemData[itemid];
                 if (data.ItemType == (int) Config.eItem_Type.ENUM_ITEM_FRAGMENT_CARD)
@@ -404,7 +404,7 @@ public class MainGameUnity : MonoBehaviour
                 yield return new WaitForSeconds(1.5f);
                 foreach (var kp in m_RewardList)
                 {
-                    if (kp.Key > 99998 && kp.Key < 100022)
+                    if (kp.Key > ECurrencyItemID.eMin && kp.Key < ECurrencyItemID.eMax)
                     {
                         continue;
                     }

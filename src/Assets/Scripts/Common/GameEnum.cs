@@ -248,7 +248,7 @@ public class GameEnum
 	
 	public static bool isCurrency(int ID)
 	{
-		if (ID > 99998 && ID < 100022)
+		if (ID > ECurrencyItemID.eMin && ID < ECurrencyItemID.eMax)
 		{
 			return true;
 		}

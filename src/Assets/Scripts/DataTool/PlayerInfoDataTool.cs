@@ -863,25 +863,25 @@ public class PlayerInfoDataTool
 
         switch (costId)
         {
-            case 100000:
+            case ECurrencyItemID.eGold:
                 tType = "Gold";
                 break;
-            case 100003:
+            case ECurrencyItemID.honourCoin:
                 tType = "Lostisland";
                 break;
-            case 99999:
+            case ECurrencyItemID.eCoin:
                 tType = "Coin";
                 break;
-            case 100004:
+            case ECurrencyItemID.ePvpMoney:
                     tType = "PVPMoney";
                 break;
-            case 100005:
+            case ECurrencyItemID.eRaidStone:
                 tType = "RaidBossMoney";
                 break;
-            case 100010:
+            case ECurrencyItemID.eGuildDedicate:
                 tType = "GuildDedicateMoney";
                 break;
-            case 100011:
+            case ECurrencyItemID.eGuildLiveness:
                 tType = "GuildLivenessMoney";
                 break;
             default:
@@ -897,22 +897,22 @@ public class PlayerInfoDataTool
 
         switch (costId)
         {
-            case 100000:
+            case ECurrencyItemID.eGold:
                 tType = "[gold]";
                 break;
-            case 100003:
+            case ECurrencyItemID.honourCoin:
                 tType = "[mlost]";
                 break;
-            case 100004:
+            case ECurrencyItemID.ePvpMoney:
                 tType = "[mpvp]";
                 break;
-            case 100005:
+            case ECurrencyItemID.eRaidStone:
                 tType = "[mraid]";
                 break;
-            case 99999:
+            case ECurrencyItemID.eCoin:
                 tType = "[coin]";
                 break;
-            case 100010:
+            case ECurrencyItemID.eGuildDedicate:
                 tType = "[GD]";
                 break;
             case 100011:

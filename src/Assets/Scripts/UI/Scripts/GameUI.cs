@@ -231,7 +231,7 @@ public class GameUI : MonoBehaviour
     {
         Vector3 pos = agent.transform.position + Vector3.right * UnityEngine.Random.Range(-2f, 2f) + Vector3.forward * UnityEngine.Random.Range(-2f, 2f);
         int itemType = -1;
-        if (_itemId > 99998 && _itemId < 100022)
+        if (_itemId > ECurrencyItemID.eMin && _itemId < ECurrencyItemID.eMax)
         {
             itemType = 0;
         }
