@@ -1,7 +1,7 @@
 extern alias server;
 using Xunit;
 
-// Jobs 48, 20, 21 (battle, PvE campaign, sweep): a new guest taps the campaign building of the town, picks a stage of
+// Battle, PvE campaign and sweep: a new guest taps the campaign building of the town, picks a stage of
 // the first chapter, sets the team and plays the battle with the AI to the match end screen.
 public class JobsBattleTests
 {
@@ -115,7 +115,7 @@ public class JobsBattleTests
     }
 }
 
-// Jobs 20 and 21, their refusals: a stage whose stage before is not cleared stays locked, and the server stand-in
+// The campaign and sweep, their refusals: a stage whose stage before is not cleared stays locked, and the server stand-in
 // refuses to sweep a stage not cleared with three stars.
 public class JobsCampaignTests
 {
@@ -150,7 +150,7 @@ public class JobsCampaignTests
     }
 }
 
-// Jobs 22, 23, 24, their refusal: dungeons, Lost Island and the raid boss open at a level a new guest has not
+// Their refusal: dungeons, Lost Island and the raid boss open at a level a new guest has not
 // reached (unlock.Basic), and the town's building says so.
 public class JobsLockedModesTests
 {
@@ -218,7 +218,7 @@ public class JobsStarRewardTests
     }
 }
 
-// Jobs 22, 23, 24 once the character has the level (raised on the server): dungeons, Lost Island, the raid boss.
+// Once the character has the level (raised on the server): dungeons, Lost Island, the raid boss.
 public class JobsModesTests
 {
     static Player s_Player;

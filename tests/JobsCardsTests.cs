@@ -2,7 +2,7 @@ extern alias server;
 using System.Linq;
 using Xunit;
 
-// Jobs 11-16, the cards: a new guest on the home screen opens the hero list (TopUI_Dlg m_HeroCB) and works on its
+// The cards: a new guest on the home screen opens the hero list (TopUI_Dlg m_HeroCB) and works on its
 // cards against the server stand-in. The test arranges what the guest holds on the server first (items, coin and
 // level a player would have earned), as a player coming back later would find it.
 public class JobsCardsTests

@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Jobs 36-40: the guilds. The guild building of the 3D lobby is tapped by raising its MenuObject event (the lobby has
+// The guilds. The guild building of the 3D lobby is tapped by raising its MenuObject event (the lobby has
 // no buttons), and the guild opens at level OPEN_Guild_LEVEL, which the test gives the new guest on both sides.
 public class JobsGuildTests
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5, 6 and 7 as a player does them from the home screen: the home screen and top bar, the VIP screen with its
+// As a player does them from the home screen: the home screen and top bar, the VIP screen with its
 // recharge list, and the purchases with gold (touchstone, hope). One guest for the class; each test ends at home.
 public class JobsHomeTests
 {

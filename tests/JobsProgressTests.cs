@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Jobs 28-33 as a player does them, from a new guest on the home screen: leaderboards, mail, achievements, invites,
+// As a player does them, from a new guest on the home screen: leaderboards, mail, achievements, invites,
 // daily missions and the daily sign-in, against the server stand-in.
 public class JobsProgressTests
 {

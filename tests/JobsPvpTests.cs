@@ -1,7 +1,7 @@
 extern alias server;
 using Xunit;
 
-// Jobs 25, 26 (PvP arena, battle history and replays): a guest raised to the arena's level fights a character the
+// PvP arena, battle history and replays: a guest raised to the arena's level fights a character the
 // server holds (made just before him, so ranked just above, his defence deck cut to one card), takes his rank, and
 // watches the fight again from the history.
 public class JobsPvpTests

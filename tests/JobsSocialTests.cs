@@ -4,7 +4,7 @@ using System.Reflection;
 using LogicModule;
 using Xunit;
 
-// Jobs 42-46 (friends and chat, expedition, Fight5, furnace, online war): the server's messages handed on by the comm
+// Friends and chat, expedition, Fight5, furnace, online war: the server's messages handed on by the comm
 // module (CommModule.Dispatch) to the session callbacks while the game runs, and what the player model, the MenuObject
 // events and the screen show then; chat through Chat_Dlg and the server stand-in.
 public class JobsSocialTests
@@ -210,7 +210,7 @@ public class JobsSocialTests
     }
 }
 
-// Jobs 44 and 46: the battles they start (each from its own home screen, since it leaves it)
+// Fight5 and online war: the battles they start (each from its own home screen, since it leaves it)
 public class JobsSocialBattleTests
 {
     static int SummonCard()
