@@ -48,7 +48,7 @@ public class JobsSocialTests
         return o;
     }
 
-    // job 42: the relation data fills the friends and applicants; accepting an applicant makes him a friend
+    // The relation data fills the friends and applicants; accepting an applicant makes him a friend
     [Fact]
     public void RelationDataAndAcceptFriendUpdateTheFriends()
     {
@@ -91,7 +91,7 @@ public class JobsSocialTests
         TestGame.Do(player, "click m_OkBtn");
     }
 
-    // job 42: a world message goes through the server stand-in and comes back as a ChatItem in Chat_Dlg
+    // A world message goes through the server stand-in and comes back as a ChatItem in Chat_Dlg
     [Fact]
     public void ChatMessageComesBackIntoTheChatDialog()
     {
@@ -104,7 +104,7 @@ public class JobsSocialTests
         TestGame.Do(player, "click m_CloseBtn");
     }
 
-    // job 42: a private message to a name no one online has is refused (On_ChatFailed: a popup)
+    // A private message to a name no one online has is refused (On_ChatFailed: a popup)
     [Fact]
     public void PrivateMessageToNoOneIsRefused()
     {
@@ -116,7 +116,7 @@ public class JobsSocialTests
         TestGame.Do(player, "click m_OkBtn", "click m_CloseBtn");
     }
 
-    // job 43: the expedition data, a task added and the star count reach the player model and raise their events
+    // The expedition data, a task added and the star count reach the player model and raise their events
     [Fact]
     public void ExpeditionDataAndTaskUpdatesReachThePlayer()
     {
@@ -147,7 +147,7 @@ public class JobsSocialTests
         Assert.Equal(1, starEvents);
     }
 
-    // job 44: at login the Fight5 times make the game ask for its Fight5 data, which the server stand-in answers;
+    // At login the Fight5 times make the game ask for its Fight5 data, which the server stand-in answers;
     // a fight count notice then updates it
     [Fact]
     public void Fight5DataIsAskedForAtLoginAndCountsUpdate()
@@ -169,7 +169,7 @@ public class JobsSocialTests
         Assert.Equal(1, notices);
     }
 
-    // job 44: choosing a base score without the gold for it raises On_NoEnoughGold
+    // Choosing a base score without the gold for it raises On_NoEnoughGold
     [Fact]
     public void Fight5SelectScoreWithoutGoldRaisesNoEnoughGold()
     {
@@ -182,7 +182,7 @@ public class JobsSocialTests
         Assert.Equal(1, raised);
     }
 
-    // job 45: the furnace's equipment list reaches its event; a refused take shows the error and raises nothing
+    // The furnace's equipment list reaches its event; a refused take shows the error and raises nothing
     [Fact]
     public void FurnaceEquipListRaisesItsEventAndARefusalShowsAPopup()
     {
@@ -232,7 +232,7 @@ public class JobsSocialBattleTests
         return cards;
     }
 
-    // job 44: a started Fight5 fight opens the battle scene with map -4, and the battle's Fight5 start begins it
+    // A started Fight5 fight opens the battle scene with map -4, and the battle's Fight5 start begins it
     [Fact]
     public void Fight5StartFightOpensTheBattleWithMapMinus4()
     {
@@ -256,7 +256,7 @@ public class JobsSocialBattleTests
         Assert.Contains(MainGameUnity.instance.game.teams[(int)Config.eCamp.emEnemy].commands, c => c.id == cardID);
     }
 
-    // job 46: the online war's start (through the comm module's OnlineWar receiver) opens the battle with both teams,
+    // The online war's start (through the comm module's OnlineWar receiver) opens the battle with both teams,
     // and a frame's action summons the acting side's card
     [Fact]
     public void OnlineWarStartsTheBattleAndItsFramesReachIt()
