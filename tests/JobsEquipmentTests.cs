@@ -141,7 +141,7 @@ public class JobsEquipmentTests
         Assert.Contains("Team power: 2069", screen);
         Assert.Equal(3, account.Deck(5).Count);
         server::Session.Grant(account, 1004001, 1);   // Kira
-        Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(TestGame.Do(player, "click m_ReplaceBtn", "wait 2"), @"\[R\d+_E\d+_L\d+_I0\d\]").Count);
+        Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(TestGame.Do(player, "wait 1", "click m_ReplaceBtn", "wait 2"), @"\[R\d+_E\d+_L\d+_I0\d\]").Count);
     }
 
     // A new guest at the guild's level makes a guild and lends a card on its hire tab (the card set dialog
