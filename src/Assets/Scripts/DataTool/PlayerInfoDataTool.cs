@@ -915,7 +915,7 @@ public class PlayerInfoDataTool
             case ECurrencyItemID.eGuildDedicate:
                 tType = "[GD]";
                 break;
-            case 100011:
+            case ECurrencyItemID.eGuildLiveness:
                 tType = "[GL]";
                 break;
             default:
