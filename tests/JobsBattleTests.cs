@@ -150,7 +150,7 @@ public class JobsCampaignTests
     }
 }
 
-// Their refusal: dungeons, Lost Island and the raid boss open at a level a new guest has not
+// Dungeons, Lost Island and the raid boss, their refusal: they open at a level a new guest has not
 // reached (unlock.Basic), and the town's building says so.
 public class JobsLockedModesTests
 {
@@ -218,7 +218,7 @@ public class JobsStarRewardTests
     }
 }
 
-// Once the character has the level (raised on the server): dungeons, Lost Island, the raid boss.
+// Dungeons, Lost Island and the raid boss once the character has the level (raised on the server).
 public class JobsModesTests
 {
     static Player s_Player;

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// As a player does them from the home screen: the home screen and top bar, the VIP screen with its
-// recharge list, and the purchases with gold (touchstone, hope). One guest for the class; each test ends at home.
+// The home screen and top bar, the VIP screen with its recharge list, and the purchases with gold (touchstone,
+// hope), as a player does them from the home screen. One guest for the class; each test ends at home.
 public class JobsHomeTests
 {
     static Player s_Player;
@@ -101,7 +101,7 @@ public class JobsHomeTests
         Assert.Equal(10, PlayerInfomation.Instance.Gold);
     }
 
-    // Refused: without enough gold the server refuses and the screen says so; the coin stays (a guest of its own).
+    // The touchstone, refused: without enough gold the server refuses and the screen says so; the coin stays (a guest of its own).
     [Fact]
     public void TouchstoneIsRefusedWithoutEnoughGold()
     {

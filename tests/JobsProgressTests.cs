@@ -3,8 +3,8 @@ using System;
 using System.Linq;
 using Xunit;
 
-// As a player does them, from a new guest on the home screen: leaderboards, mail, achievements, invites,
-// daily missions and the daily sign-in, against the server stand-in.
+// Leaderboards, mail, achievements, invites, daily missions and the daily sign-in as a player does them, from a
+// new guest on the home screen, against the server stand-in.
 public class JobsProgressTests
 {
     // the text of one screen's listing ("== Name" up to the next screen)

@@ -80,7 +80,7 @@ public class JobsShopTests
         Assert.Equal(4, PlayerInfomation.Instance.ItemBagData.Values.Where(i => i.ID == 21001).Sum(i => i.Count));
     }
 
-    // Refused: with no gold the dialog still offers one, and the server refuses it
+    // Quick-buy, refused: with no gold the dialog still offers one, and the server refuses it
     [Fact]
     public void QuickBuyIsRefusedWithoutEnoughGold()
     {
