@@ -19,5 +19,7 @@ public class StartTests
         Assert.Contains("NewHero", home);
         Assert.Contains("Lv.1", home);
         Assert.Contains("500", home);
+        // the login keeps no password in the PlayerPrefs file
+        Assert.DoesNotContain("KGPassword", System.IO.File.ReadAllText(System.Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS")));
     }
 }

@@ -320,6 +320,7 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return Data.ContainsKey(key); }
         public static void SetString(string key, string value) { Data[key] = "s:" + value; }
+        public static void DeleteKey(string key) { Data.Remove(key); }
         public static string GetString(string key)
         {
             string v;

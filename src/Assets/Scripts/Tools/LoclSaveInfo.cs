@@ -115,7 +115,7 @@ public class LocalSaveInfoTool
         PlayerPrefs.SetString("kRecentServerID", PlayerInfomation.Instance.ServerID);
         PlayerPrefs.SetString("kRecentServerName", PlayerInfomation.Instance.ServerName);
         PlayerPrefs.SetInt(PlayerInfomation.Instance.KEY_LoginType, Panel_StartNew.LoginType);
-        PlayerPrefs.SetString("KGPassword", PlayerInfomation.Instance.Password);
+        PlayerPrefs.DeleteKey("KGPassword");
         PlayerPrefs.Save();
     }
 }
