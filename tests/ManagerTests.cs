@@ -6,7 +6,8 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// The game's managers: a RequestTool request on the wire, a scene switch through UIManager, the patch check.
+// The game's managers: a RequestTool request on the wire, a scene switch through UIManager, the patch check,
+// ResourceManager's count of who holds a texture.
 public class ManagerTests : IDisposable
 {
     private readonly GameObject m_Main = new GameObject("Managers");
@@ -78,6 +79,25 @@ public class ManagerTests : IDisposable
         Assert.Equal("Menu_Login", UIManager.currentScene);
         Assert.NotNull(GameObject.Find("UI Root").GetComponent<Scene_Login>());
         UnityEngine.Object.Destroy(GameObject.Find("UI Root"));
+    }
+
+    // A texture set on an object that is not active yet is counted once, so it is unloaded when the object goes.
+    [Fact]
+    public void ATextureLoadedBeforeItsObjectIsActiveIsUnloadedWhenTheObjectGoes()
+    {
+        GameObject icon = new GameObject("Icon");
+        icon.SetActive(false);
+        NGUITexture texture = icon.AddComponent<NGUITexture>();
+        ResourceManager.LoadTexture(texture, "Icon_Unloaded");
+        icon.SetActive(true);
+        Engine.Step(0.02f);
+        UnityEngine.Object.Destroy(icon);
+        Engine.Step(0.02f);
+
+        NGUITexture again = new GameObject("Again").AddComponent<NGUITexture>();
+        ResourceManager.LoadTexture(again, "Icon_Unloaded");
+        Assert.NotSame(texture.mainTexture, again.mainTexture);
+        UnityEngine.Object.Destroy(again.gameObject);
     }
 
     [Fact]

@@ -11,11 +11,6 @@ public class RefCounter : MonoBehaviour
     public ResourceManager.ResType refType;
     private bool started = false;
 
-    void Awake()
-    {
-        started = false;
-    }
-
     void Start()
     {
         refInit();
